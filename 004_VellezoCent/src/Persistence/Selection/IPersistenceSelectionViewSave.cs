@@ -1,0 +1,17 @@
+using System;
+
+namespace Vellezo.Cent.Persistence.Selection
+{
+    /// <summary>
+    /// A new save carries only its name; an overwrite also carries the existing serial and the
+    /// player name.
+    /// </summary>
+    public interface IPersistenceSelectionViewSave : IPersistenceSelectionView
+    {
+        //// ReSharper disable once EventNeverSubscribedTo.Global
+        event EventHandler<string> NewSaveRequested;
+
+        //// ReSharper disable once EventNeverSubscribedTo.Global
+        event EventHandler<(int serial, string saveName, string playerName)> OverwriteRequested;
+    }
+}

@@ -1,0 +1,12 @@
+namespace Vellezo.Cent.Quitting
+{
+    /// <summary>
+    /// Quit does nothing here.
+    /// </summary>
+    class EditorQuitManager : IQuitManager
+    {
+        public void Quit()
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Vellezo.Cent.Characters.Ids;
+
+namespace Vellezo.Cent.Characters {
+    /// <summary>
+    /// Draws each id from a new sequence object per call.
+    /// </summary>
+    public class CharacterIdMaker : ICharacterIdMaker {
+
+        public long MakeCharacterId() {
+            IIdSequence idSequence = new IdSequenceCharacter();
+            return idSequence.NewId();
+        }
+
+    }
+}

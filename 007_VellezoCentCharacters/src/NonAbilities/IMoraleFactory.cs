@@ -1,0 +1,10 @@
+namespace Vellezo.Cent.Characters.NonAbilities
+{
+    /// <summary>
+    /// Builds a fresh morale object for a new character.
+    /// </summary>
+    public interface IMoraleFactory
+    {
+        Morale MakeMorale();
+    }
+}

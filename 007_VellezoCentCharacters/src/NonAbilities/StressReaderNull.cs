@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Vellezo.Cent.Characters.NonAbilities
+{
+	public class StressReaderNull : IStressReader
+	{
+		public int CurrentStress => 0;
+	}
+}

@@ -1,0 +1,13 @@
+namespace Vellezo.Cent.Combat.Formation.Battalions.Stats
+{
+    /// <summary>
+    /// Localized names of the Battalion stats, as shown in the battle log.
+    /// </summary>
+    public interface IBattalionStatNameTable
+    {
+        string Cohesion { get; }
+        string Front { get; }
+        string Determination { get; }
+        string Imbalance { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vellezo.Cent.Common.Commands
+{
+    public class CommandNull : ICommand
+    {
+        public void Execute()
+        {
+        }
+    }
+}

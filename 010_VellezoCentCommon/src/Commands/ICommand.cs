@@ -1,0 +1,7 @@
+namespace Vellezo.Cent.Common.Commands
+{
+    public interface ICommand
+    {
+        void Execute();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Cent.Common.Counsels
+{
+    public interface ICounselTrigger
+    {
+        void RequestCounsel();
+    }
+}

@@ -1,0 +1,13 @@
+namespace Vellezo.Cent.Common.General
+{
+    /// <summary>
+    /// Condition that is always satisfied.
+    /// </summary>
+    public class ConditionTrue : ConditionAbstract
+    {
+        public override bool IsSatisfied()
+        {
+            return true;
+        }
+    }
+}

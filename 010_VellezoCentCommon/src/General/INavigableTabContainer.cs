@@ -1,0 +1,7 @@
+namespace Vellezo.Cent.Common.General
+{
+    public interface INavigableTabContainer
+    {
+        void NavigateTo(TabNavIdentifier destinationIdentifier);
+    }
+}

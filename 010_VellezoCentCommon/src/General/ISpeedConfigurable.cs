@@ -1,0 +1,7 @@
+namespace Vellezo.Cent.Common.General
+{
+    public interface ISpeedConfigurable
+    {
+        void SetSpeed(float speed);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Cent.Common.General
+{
+    public interface IValueAlterator<T>
+    {
+        T AlterateValue(T value);
+    }
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Vellezo.Cent.Common.Input.Triggers.UI
+{
+    /// <summary>
+    /// Binds Escape to the assigned back button and shows it as ESC; the button is invoked even
+    /// when it is not interactable.
+    /// </summary>
+    public class KeyTriggerBackButton : KeyTrigger
+    {
+        public override bool Highlightable { get { return false; } }
+
+
+        public override void Trigger()
+        {
+            this.escButton.onClick.Invoke();
+        }
+
+
+        protected override void Awake()
+        {
+            base.Awake();
+            this.boundKey = new HotkeySimple(KeyCode.Escape, KEY_SYMBOL);
+        }
+
+
+        protected override void OnValidate()
+        {
+            base.OnValidate();
+        }
+
+
+        private const string KEY_SYMBOL = "ESC";
+        #pragma warning disable 649
+        [SerializeField] private Button escButton;
+    }
+}

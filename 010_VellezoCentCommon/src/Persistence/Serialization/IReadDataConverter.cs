@@ -1,0 +1,7 @@
+namespace Vellezo.Cent.Common.Persistence.Serialization
+{
+    public interface IReadDataConverter
+    {
+        T ConvertData<T>();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vellezo.Cent.Common.Requirements
+{
+    public enum RequirementType
+    {
+        AtLeast,
+        AtMost,
+        Equal
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vellezo.Cent.Common.Tooltips
+{
+    public enum TooltipElementType
+    {
+        Normal,
+        Headline,
+        Lesser
+    }
+}

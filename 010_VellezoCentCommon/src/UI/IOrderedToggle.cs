@@ -1,0 +1,10 @@
+using UnityEngine.UI;
+
+namespace Vellezo.Cent.Common.UI
+{
+    public interface IOrderedToggle
+    {
+        int OrderNum { get; }
+        Toggle Toggle { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Cent.Common.UI
+{
+    public interface ISwitchLabel
+    {
+        void SwitchChange(bool isActive);
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Vellezo.Cent.Common.UI.Tooltips
+{
+    public interface ITooltipLauncher
+    {
+        void LaunchTooltip(Transform container);
+        void CloseTooltip();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Vellezo.Cent.Items.Armors.Formation
+{
+    /// <summary>
+    /// Formation combat values for armour.
+    /// </summary>
+    public interface IFormationProtection 
+    {
+        int KillProtection { get; }
+    }
+}

@@ -1,0 +1,30 @@
+using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
+using UnityEngine;
+
+namespace Vellezo.Cent.Achievements.Steam
+{
+    /// <summary>
+    /// Holds the inspector references needed to build an AchievementListener for this storefront.
+    /// </summary>
+    public class ListenerFactorySteam : MonoBehaviour
+    {
+        #region variables
+        [SerializeField]
+        private AchievementBroadcaster broadcaster;
+        [SerializeField]
+        private AchievementApplierSteam applier;
+        [SerializeField]
+        private AchievementConfiguration settings;
+
+        // Required for Player rank Achievements 
+        [SerializeField]
+        private EntityAccessor entityAccessor;
+        #endregion
+
+        #region event handlers
+        private void OnValidate()
+        {
+        }
+        #endregion
+    }
+}

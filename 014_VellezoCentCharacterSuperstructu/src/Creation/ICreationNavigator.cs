@@ -1,0 +1,14 @@
+using System;
+
+namespace Vellezo.Cent.CharacterSuperstructure.Creation
+{
+    /// <summary>
+    /// The cancel and continue controls that the creation screens share.
+    /// </summary>
+    public interface ICreationNavigator
+    {
+        event EventHandler CancelRequested;
+        event EventHandler ContinueRequested;
+        void SetEnableContinue(bool enable);
+    }
+}
