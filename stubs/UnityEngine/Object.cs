@@ -1,0 +1,13 @@
+// Stand-in for the engine's UnityEngine.Object: the base of every engine object.
+namespace UnityEngine
+{
+    public class Object
+    {
+        public string name { get; set; }
+
+        public static implicit operator bool(Object obj)
+        {
+            return !ReferenceEquals(obj, null);
+        }
+    }
+}
