@@ -1,4 +1,5 @@
 using Vellezo.Cent.Characters.Ids;
+using Vellezo.Cent.Common.Ids;
 
 namespace Vellezo.Cent.Characters {
     /// <summary>

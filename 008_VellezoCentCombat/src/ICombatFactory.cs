@@ -6,12 +6,6 @@ using Vellezo.Cent.Characters.NonAbilities;
 using Vellezo.Cent.Combat.Fighters;
 using Vellezo.Cent.Combat.Scripted;
 using Vellezo.Cent.GlobalVars;
-using Vellezo.Cent.Characters.Stats;
-using Vellezo.Cent.Characters.Update;
-using Vellezo.Cent.Characters.NonAbilities.Equipment.Weapons;
-using Vellezo.Cent.Combat.Fighters.InventoryInfo;
-using Vellezo.Cent.Characters.NonAbilities.Equipment;
-using Vellezo.Cent.Combat.Fighters.TrickFire;
 
 namespace Vellezo.Cent.Combat
 {

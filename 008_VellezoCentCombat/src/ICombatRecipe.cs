@@ -1,4 +1,3 @@
-using Vellezo.Cent.Characters.Break;
 using Vellezo.Cent.Combat.Fighters;
 using Vellezo.Cent.Combat.Handicaps;
 using Vellezo.Cent.Combat.Scripted;

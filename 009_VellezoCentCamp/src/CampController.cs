@@ -187,7 +187,7 @@ namespace Vellezo.Cent.Camp
         {
             ITrainingMainView trainingView = view.OpenerTraining.OpenTrainingSelection();
             // The controller is only created here; its lifetime is not kept by this class.
-            ITrainingMainController controller = subControllersFactory.TrainingSelectionMainFactory.MakeController(trainingView);
+            TrainingMainController controller = subControllersFactory.TrainingSelectionMainFactory.MakeController(trainingView);
         }
 
         private void OpenerSummaries_OpenRequested(object sender, System.EventArgs e)
@@ -199,19 +199,19 @@ namespace Vellezo.Cent.Camp
         private void OpenerInventorySelection_OpenRequested(object sender, System.EventArgs e)
         {
             IInventorySelectionView selectionView = view.OpenerInventorySelection.OpenInventorySelection();
-            IInventorySelectionController inventoryController = subControllersFactory.InventorySelectionFactory.MakeController(selectionView, false);
+            InventorySelectionController inventoryController = subControllersFactory.InventorySelectionFactory.MakeController(selectionView, false);
         }
 
         private void OpenerActivityStatus_OpenRequested(object sender, System.EventArgs e)
         {
             IActivitiesStatusView activitiesStatusView = view.OpenerActivityStatus.OpenActivitiesStatus();
-            IActivitiesStatusController activitiesStatusController = subControllersFactory.ActivitiesStatusFactory.MakeController(activitiesStatusView);
+            ActivitiesStatusController activitiesStatusController = subControllersFactory.ActivitiesStatusFactory.MakeController(activitiesStatusView);
         }
 
         private void OpenerTrading_OpenRequested(object sender, System.EventArgs e)
         {
             ITradingView tradingView = view.OpenerTrading.OpenTrading();
-            ITradingController tradingController = subControllersFactory.TradingFactory.MakeController(tradingView, model.TradingData);
+            TradingController tradingController = subControllersFactory.TradingFactory.MakeController(tradingView, model.TradingData);
         }
 
         #region Century Summaries
@@ -219,13 +219,13 @@ namespace Vellezo.Cent.Camp
         private void SummariesView_PersonGenerationRequested(object sender, PersonGenerationRequestedEventArgs e)
         {
             IPersonGenerationView generationView = view.PeopleCreationLauncher.OpenPersonGeneration();
-            IPersonGenerationController generationController = subControllersFactory.PersonGenerationFactory.MakeController(generationView, model.GetGenerationNurturing(), e.Rank);
+            PersonGenerationController generationController = subControllersFactory.PersonGenerationFactory.MakeController(generationView, model.GetGenerationNurturing(), e.Rank);
         }
 
         private void SummariesView_AppointRequested(object sender, IPrincipalisRank rank)
         {
             IAppointView appointView = view.PeopleCreationLauncher.OpenAppoint();
-            IAppointController appointController = subControllersFactory.AppointFactory.MakeController(appointView, rank);
+            AppointController appointController = subControllersFactory.AppointFactory.MakeController(appointView, rank);
             // A person generated from the appoint screen goes through the same handler as one
             // requested from summaries.
             appointController.PersonGenerationRequested += SummariesView_PersonGenerationRequested;
@@ -258,7 +258,7 @@ namespace Vellezo.Cent.Camp
         private void View_EndCampRequested(object sender, System.EventArgs e)
         {
             IActivitiesReckoningView activitiesReckoningView = view.OpenActivitiesReckoning();
-            IActivitiesReckoningController activitiesReckoningController = subControllersFactory.ActivitiesReckoningFactory.MakeController(activitiesReckoningView);
+            ActivitiesReckoningController activitiesReckoningController = subControllersFactory.ActivitiesReckoningFactory.MakeController(activitiesReckoningView);
             // The camp is only finished after reckoning completes, not when the end is requested.
             activitiesReckoningController.Finished += ReckoningController_Finished;
         }

@@ -8,14 +8,20 @@ namespace UnityEngine
     {
     }
 
+    /// <summary>Base of the attributes that change how the inspector shows a field; order sorts them.</summary>
+    public abstract class PropertyAttribute : Attribute
+    {
+        public int order { get; set; }
+    }
+
     [AttributeUsage(AttributeTargets.Field)]
-    public sealed class TooltipAttribute : Attribute
+    public sealed class TooltipAttribute : PropertyAttribute
     {
         public TooltipAttribute(string tooltip) { }
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public sealed class SpaceAttribute : Attribute
+    public sealed class SpaceAttribute : PropertyAttribute
     {
         public SpaceAttribute() { }
 
@@ -23,19 +29,19 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public sealed class HeaderAttribute : Attribute
+    public sealed class HeaderAttribute : PropertyAttribute
     {
         public HeaderAttribute(string header) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
-    public sealed class RangeAttribute : Attribute
+    public sealed class RangeAttribute : PropertyAttribute
     {
         public RangeAttribute(float min, float max) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
-    public sealed class TextAreaAttribute : Attribute
+    public sealed class TextAreaAttribute : PropertyAttribute
     {
         public TextAreaAttribute() { }
 
@@ -63,6 +69,12 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class DisallowMultipleComponent : Attribute
     {
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class AddComponentMenu : Attribute
+    {
+        public AddComponentMenu(string menuName) { }
     }
 }
 

@@ -1,4 +1,3 @@
-using Vellezo.Cent.Characters.Inventory.Restriction;
 using Vellezo.Cent.Characters.Inventory.Slots;
 using Vellezo.Cent.Items;
 using Vellezo.Cent.Items.Armors;
@@ -42,7 +41,7 @@ namespace Vellezo.Cent.Characters.Inventory
 		/// Starts with empty restriction lists, which allow every item until SetRestriction is
 		/// called.
 		/// </summary>
-		public CharInventory(IInventoryFactory factory, Weapons.Natural.INaturalWeaponParameterSet naturalWeaponParameters)
+		public CharInventory(IInventoryFactory factory, Items.Weapons.Natural.INaturalWeaponParameterSet naturalWeaponParameters)
 		{
 			Helmet = new ArmorSlot(factory.HelmetTpl, new Stash<IArmor>());
 			TorsoArmor = new ArmorSlot(factory.TorsoArmorTpl, new Stash<IArmor>());

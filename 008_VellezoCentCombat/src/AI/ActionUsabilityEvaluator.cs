@@ -1,3 +1,4 @@
+using Vellezo.Cent.Combat.Actions;
 using Vellezo.Cent.Combat.Actions.Types;
 
 namespace Vellezo.Cent.Combat.AI

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Vellezo.Cent.CharacterSuperstructure.Deeds;
-using Vellezo.Cent.CharacterSuperstructure.Deeds.Valor;
 using Vellezo.Cent.CharacterSuperstructure.Sacrifice;
 using Vellezo.Cent.Combat.Formation.Decorations;
 using Vellezo.Cent.Combat.Formation.Engagement;

@@ -1,7 +1,6 @@
 using System;
 using Vellezo.Cent.Characters;
 using Vellezo.Cent.Characters.Opinions;
-using Vellezo.Cent.Common.Processes;
 
 namespace Vellezo.Cent.Combat.Formation
 {

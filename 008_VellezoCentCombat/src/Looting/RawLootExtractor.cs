@@ -1,9 +1,7 @@
 using System.Linq;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
 using Vellezo.Cent.CharacterSuperstructure.Entities;
-using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors.Variants;
 using Vellezo.Cent.Characters;
-using Vellezo.Cent.Combat.Parties;
 using Vellezo.Cent.Combat.Performance;
 
 namespace Vellezo.Cent.Combat.Looting

@@ -1,7 +1,6 @@
 using static Vellezo.Cent.Combat.Modifiers.Identifiers.ModifierTypeAction;
 using Vellezo.Cent.Combat.Actions.Reach;
 using Vellezo.Cent.Combat.Actions.Support.Data;
-using Vellezo.Cent.Combat.Actions.Support.Utility;
 using Vellezo.Cent.Combat.Actions.Support.Wrappers;
 using Vellezo.Cent.Combat.Armor;
 using Vellezo.Cent.Combat.Fighters;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Vellezo.Cent.Combat.Fighters;
-using Vellezo.Cent.Combat.Formation.UI.Coordinates;
 using Vellezo.Cent.Combat.Performance;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Vellezo.Cent.Audio;
 using Vellezo.Cent.Combat.Actions;
-using Vellezo.Cent.Combat.Actions.Customize;
 using Vellezo.Cent.Combat.Actions.Types;
 using Vellezo.Cent.Combat.Fighters;
 using Vellezo.Cent.Combat.Formation.Battalions.Commitments.Expectations;

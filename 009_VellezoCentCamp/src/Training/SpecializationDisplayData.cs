@@ -15,13 +15,13 @@ namespace Vellezo.Cent.Camp.Training
 
 		private readonly ICharacterName characterName;
 		private readonly Fatigue fatigue;
-		private readonly Stress stressTracker;
+		private readonly Characters.NonAbilities.Stress stressTracker;
 
 		private bool isIgnored;
 		private IPrincipalisRank rank;
 		private Specialization specialization;
 
-		public SpecializationDisplayData(Character character, Stress stressTracker, float stressEfficiency)
+		public SpecializationDisplayData(Character character, Characters.NonAbilities.Stress stressTracker, float stressEfficiency)
 		{
 			this.id = character.Id;
 			this.characterName = character.CharacterNameContainer;

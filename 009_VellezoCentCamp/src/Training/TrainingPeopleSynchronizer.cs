@@ -1,7 +1,6 @@
 using System;
 using Vellezo.Cent.CharacterSuperstructure.Entities;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
-using Vellezo.Cent.CharacterSuperstructure.Entities.Fabrication;
 using Vellezo.Cent.Camp.Training.Accessors;
 
 namespace Vellezo.Cent.Camp.Training

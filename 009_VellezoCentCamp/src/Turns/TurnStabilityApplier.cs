@@ -1,7 +1,6 @@
 using Vellezo.Cent.Camp.Buffers;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
 using Vellezo.Cent.Characters.NonAbilities;
-using Vellezo.Cent.Characters.NonAbilities.Extensions;
 using System;
 using System.Collections.Generic;
 

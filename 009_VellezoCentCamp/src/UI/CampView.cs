@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation;
+using Vellezo.Cent.CharacterSuperstructure.Entities.Summaries;
+using Vellezo.Cent.CharacterSuperstructure.Inventory.Selection;
 using Vellezo.Cent.CharacterSuperstructure.Notices;
 using Vellezo.Cent.Camp.Happenings.Mini;
 using Vellezo.Cent.Camp.Happenings.Mini.UI;

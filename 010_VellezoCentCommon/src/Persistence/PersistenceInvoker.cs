@@ -22,11 +22,11 @@ namespace Vellezo.Cent.Common.Persistence
         }
 
         /// <summary>
-        /// isBattle is forwarded as the event argument.
+        /// isCheckpoint is forwarded as the event argument.
         /// </summary>
-        public void OnSaveAutoRequest(bool isBattle = false)
+        public void OnSaveAutoRequest(bool isCheckpoint = false)
         {
-            SaveAutoRequested?.Invoke(this, isBattle);
+            SaveAutoRequested?.Invoke(this, isCheckpoint);
         }
 
         public void OnSaveManualRequest()

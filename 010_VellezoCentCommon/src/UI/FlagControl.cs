@@ -64,7 +64,7 @@ namespace Vellezo.Cent.Common.UI
         /// <param name="setOn">Value of <paramref name="fc"/>'s flag:
         /// on if <c><paramref name="setOn"/> is true</c>, off otherwise 
         /// </param>
-        public static void SetWithoutNotify(FlagControl fc, bool setOn)
+        public static void SetWithoutNotify(this FlagControl fc, bool setOn)
         {
             // Picks the silent setter, so no Changed listener runs for this change.
             if (setOn)

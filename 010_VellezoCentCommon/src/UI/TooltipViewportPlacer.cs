@@ -35,9 +35,9 @@ namespace Vellezo.Cent.Common.UI
         private void Update()
         {
             // Placement reruns only when the mouse moves, which keeps Update cheap while idle.
-            if (lastMousePos != Input.mousePosition)
+            if (lastMousePos != UnityEngine.Input.mousePosition)
             {
-                lastMousePos = Input.mousePosition;
+                lastMousePos = UnityEngine.Input.mousePosition;
                 MoveInViewport();
             }
         }

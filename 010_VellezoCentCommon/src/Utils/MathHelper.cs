@@ -58,7 +58,7 @@ namespace Vellezo.Cent.Common.Utils
         /// <summary>
         /// Rounding to 4 places first absorbs float error, so 2.99999 floors to 3 rather than 2.
         /// </summary>
-        public static int AccurateFloor(float value)
+        public static int AccurateFloor(this float value)
         {
             return (int)Floor(Round(value, INTERMEDIATE_ROUNDING_PLACES));
         }

@@ -10,7 +10,7 @@ namespace Vellezo.Cent.Common.Utils
         /// No decimal rounding applied
         /// </summary>
         /// <param name="prependPlus">Prepend a plus to the value when the value is positive</param>
-        public static string NumberToString(int value, bool prependPlus = false)
+        public static string NumberToString(this int value, bool prependPlus = false)
         {
             // Zero and negatives never get a plus; negatives keep their own minus sign.
             return ProcessSign(value.ToString(), value > 0, prependPlus);
@@ -20,7 +20,7 @@ namespace Vellezo.Cent.Common.Utils
         /// 1 Decimal is shown for the number. e.g. 6.3
         /// </summary>
         /// <param name="prependPlus">Prepend a plus to the value when the value is positive</param>
-        public static string NumberToString(float value, bool prependPlus = false)
+        public static string NumberToString(this float value, bool prependPlus = false)
         {
             return ProcessSign(ReadableGenericVal(value), value > 0, prependPlus);
         }

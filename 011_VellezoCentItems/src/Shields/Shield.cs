@@ -3,7 +3,6 @@ using Vellezo.Cent.Items.Equipment;
 using Vellezo.Cent.Items.Penalties;
 using Vellezo.Cent.Items.Prices;
 using Vellezo.Cent.Items.Utils;
-using Vellezo.Cent.Localization.TableKeys;
 
 
 using UnityEngine;

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Vellezo.Cent.Items.Quality;
-using Vellezo.Cent.Items.Locations;
 using Vellezo.Cent.Items.Penalties;
 using Vellezo.Cent.Items.Prices;
 

@@ -5,7 +5,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation
     /// <summary>
     /// Navigator handed to each creation view so the view can read the shared creation data.
     /// </summary>
-    public interface ICreationNavigator
+    public partial interface ICreationNavigator
     {
         // The view needs to be able to get some data from the navigator. Cleaner to separate 
         // the Setter from the Getter.

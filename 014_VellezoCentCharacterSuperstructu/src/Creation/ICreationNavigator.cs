@@ -5,7 +5,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation
     /// <summary>
     /// The cancel and continue controls that the creation screens share.
     /// </summary>
-    public interface ICreationNavigator
+    public partial interface ICreationNavigator
     {
         event EventHandler CancelRequested;
         event EventHandler ContinueRequested;

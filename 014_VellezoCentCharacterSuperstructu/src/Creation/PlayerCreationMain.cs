@@ -1,5 +1,3 @@
-using Vellezo.Cent.Audio.Sfx.Clips;
-using Vellezo.Cent.Audio.Sfx.Players;
 using Vellezo.Cent.Common.Management;
 using Vellezo.Cent.Characters.Attributes;
 using Vellezo.Cent.CharacterSuperstructure.Entities;

@@ -1,5 +1,4 @@
 using Vellezo.Cent.CharacterSuperstructure.Entities.Archived;
-using Vellezo.Cent.CharacterSuperstructure.UI.Deeds.Information;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -12,6 +12,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Expertise
     public class ExpertiseAssignmentModelTroop : ExpertiseAssignmentModel
     {
         private CenturyPersonSet centuryPeople;
+        private ExpertiseTrackerTroop expertiseAvailableTracker;
 
         public ExpertiseAssignmentModelTroop(
             IAttributeSetLevelable attributes,
@@ -24,6 +25,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Expertise
             : base(attributes, skills, expertiseAvailableTracker, costCalculator, reward)
         {
             this.centuryPeople = centuryPeople;
+            this.expertiseAvailableTracker = expertiseAvailableTracker;
         }
 
         /// <summary>

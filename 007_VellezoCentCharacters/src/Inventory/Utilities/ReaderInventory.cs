@@ -73,7 +73,7 @@ namespace Vellezo.Cent.Characters.Inventory.Utilities
 		/// </summary>
 		static IReadOnlyCollection<string> GetIds(IReadOnlyCollection<IItem> items)
 		{
-			return items.ExtractIds();
+			return ItemUtils.ExtractIds(items);
 		}
 	}
 }

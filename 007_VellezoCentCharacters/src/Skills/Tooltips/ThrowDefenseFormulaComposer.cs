@@ -32,7 +32,7 @@ namespace Vellezo.Cent.Characters.Skills.Tooltips
 			string weaponSkillDivisorStr = ReadableValue.NumberToString(2, false);
 			// This is the same -10 that GetThrowDefense adds.
 			string constantStr = ReadableValue.NumberToString(-10, false);
-			return PlaceholderComposer.MultipleParamSet(formula, divisorStr, weaponSkillDivisorStr, constantStr);
+			return PlaceholderComposer.MultipleParamSet(formula, new[] { divisorStr, weaponSkillDivisorStr, constantStr });
 		}
 
 		private void OnValidate()

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Vellezo.Cent.Combat.Actions.Commands.Utilities;
 using Vellezo.Cent.Combat.Actions.Support.Wrappers;
 using Vellezo.Cent.Combat.Actions.Types;
 using Vellezo.Cent.Combat.AI.Conducts;

@@ -6,6 +6,7 @@ using Vellezo.Cent.Combat.Actions.Support.Data;
 using Vellezo.Cent.Combat.Actions.Utilities;
 using Vellezo.Cent.Combat.Fighters;
 using Vellezo.Cent.Combat.Modifiers;
+using Vellezo.Cent.Combat.StanceLoss;
 
 namespace Vellezo.Cent.Combat.Actions.Support
 {

@@ -40,7 +40,7 @@ namespace Vellezo.Cent.Combat.Actions.Types
             return 0;
         }
 
-        public abstract IUIWrapper MakeUiWrapper(IWrapperParent parent, Combat.UI.ActionChoice.ActionButton btnPrefab);
+        public abstract IUIWrapper MakeUiWrapper(IWrapperParent parent, UI.ActionChoice.ActionButton btnPrefab);
         public abstract IActionTooltipComposer MakeTooltipComposer();
 
         /// <summary> Gets a fighter's Stance. </summary>

@@ -72,7 +72,7 @@ namespace Vellezo.Cent.Combat.Actions.Types
         /// Generates the UI entity used to facilitate this action's selection within the overall UI.
         /// </summary>
         /// <returns> The UI entity. </returns>
-        public override IUIWrapper MakeUiWrapper(IWrapperParent parent, Combat.UI.ActionChoice.ActionButton btnPrefab)
+        public override IUIWrapper MakeUiWrapper(IWrapperParent parent, UI.ActionChoice.ActionButton btnPrefab)
         {
             // The preview maker produces sub-action buttons inside the parent's
             // SubActionsContainer.

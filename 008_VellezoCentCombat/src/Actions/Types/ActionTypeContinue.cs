@@ -1,7 +1,6 @@
 using Vellezo.Cent.Combat.Actions.Commands;
 using Vellezo.Cent.Combat.Actions.Tooltips.Composers;
 using Vellezo.Cent.Combat.Actions.Tooltips.Data;
-using Vellezo.Cent.Combat.Factions.Tracking;
 using Vellezo.Cent.Combat.Fighters;
 using Vellezo.Cent.Combat.Messages.Containers;
 using Vellezo.Cent.Combat.UI.ActionChoice;
@@ -56,7 +55,7 @@ namespace Vellezo.Cent.Combat.Actions.Types
         /// Generates the UI entity used to facilitate this action's selection within the overall UI.
         /// </summary>
         /// <returns> The UI entity. </returns>
-        public override IUIWrapper MakeUiWrapper(IWrapperParent parent, Combat.UI.ActionChoice.ActionButton btnPrefab)
+        public override IUIWrapper MakeUiWrapper(IWrapperParent parent, UI.ActionChoice.ActionButton btnPrefab)
         {
             // Continue has no sub-actions, so it uses UIWrapperAction rather than the wrapper with
             // subs.

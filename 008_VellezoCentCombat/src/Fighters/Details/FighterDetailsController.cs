@@ -1,7 +1,8 @@
 using Vellezo.Cent.Combat.Actions.Utilities;
 using Vellezo.Cent.Characters.Skills;
 
-namespace Vellezo.Cent.Combat.Fighters.Details;
+namespace Vellezo.Cent.Combat.Fighters.Details
+{
 
 /// <summary>
 /// Fills the view once, when it is built; later changes to the fighter are not pushed to the view.
@@ -45,4 +46,5 @@ public class FighterDetailsController
         
         this.view.DisplayPerformance(this.model.PerformanceForFighter);
     }
+}
 }

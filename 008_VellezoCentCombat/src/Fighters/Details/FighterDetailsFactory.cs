@@ -4,7 +4,8 @@ using Vellezo.Cent.Combat.Performance;
 using Vellezo.Cent.Combat.UI;
 using UnityEngine;
 
-namespace Vellezo.Cent.Combat.Fighters.Details;
+namespace Vellezo.Cent.Combat.Fighters.Details
+{
 
 public class FighterDetailsFactory : ScriptableObject
 {
@@ -31,4 +32,5 @@ public class FighterDetailsFactory : ScriptableObject
     private void OnValidate()
     {
     }
+}
 }

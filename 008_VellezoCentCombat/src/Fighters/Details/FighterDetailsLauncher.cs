@@ -2,7 +2,8 @@ using Vellezo.Cent.Combat.Performance;
 using Vellezo.Cent.Combat.UI;
 using UnityEngine;
 
-namespace Vellezo.Cent.Combat.Fighters.Details;
+namespace Vellezo.Cent.Combat.Fighters.Details
+{
 
 /// <summary>
 /// Remembers the selected fighter and opens its details panel on request.
@@ -55,4 +56,5 @@ public class FighterDetailsLauncher : MonoBehaviour
     private void OnValidate()
     {
     }
+}
 }

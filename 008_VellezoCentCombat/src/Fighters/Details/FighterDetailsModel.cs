@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Vellezo.Cent.Combat.Performance;
 
-namespace Vellezo.Cent.Combat.Fighters.Details;
+namespace Vellezo.Cent.Combat.Fighters.Details
+{
 
 /// <summary>
 /// Data for the details panel: the fighter, the combat performance and whether further details are
@@ -29,4 +30,5 @@ public class FighterDetailsModel
 
     public IReadOnlyCollection<IndividualPerformance> PerformanceForFighter 
         => this.performance.PerformancePairs.Where(pp => pp.FighterId == this.fighter.Id && pp.Opponent.Character.NonAbilityStats.Health.IsAlive).ToList();
+}
 }

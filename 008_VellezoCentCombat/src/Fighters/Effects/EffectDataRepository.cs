@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace Vellezo.Cent.Combat.Fighters.Effects;
+namespace Vellezo.Cent.Combat.Fighters.Effects
+{
 
 /// <summary>
 /// Base lookup of effect data by id; subclasses fill the table during OnEnable.
@@ -30,4 +31,5 @@ public class EffectDataRepository : ScriptableObject
         // Dictionary.Add throws on a duplicate id, so every registered effect needs a distinct id.
         this.fastSearchEffects.Add(data.EffectId, data);
     }
+}
 }

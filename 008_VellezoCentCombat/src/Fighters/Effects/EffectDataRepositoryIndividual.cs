@@ -1,6 +1,7 @@
 using UnityEngine;
 
-namespace Vellezo.Cent.Combat.Fighters.Effects;
+namespace Vellezo.Cent.Combat.Fighters.Effects
+{
 
 /// <summary>
 /// Holds the effects that apply to a single fighter and exposes each one by name for the trackers.
@@ -64,4 +65,5 @@ public class EffectDataRepositoryIndividual : EffectDataRepository, IEffectDataR
     private void OnValidate()
     {
     }
+}
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
-namespace Vellezo.Cent.Combat.Fighters.Effects;
+namespace Vellezo.Cent.Combat.Fighters.Effects
+{
 
 /// <summary>
 /// Keeps the set of active effect ids and raises events only when the set actually changes.
@@ -38,4 +39,5 @@ public abstract class EffectsTrackerBase : IEffectsTracker
             this.EffectDeactivated?.Invoke(this, effectId);
         }
     }
+}
 }

@@ -2,9 +2,9 @@ using System;
 using Vellezo.Cent.Characters;
 using Vellezo.Cent.Characters.Inventory.Slots;
 using Vellezo.Cent.Combat.Spatial;
-using Vellezo.Cent.Combat.Stati;
 
-namespace Vellezo.Cent.Combat.Fighters.Effects;
+namespace Vellezo.Cent.Combat.Fighters.Effects
+{
 
 /// <summary>
 /// Turns fighter, inventory and status events into active effects. Dispose releases only the
@@ -255,4 +255,5 @@ public sealed class EffectsTrackerIndividual : EffectsTrackerBase, System.IDispo
             this.DeactivateEffect(this.effectRepository.Slope.EffectId);
         }
     }
+}
 }

@@ -2,7 +2,8 @@ using System;
 using Vellezo.Cent.Combat.Spatial;
 using Vellezo.Cent.Items.Weapons;
 
-namespace Vellezo.Cent.Combat.Fighters.Reach;
+namespace Vellezo.Cent.Combat.Fighters.Reach
+{
 
 /// <summary>
 /// Starts a denial window when a fighter with longer reach is attacked by a shorter-reach opponent,
@@ -52,4 +53,5 @@ public class SuperiorityDeniedTracker
             }
         }
     }
+}
 }

@@ -1,9 +1,7 @@
-using Vellezo.Cent.Common.Formation;
 using Vellezo.Cent.Combat.Formation.Battalions;
 using Vellezo.Cent.Combat.Formation.Battalions.Commitments;
 using Vellezo.Cent.Combat.Formation.Battalions.Stats;
 using Vellezo.Cent.Common.Utils;
-using Vellezo.Cent.Items.Inventories;
 using UnityEngine;
 
 namespace Vellezo.Cent.Combat.Formation.Clash

@@ -274,7 +274,7 @@ namespace Vellezo.Cent.Combat.Formation.Engagement
             if (!clashCapacityCalculator.CanClash(playerFormation.Battalion, enemyFormation.Battalion))
             { return; }
             EngagementSupportData engamentData = new EngagementSupportData(this.Round, momentumCounter.Player);
-            ISpecialOrder chosenSO = enemyFormation.SelectSpecialOrder(soRegisterEnemy, playerFormation.Battalion, engamentData);
+            ISpecialOrderActivator chosenSO = enemyFormation.SelectSpecialOrder(soRegisterEnemy, playerFormation.Battalion, engamentData);
             string activationName = chosenSO.Activate();
             // An empty activation name means nothing visible was activated, and no event fires.
             if (!string.IsNullOrEmpty(activationName))

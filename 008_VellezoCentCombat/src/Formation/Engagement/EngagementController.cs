@@ -191,7 +191,7 @@ namespace Vellezo.Cent.Combat.Formation.Engagement
 
         private void View_PlayerOverviewRequested(object sender, EventArgs e)
         {
-            IStickyUi stickyUi = view.OpenPlayerOverviewDisplay();
+            IPlayerOverviewDisplay stickyUi = view.OpenPlayerOverviewDisplay();
             stickyUi.InitOverview(model.GetPlayerOverview());
         }
 
@@ -203,7 +203,7 @@ namespace Vellezo.Cent.Combat.Formation.Engagement
             CenturyPersonOverview overview = model.GetPersonOverview(personId);
             if (overview != null)
             {
-                IStickyUi stickyUi = view.OpenPersonOverviewDisplay();
+                ICenturyPersonOverviewDisplay stickyUi = view.OpenPersonOverviewDisplay();
                 stickyUi.InitOverview(overview);
             }
         }

@@ -1,7 +1,6 @@
 namespace Vellezo.Cent.Combat.Formation.Goal
 {
     using Vellezo.Cent.Combat.Formation.Battalions.Stats;
-    using Vellezo.Cent.GlobalVars.Globals;
     using UnityEngine;
 
     /// <summary>

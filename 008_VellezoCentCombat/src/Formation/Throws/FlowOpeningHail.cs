@@ -1,10 +1,6 @@
 using UnityEngine;
 using Vellezo.Cent.Combat.Formation.Battalions;
 using Vellezo.Cent.Combat.Modifiers;
-using Vellezo.Cent.Combat.Orders.Formation.Throws;
-using Vellezo.Cent.CharacterSuperstructure.Soldiers;
-using Vellezo.Cent.Combat.Formation.Effects;
-using Vellezo.Cent.Combat.Effects.FormationEffects;
 using Vellezo.Cent.Common.Utils;
 using Vellezo.Cent.Common.Rng;
 using Vellezo.Cent.Combat.Formation.Engagement;

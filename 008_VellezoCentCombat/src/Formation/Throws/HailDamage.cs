@@ -1,12 +1,9 @@
 using System;
 using UnityEngine;
-using Vellezo.Cent.Combat.Effects;
 using Vellezo.Cent.Combat.Formation.Battalions;
 using Vellezo.Cent.Combat.Formation.Clash;
-using Vellezo.Cent.Combat.Formation.Effects;
 using Vellezo.Cent.Combat.Formation.Engagement;
 using Vellezo.Cent.Combat.Formation.Engagement.Individual;
-using Vellezo.Cent.Combat.Formation.Orders.Clash;
 using Vellezo.Cent.CharacterSuperstructure;
 using Vellezo.Cent.Combat.Formation.Battalions;
 using Vellezo.Cent.Common.Rng;

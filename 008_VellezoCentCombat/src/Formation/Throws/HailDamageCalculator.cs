@@ -1,20 +1,14 @@
 using UnityEngine;
 using Vellezo.Cent.Combat.Formation.Battalions;
 using Vellezo.Cent.Combat.Formation.Battalions.Stats;
-using Vellezo.Cent.CharacterSuperstructure.Soldiers;
 using Vellezo.Cent.Common.Utils;
 using Vellezo.Cent.Items;
 using Vellezo.Cent.Combat.Formation.Engagement;
 using Vellezo.Cent.Combat.Formation.Engagement.Individual;
 using Vellezo.Cent.Combat.Modifiers;
 using Vellezo.Cent.Combat.Formation.Clash;
-using Vellezo.Cent.Combat.Formation.Orders.Clash;
-using Vellezo.Cent.Combat.Formation.Clash.Rolling;
 using Vellezo.Cent.Combat.Formation.Utils;
 using Vellezo.Cent.CharacterSuperstructure;
-using Vellezo.Cent.Combat.Formation.Effects;
-using Vellezo.Cent.Combat.SustainedOrders;
-using Vellezo.Cent.Combat.Effects;
 
 namespace Vellezo.Cent.Combat.Formation.Throws {
 	/// <summary>

@@ -1,8 +1,4 @@
-using Vellezo.Cent.Combat.Effects.FormationEffects;
-using Vellezo.Cent.Combat.Formation.Battalions.Factory;
-using Vellezo.Cent.Combat.Formation.Effects;
 using Vellezo.Cent.Combat.Formation.Throws.Effects;
-using Vellezo.Cent.Combat.Orders.Formation.Throws.Individual;
 
 namespace Vellezo.Cent.Combat.Formation.Throws {
 	/// <summary>

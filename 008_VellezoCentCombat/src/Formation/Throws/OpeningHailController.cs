@@ -125,7 +125,7 @@ namespace Vellezo.Cent.Combat.Formation.Throws {
             view.ArrangeThrowDirection(isPlayerThrowing);
         }
 
-        private void Model_ThrowModifiersChanged(object sender, Modifiers.ModifierList modifiers) {
+        private void Model_ThrowModifiersChanged(object sender, Vellezo.Cent.Combat.Modifiers.ModifierList modifiers) {
             view.ShowThrowModifiers(modifiers);
         }
 

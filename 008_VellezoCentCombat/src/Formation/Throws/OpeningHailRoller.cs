@@ -12,7 +12,7 @@ namespace Vellezo.Cent.Combat.Formation.Throws {
             return Roll(modifiers.PlayerModifiers.GetTotal() - modifiers.EnemyModifiers.GetTotal());
         }
 
-        public static RollResult RollThrow(Modifiers.ModifierList modifiers) {
+        public static RollResult RollThrow(Vellezo.Cent.Combat.Modifiers.ModifierList modifiers) {
             return Roll(modifiers.GetTotal());
         }
 

@@ -1,12 +1,5 @@
 using UnityEngine;
-using Vellezo.Cent.Combat.Orders.Missions;
-using Vellezo.Cent.Combat.Orders.Missions.Engagement.Cancel;
-using Vellezo.Cent.Combat.Orders.Missions.Engagement.Engage;
-using Vellezo.Cent.Combat.Orders.Missions.Engagement.Force;
-using Vellezo.Cent.Combat.Orders.Missions.Engagement.Withdraw;
-using Vellezo.Cent.Common.GlobalVars;
 using Vellezo.Cent.Common.Tutorial;
-using Vellezo.Cent.Common.Tutorial.Triggers.Enhance;
 using Vellezo.Cent.Common.Utils;
 using Vellezo.Cent.Combat.Formation.Options;
 

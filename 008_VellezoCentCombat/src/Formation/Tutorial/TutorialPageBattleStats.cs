@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using Vellezo.Cent.Common.Tutorial;
 using Vellezo.Cent.Combat.Formation.Battalions;
 using Vellezo.Cent.Combat.Formation.Battalions.Stats;
-using Vellezo.Cent.Combat.Formation.Commitments.Commitment;
 using Vellezo.Cent.Combat.Formation.Engagement;
 using Vellezo.Cent.Combat.Formation.Clash;
-using Vellezo.Cent.Combat.Formation.Effects;
-using Vellezo.Cent.Combat.Effects;
 using Vellezo.Cent.Modal;
-using Vellezo.Cent.Text;
 using Vellezo.Cent.Localization;
 using Vellezo.Cent.Common.Utils;
 

@@ -1,5 +1,3 @@
-using Vellezo.Cent.Characters.Statuses.Identifiers;
-
 namespace Vellezo.Cent.Combat.Modifiers.Identifiers {
     /// <summary>
     /// Identifier constants for modifiers applied to an action roll. Each instance is created once

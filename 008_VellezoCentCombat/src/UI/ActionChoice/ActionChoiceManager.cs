@@ -10,7 +10,6 @@ using Vellezo.Cent.Combat.UI.ActionChoice.Wrappers;
 using Vellezo.Cent.Combat.UI.ActionChoice.Wrappers.PreviewMakers;
 using Vellezo.Cent.Combat.UI.ActionChoice.Wrappers.PreviewMakers.Factories;
 using Vellezo.Cent.Combat.UI.Attitudes;
-using Vellezo.Cent.Combat.UI.Exhaustion;
 using Vellezo.Cent.Common.Input;
 using Vellezo.Cent.GlobalVars;
 using UnityEngine;
@@ -108,7 +107,7 @@ namespace Vellezo.Cent.Combat.UI.ActionChoice {
         }
 
         void AttitudeChoiceContainer_AttitudePicked(
-                object sender, Combat.Attitudes.IAttitude attitude) {
+                object sender, Vellezo.Cent.Combat.Attitudes.IAttitude attitude) {
             var fighter = currentActionStatus.Fighter;
             fighter.AttitudeStatus.ChangeAttitude(
                 attitude, IsFirstAction());

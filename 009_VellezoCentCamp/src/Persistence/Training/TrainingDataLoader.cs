@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Vellezo.Cent.Camp.Training;
 using Vellezo.Cent.Camp.Training.Accessors;
-using Vellezo.Cent.Camp.Training.Persistence;
 using Vellezo.Cent.Camp.Training.Plans;
 using Vellezo.Cent.Camp.Training.Progress;
 using Vellezo.Cen.Camp.Training;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Vellezo.Cent.Camp.Training;
 using Vellezo.Cent.Camp.Training.Accessors;
-using Vellezo.Cent.Camp.Training.Persistence;
 using Vellezo.Cent.Camp.Training.Plans;
 
 namespace Vellezo.Cent.Camp.Persistence.Training

@@ -50,19 +50,19 @@ namespace Vellezo.Cent.Camp.Reports.UI
 				ShowLog(ref isLogVisible);
 				// Each section waits for the previous one to finish, keeping the order stat
 				// changes, then stability, then pay.
-				yield return StartCoroutine(logPublisher.Publish(log.StatChangesText, autoclear: true));
+				yield return StartCoroutine(logPublisher.Publish(log.StatChangesText));
 			}
 
 			if (log.StabilityApplicationText.Count > 0)
 			{
 				ShowLog(ref isLogVisible);
-				yield return StartCoroutine(logPublisher.Publish(log.StabilityApplicationText, autoclear: true));
+				yield return StartCoroutine(logPublisher.Publish(log.StabilityApplicationText));
 			}
 
 			if (log.PayText.Count > 0)
 			{
 				ShowLog(ref isLogVisible);
-				yield return StartCoroutine(logPublisher.Publish(log.PayText, autoclear: true));
+				yield return StartCoroutine(logPublisher.Publish(log.PayText));
 			}
 
 			// Raised even when every section was empty, so listeners always get a completion

@@ -31,16 +31,16 @@ namespace Vellezo.Cent.Camp.Trading.Shop
             switch (itemType)
             {
                 // Armor types share one list, so each is filtered into a new list.
-                case ItemType.HeavyArmor:
-                    itemsOfType = catalog.Armors.Where(a => a.ItemType == ItemType.HeavyArmor).ToList();
+                case ItemType.TorsoArmor:
+                    itemsOfType = catalog.Armors.Where(a => a.ItemType == ItemType.TorsoArmor).ToList();
                     break;
-                case ItemType.MediumArmor:
-                    itemsOfType = catalog.Armors.Where(a => a.ItemType == ItemType.MediumArmor).ToList();
+                case ItemType.Helmet:
+                    itemsOfType = catalog.Armors.Where(a => a.ItemType == ItemType.Helmet).ToList();
                     break;
-                case ItemType.LightArmor:
-                    itemsOfType = catalog.Armors.Where(a => a.ItemType == ItemType.LightArmor).ToList();
+                case ItemType.Leggings:
+                    itemsOfType = catalog.Armors.Where(a => a.ItemType == ItemType.Leggings).ToList();
                     break;
-                case ItemType.Weapon:
+                case ItemType.WeaponMelee:
                     // The remaining types return the live catalog collections, not copies.
                     itemsOfType = catalog.Weapons;
                     break;

@@ -3,6 +3,7 @@ using Vellezo.Cent.Camp.Buffers;
 using Vellezo.Cent.Camp.Training.Retroactive;
 using Vellezo.Cent.Camp.Training.Stress;
 using Vellezo.Cent.Camp.Training.Transfer;
+using Vellezo.Cent.Transfer;
 using Vellezo.Cent.CharacterSuperstructure.Creation.Century.People.RetroactiveTraining;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Vellezo.Cent.Characters.Characters;
 using Vellezo.Cent.Characters.Opinions;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
 using Vellezo.Cent.Camp.Training.Accessors;

@@ -3,7 +3,6 @@ using Vellezo.Cent.Levelable;
 using Vellezo.Cent.Camp.Buffers;
 using Vellezo.Cent.Camp.Training.Decline;
 using Vellezo.Cent.CharacterSuperstructure.Expertise;
-using Vellezo.Cent.Characters.Skills.XpRegisters;
 
 namespace Vellezo.Cent.Camp.Training.Retroactive
 {

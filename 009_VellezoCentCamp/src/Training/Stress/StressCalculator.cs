@@ -89,7 +89,7 @@ namespace Vellezo.Cent.Camp.Training.Stress
             int penaltyPercent = Mathf.Lerp(settings.TrainingEfficiencyReduction.Min,
                                             settings.TrainingEfficiencyReduction.Max,
                                             progress).AccurateFloor();
-            return Mathf.Clamp01(1f - penaltyPercent.PercentageToUnitInterval());
+            return Mathf.Clamp01(1f - MathHelper.PercentageToUnitInterval(penaltyPercent));
         }
 
 

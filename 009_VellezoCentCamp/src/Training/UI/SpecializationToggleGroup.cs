@@ -1,5 +1,3 @@
-using Vellezo.Cent.Common.Utils.Extentions.System;
-using Vellezo.Cent.Common.Utils.Extentions.UnityEngine;
 using Vellezo.Cent.Localization;
 using System;
 using System.Collections;

@@ -3,7 +3,6 @@ using Vellezo.Cent.CharacterSuperstructure.Entities.Summaries;
 using Vellezo.Cent.CharacterSuperstructure.UI.Entities.Summaries;
 using System;
 using UnityEngine;
-using Vellezo.Cent.Common.Utils.Extentions.UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 

@@ -1,4 +1,3 @@
-using Vellezo.Cent.Common.Components;
 using Vellezo.Cent.Common.Tooltips;
 using Vellezo.Cent.Common.UI.Tooltips;
 using Vellezo.Cent.Items.Armors.General;

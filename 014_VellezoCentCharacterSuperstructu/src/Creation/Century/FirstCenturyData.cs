@@ -1,7 +1,6 @@
 namespace Vellezo.Cent.CharacterSuperstructure.Creation.Century
 {
     using Vellezo.Cent.CharacterSuperstructure.Entities.Formation;
-    using Vellezo.Cent.Common.TemporaryPlaceholderClasses;
     using Vellezo.Cent.Localization;
     using System.Collections.Generic;
     using UnityEngine;

@@ -3,7 +3,6 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Century
     using Vellezo.Cent.CharacterSuperstructure.Entities.Formation.Staff;
     using Vellezo.Cent.Characters.Attributes;
     using Vellezo.Cent.Characters.Skills;
-    using Vellezo.Cent.Common.TemporaryPlaceholderClasses;
     using System.Collections.Generic;
     using UnityEngine;
 

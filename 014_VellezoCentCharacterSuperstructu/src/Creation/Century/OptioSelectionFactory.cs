@@ -4,7 +4,6 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Century
 
     using Vellezo.Cent.Characters.Attributes;
     using Vellezo.Cent.Characters.Skills;
-    using Vellezo.Cent.Common.TemporaryPlaceholderClasses;
     using Vellezo.Cent.Localization.Names;
     using Vellezo.Cent.CharacterSuperstructure.Entities;
     using Vellezo.Cent.CharacterSuperstructure.UI.Creation.Century;

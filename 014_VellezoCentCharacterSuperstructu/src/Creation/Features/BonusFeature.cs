@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Vellezo.Cent.CharacterSuperstructure.Entities.Boni;
 using Vellezo.Cent.Characters.Attributes;
 using Vellezo.Cent.Localization;
 using UnityEngine;

@@ -22,7 +22,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Finalization
         public OpinionSet FinalizeOpinions()
         {
             // Every new opinion set starts at zero for both values.
-            return opinionsFactory.MakeOpinionSet(inherentTruth: 0, 0);
+            return opinionsFactory.MakeOpinionSet(initialCaesar: 0, 0);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Finalization
         public TraitSet FinalizeTraits()
         {
             // A player starts with all four traits at zero.
-            return traitsFactory.MakeTraitSet(courage: 0, loyalty: 0, pragmatism: 0, valor: 0);
+            return traitsFactory.MakeTraitSet(initialValor: 0, initialHumanitas: 0, initialIntegrity: 0, initialReligion: 0);
         }
 
 

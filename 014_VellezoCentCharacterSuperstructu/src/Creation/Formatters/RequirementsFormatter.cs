@@ -34,7 +34,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Formatters
         /// <returns>Prepared strings</returns>
         public IEnumerable<RequirementForDisplay> FormatMinRequirements(RequirementSet requirements, IAttributeSet attributes)
         {
-            return FormatRequirements(requirements, attributes, RequirementType.MINIMUM);
+            return FormatRequirements(requirements, attributes, RequirementType.AtLeast);
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Formatters
         /// <returns>Prepared strings</returns>
         public IEnumerable<RequirementForDisplay> FormatMaxRequirements(RequirementSet requirements, IAttributeSet attributes)
         {
-            return FormatRequirements(requirements, attributes, RequirementType.MAXIMUM);
+            return FormatRequirements(requirements, attributes, RequirementType.AtMost);
         }
 
         /// <summary>

@@ -104,7 +104,7 @@ public class NpcMaker : INpcMaker
     {
         AttributesGenerator attributesGenerator = new AttributesGenerator(npcAlteratingData.AttributesGeneratorData);
         AttributeValuesContainer attributesContainer = attributesGenerator.GenerateAttributes(npcStandardData.TypicalAttributes, npcAlteratingData.AmountToGenerate);
-        IAttributeSet[] attributeSets = attributesDistributor.DistributeValues(attributesContainer);
+        List<IAttributeSet> attributeSets = attributesDistributor.DistributeValues(attributesContainer);
         foreach(IAttributeSet attributes in attributeSets)
         {
             waitingAttributes.Enqueue(attributes);
@@ -115,7 +115,7 @@ public class NpcMaker : INpcMaker
     {
         SkillsGenerator skillsGenerator = new SkillsGenerator(npcAlteratingData.SkillsGeneratorData);
         SkillValuesContainer skillsContainer = skillsGenerator.GenerateSkills(npcStandardData.TypicalSkills, npcAlteratingData.AmountToGenerate);
-        ISkillSet[] skillSets = skillsDistributor.DistributeValues(skillsContainer);
+        List<ISkillSet> skillSets = skillsDistributor.DistributeValues(skillsContainer);
         foreach(ISkillSet skills in skillSets)
         {
             waitingSkills.Enqueue(skills);

@@ -33,7 +33,7 @@ public class PlayerSurrogateData : ScriptableObject {
     [SerializeField] private BonusFeature[] playerSelectedFeatures;
 
     [Header("Backstory")]
-    [SerializeField] private Backstory backstory;
+    [SerializeField] private Backstory.Backstory backstory;
     /// <summary>
     /// Added to the previous career in array order.
     /// </summary>
@@ -51,7 +51,7 @@ public class PlayerSurrogateData : ScriptableObject {
     public IReadableLegionarySkillSet PotentialSkills { get => potentialSkills; }
     public IBonusFeaturesReader AvailableBonusFeatures { get => availableBonusFeatures; }
     public IEnumerable<BonusFeature> PlayerSelectedFeatures { get => playerSelectedFeatures; }
-    public Backstory Backstory { get => backstory; }
+    public Backstory.Backstory Backstory { get => backstory; }
     public IEnumerable<PreviousCareerRank> BackstoryHeldRanks { get => backstoryHeldRanks; }
     public CenturionRank InitialRank { get => initialRank; }
 

@@ -6,7 +6,6 @@ using Vellezo.Cent.Characters.Skills;
 using Vellezo.Cent.Characters.Traits;
 using Vellezo.Cent.CharacterSuperstructure.Deeds;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Acquisitions;
-using Vellezo.Cent.CharacterSuperstructure.Entities.Honors;
 using Vellezo.Cent.CharacterSuperstructure.Sacrifice;
 
 namespace Vellezo.Cent.CharacterSuperstructure.Entities.Archived

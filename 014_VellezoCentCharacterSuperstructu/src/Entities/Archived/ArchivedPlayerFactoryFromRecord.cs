@@ -4,7 +4,6 @@ using Vellezo.Cent.CharacterSuperstructure.Deeds;
 using Vellezo.Cent.CharacterSuperstructure.Deeds.Persistence;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Acquisitions;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation.Staff;
-using Vellezo.Cent.CharacterSuperstructure.Entities.Honors;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Persistence;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Persistence.Formation;
 using Vellezo.Cent.CharacterSuperstructure.Sacrifice;

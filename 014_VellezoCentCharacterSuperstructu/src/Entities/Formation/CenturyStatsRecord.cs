@@ -2,12 +2,9 @@ using System;
 using Vellezo.Cent.Characters;
 using Vellezo.Cent.Characters.Attributes;
 using Vellezo.Cent.Characters.Inventory;
-using Vellezo.Cent.Characters.Inventory.Equipment;
-using Vellezo.Cent.Characters.Items;
 using Vellezo.Cent.Characters.NonAbilities;
 using Vellezo.Cent.Characters.Skills;
 using Vellezo.Cent.Items;
-using Vellezo.Cent.Modal.ContextInfo;
 using UnityEngine;
 using System.Runtime.Serialization;
 

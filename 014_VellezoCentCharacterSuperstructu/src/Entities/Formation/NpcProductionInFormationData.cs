@@ -3,7 +3,6 @@ using Vellezo.Cent.Characters.Inventory;
 using Vellezo.Cent.Characters.NonAbilities;
 using Vellezo.Cent.Characters.TypeFactories;
 using Vellezo.Cent.CharacterSuperstructure.Creation.Npc;
-using Vellezo.Cent.Common.VisualData;
 using Vellezo.Cent.Localization;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Vellezo.Cent.CharacterSuperstructure.Names;
 
 namespace Vellezo.Cent.CharacterSuperstructure.Entities.Nickname
 {

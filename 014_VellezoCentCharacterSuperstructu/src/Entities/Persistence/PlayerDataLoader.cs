@@ -15,7 +15,6 @@ using Vellezo.Cent.CharacterSuperstructure.Finance;
 using Vellezo.Cent.CharacterSuperstructure.Sacrifice;
 using Vellezo.Cent.GlobalVars;
 using Vellezo.Cent.Items.Weapons.Natural;
-using Vellezo.Cent.Items.Weapons.SkillRequirement;
 
 namespace Vellezo.Cent.CharacterSuperstructure.Entities.Persistence
 {

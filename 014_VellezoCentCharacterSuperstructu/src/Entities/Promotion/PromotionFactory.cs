@@ -1,6 +1,5 @@
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
 using Vellezo.Cent.CharacterSuperstructure.UI.Entities.Promotion;
-using Vellezo.Cent.Characters.Centuries;
 using Vellezo.Cent.Characters.Traits;
 using Vellezo.Cent.Levelable;
 using UnityEngine;

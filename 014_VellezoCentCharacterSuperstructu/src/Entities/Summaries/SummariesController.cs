@@ -47,7 +47,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Summaries
         {
             // A new overview is made each time the tab is opened, so player changes made elsewhere
             // show up on reopening.
-            IPlayerOverview overview = view.OpenPlayerOverview();
+            IPlayerOverviewDisplay overview = view.OpenPlayerOverview();
             overview.InitOverview(model.MakePlayerOverview());
         }
 
@@ -59,7 +59,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Summaries
 
         private void TabSelector_OverviewCenturySelected(object sender, EventArgs e)
         {
-            ICenturyOverview overview = view.OpenCenturyOverview();
+            ICenturyOverviewDisplay overview = view.OpenCenturyOverview();
             overview.InitOverview(model.MakeCenturyOverview());
         }
 

@@ -8,7 +8,7 @@ using System;
 
 namespace Vellezo.Cent.CharacterSuperstructure.Inventory.Selection
 {
-    public class InventorySelectionController
+    public class InventorySelectionController : IInventorySelectionController
     {
         private IInventorySelectionView view;
         private InventorySelectionModel model;

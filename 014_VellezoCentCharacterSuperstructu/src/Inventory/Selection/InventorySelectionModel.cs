@@ -1,5 +1,4 @@
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
-using Vellezo.Cent.CharacterSuperstructure.Entities.PlayerStuff.Traits;
 using Vellezo.Cent.Characters;
 using Vellezo.Cent.Characters.Anatomy;
 using Vellezo.Cent.Characters.Attributes;
@@ -193,9 +192,9 @@ namespace Vellezo.Cent.CharacterSuperstructure.Inventory.Selection
         {
             if (accessor.GetCenturyAccessor().GetCenturyPeople().IsSignifer(character.Id))
             {
-                // A signifer is never shown items of the standard type; the result is a new list,
-                // not the selector's own collection.
-                return stash.Where(i => i.ItemType != ItemType.Standard).ToList();
+                // A signifer keeps the shield of the rank, so is never shown shields; the result is
+                // a new list, not the selector's own collection.
+                return stash.Where(i => i.ItemType != ItemType.Shield).ToList();
             }
 
             return stash;

@@ -1,4 +1,5 @@
 using Vellezo.Cent.CharacterSuperstructure.Creation;
+using Vellezo.Cent.CharacterSuperstructure.Entities;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,6 +13,8 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation
 		[SerializeField]
 		private Button btnCancel;
 
+		private CreationDataKit dataKit;
+
 		#region ICreationNavigator
 		public event EventHandler ContinueRequested;
 		public event EventHandler CancelRequested;
@@ -22,6 +25,19 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation
 		public void SetEnableContinue(bool enable)
 		{
 			btnContinue.interactable = enable;
+		}
+
+		public CreationDataKit DataKit => dataKit;
+
+		/// <summary>
+		/// Only the first opening sets the data up; later calls keep it.
+		/// </summary>
+		public void InitCreationDataOnFirstOpening(CenturionRankTable centurionRankTable)
+		{
+			if (dataKit == null)
+			{
+				dataKit = new CreationDataKit(centurionRankTable);
+			}
 		}
 		#endregion
 

@@ -1,4 +1,3 @@
-using Vellezo.Cent.Combat.Actions.Support.Calculators;
 using Vellezo.Cent.Combat.Actions.Support.Data;
 using Vellezo.Cent.Combat.Actions.Tooltips.Data;
 using Vellezo.Cent.Combat.Actions.Types;

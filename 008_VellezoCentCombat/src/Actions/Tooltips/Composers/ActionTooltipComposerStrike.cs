@@ -75,7 +75,7 @@ namespace Vellezo.Cent.Combat.Actions.Tooltips.Composers
             lpSetter.SetParam("PAR1", bpTarget.BodyPartName);
             // The multiplier is shown as a percentage without a plus sign, since it scales damage
             // rather than adding to it.
-            lpSetter.SetParam("PAR2", ReadableValue.ReadablePercentage(bpTarget.StanceDamageMultiplier, isPlusPrefixed: false));
+            lpSetter.SetParam("PAR2", ReadableValue.ReadablePercentage(bpTarget.StanceDamageMultiplier, prependPlus: false));
             composition.Add(new TooltipElement(lpSetter.Text, 1));
 
             // The hit text takes only one value, filled into PAR1 by the helper.
@@ -88,13 +88,13 @@ namespace Vellezo.Cent.Combat.Actions.Tooltips.Composers
             if (isSoftSpot)
             {
                 LocalizationParameterSetter lpSetterSoftSpot = new LocalizationParameterSetter(specificTooltipData.HitDamageSoftSpotBonus);
-                lpSetterSoftSpot.SetParam("PAR1", ReadableValue.NumberToString(supportSettings.SoftSpotDamageBonus, isPlusPrefixed: true));
+                lpSetterSoftSpot.SetParam("PAR1", ReadableValue.NumberToString(supportSettings.SoftSpotDamageBonus, prependPlus: true));
                 composition.Add(new TooltipElement(lpSetterSoftSpot.Text, 1));
             }
 
             lpSetter = new LocalizationParameterSetter(specificTooltipData.HitDamageByBp);
             lpSetter.SetParam("PAR1", bpTarget.BodyPartName);
-            lpSetter.SetParam("PAR2", ReadableValue.ReadablePercentage(bpTarget.HealthDamageMultiplier, isPlusPrefixed: false));
+            lpSetter.SetParam("PAR2", ReadableValue.ReadablePercentage(bpTarget.HealthDamageMultiplier, prependPlus: false));
             composition.Add(new TooltipElement(lpSetter.Text, 1));
             
 

@@ -127,13 +127,13 @@ namespace Vellezo.Cent.Combat.Actions.Tooltips.Composers
         public TooltipElement ComposeRollModifierAttack(int modifier)
         {
             return new TooltipElement(ActionTooltipUtils.ComposeText(sharedData.RollModifierAttack,
-                ReadableValue.NumberToString(modifier, isPlusPrefixed: true)));
+                ReadableValue.NumberToString(modifier, prependPlus: true)));
         }
 
         public TooltipElement ComposeRollModifierOvercomeRes(int modifier)
         {
             return new TooltipElement(ActionTooltipUtils.ComposeText(sharedData.RollModifierOvercomeRes,
-                ReadableValue.NumberToString(modifier, isPlusPrefixed: true)));
+                ReadableValue.NumberToString(modifier, prependPlus: true)));
         }
 
         public TooltipElement ComposeUndisturbedAutoSuccess()

@@ -8,7 +8,6 @@ using Vellezo.Cent.Combat.Performance;
 using Vellezo.Cent.Combat.UI;
 using Vellezo.Cent.Combat.UI.Effects;
 using Vellezo.Cent.Common.UI.Fading;
-using Vellezo.Cent.Localization.Text;
 using System;
 using System.Collections.Generic;
 using System.Linq;

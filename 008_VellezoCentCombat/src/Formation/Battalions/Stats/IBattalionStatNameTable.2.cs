@@ -3,11 +3,7 @@ namespace Vellezo.Cent.Combat.Formation.Battalions.Stats
     /// <summary>
     /// Display names for the four battalion stats.
     /// </summary>
-    public interface IBattalionStatNameTable
+    public partial interface IBattalionStatNameTable
     {
-        string Cohesion { get; }
-        string Determination { get; }
-        string Front { get; }
-        string Imbalance { get; }
     }
 }

@@ -3,7 +3,7 @@ namespace Vellezo.Cent.Combat.Formation.Battalions.Stats
     /// <summary>
     /// Localized names of the Battalion stats, as shown in the battle log.
     /// </summary>
-    public interface IBattalionStatNameTable
+    public partial interface IBattalionStatNameTable
     {
         string Cohesion { get; }
         string Front { get; }

@@ -5,7 +5,6 @@ using Vellezo.Cent.Characters;
 using Vellezo.Cent.Combat.Formation.Engagement.Special;
 using Vellezo.Cent.Combat.Spawning;
 using Vellezo.Cent.Common.Rng;
-using Vellezo.Cent.Common.Rng.RandomLocator;
 using UnityEngine;
 
 namespace Vellezo.Cent.Combat.Formation.Engagement.Individual {

@@ -8,7 +8,6 @@ using Vellezo.Cent.Combat.Formation.Utils;
 using Vellezo.Cent.Combat.Modifiers;
 using Vellezo.Cent.Combat.Modifiers.Identifiers;
 using Vellezo.Cent.Combat.Spatial;
-using Vellezo.Cent.Combat.Status;
 using System;
 
 namespace Vellezo.Cent.Combat.Formation.Engagement.Individual {

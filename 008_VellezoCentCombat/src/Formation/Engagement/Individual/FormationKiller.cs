@@ -1,7 +1,6 @@
 using Vellezo.Cent.Characters;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation;
 using Vellezo.Cent.Combat.Formation.Battalions;
-using Vellezo.Cent.Combat.Formation.Confrontation;
 using Vellezo.Cent.Combat.Formation.Engagement.Individual.Modifiers;
 using Vellezo.Cent.Combat.Modifiers;
 using Vellezo.Cent.Combat.Performance.PostCombat;
@@ -69,7 +68,7 @@ namespace Vellezo.Cent.Combat.Formation.Engagement.Individual {
             IReadOnlyCollection<Character> leadingSoldiers =
                 individualConflictsData.PlayerFormation.GetFirstLiners(true);
 
-            List<CombatExistingCharacterSet> selectedCombatants = conflictSelector.SelectCombatants(
+            IReadOnlyCollection<CombatExistingCharacterSet> selectedCombatants = conflictSelector.SelectCombatants(
                 conflictsOpening,
                 leadingSoldiers,
                 individualConflictsData.PlayerFormation.FormationSignifer,

@@ -86,7 +86,7 @@ namespace Vellezo.Cent.Combat.Formation.Throws.UI
 		[Space]
 
 		[SerializeField]
-		Combat.Formation.Battalions.Details.UI.BattalionDetailsLauncher detailsLauncher;
+		Battalions.Details.UI.BattalionDetailsLauncher detailsLauncher;
 
 		[Space]
 

@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using UnityEngine.Events;
 using Vellezo.Cent.Combat.Messages.Containers;
 using Vellezo.Cent.Combat.Actions.Types.Sub;
-using Vellezo.Cent.Combat.UI.ActionChoice.Wrappers.AdditionalMessages.Factories;
 using Vellezo.Cent.Combat.StanceLoss;
 using Vellezo.Cent.Combat.UI.ActionChoice.Wrappers.PreviewMakers.Factories;
 

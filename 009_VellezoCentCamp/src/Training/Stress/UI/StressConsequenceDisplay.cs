@@ -37,7 +37,7 @@ namespace Vellezo.Cent.Camp.Training.Stress.UI
             if (displayMorale)
             {
                 FillLine(txtMoraleChange, template, titleMorale,
-                            consequence.Morale.NumberToString(signPositiveNumbers: true));
+                            consequence.Morale.NumberToString(prependPlus: true));
             }
 
             // Line Stress
@@ -45,7 +45,7 @@ namespace Vellezo.Cent.Camp.Training.Stress.UI
             if (displayStress)
             {
                 FillLine(txtStressChange, template, titleStress,
-                            consequence.StressVariation.NumberToString(signPositiveNumbers: true));
+                            consequence.StressVariation.NumberToString(prependPlus: true));
             }
 
             // Line Troop opinion
@@ -55,7 +55,7 @@ namespace Vellezo.Cent.Camp.Training.Stress.UI
                 // Troop opinion is wrapped in an extra "points" template before going into the
                 // shared line template.
                 var lps = new LocalizationParameterSetter(pointsAlteration.GetLocalizedText());
-                lps.SetParam("VAL", consequence.TroopOpinion.NumberToString(signPositiveNumbers: true));
+                lps.SetParam("VAL", consequence.TroopOpinion.NumberToString(prependPlus: true));
                 FillLine(txtTroopOpinionChange, template, titleTroopOpinion, lps.Text);
             }
 

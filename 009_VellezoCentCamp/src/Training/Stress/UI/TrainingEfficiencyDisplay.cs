@@ -25,7 +25,7 @@ namespace Vellezo.Cent.Camp.Training.Stress.UI
 
         public void SetTrainingEfficiency(float efficiency)
         {
-            this.txtTrainingEfficiency.SetText(efficiency.ReadablePercentage());
+            this.txtTrainingEfficiency.SetText(ReadableValue.ReadablePercentage(efficiency));
         }
 
         // Called automatically in the editor when any change is detected

@@ -1,9 +1,6 @@
-using Vellezo.Cent.Camp.Training.Reckoning.Definitions;
 using Vellezo.Cent.Common.Tooltips;
 using Vellezo.Cent.Common.UI.Tooltips;
 using Vellezo.Cent.Localization;
-using Vellezo.Cent.Localization.Terms;
-using Vellezo.Cent.Localization.Terms.Entities;
 using UnityEngine;
 
 namespace Vellezo.Cent.Camp.Training.UI.Tooltips

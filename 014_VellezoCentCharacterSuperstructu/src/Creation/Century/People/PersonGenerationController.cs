@@ -6,7 +6,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Century.People
     /// <summary>
     /// Works with IPersonGenerationView
     /// </summary>
-    public class PersonGenerationController
+    public class PersonGenerationController : IPersonGenerationController
     {
         private IPersonGenerationView view;
         private PersonGenerationModel model;

@@ -7,7 +7,6 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Century.Transfer
     using Vellezo.Cent.Localization;
     using System.Collections.Generic;
     using UnityEngine;
-    using Vellezo.Cent.Common.TemporaryPlaceholderClasses;
 
     /// <summary>
     /// Designer asset of transfer settings: rank and promotions for a first-cohort move, legion

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Vellezo.Cent.Characters.Skills;
 using Vellezo.Cent.CharacterSuperstructure.Creation.Century.People;
+using Vellezo.Cent.CharacterSuperstructure.Creation.Finalization;
 using Vellezo.Cent.CharacterSuperstructure.Entities;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation.Staff;

@@ -1,6 +1,5 @@
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation;
 using Vellezo.Cent.Characters;
-using Vellezo.Cent.Characters.Equipment;
 using Vellezo.Cent.Characters.Inventory;
 using Vellezo.Cent.Characters.NonAbilities;
 using UnityEngine;

@@ -10,7 +10,6 @@ using Vellezo.Cent.Characters.UI.Abilities;
 using Vellezo.Cent.Characters.Skills;
 using Vellezo.Cent.CharacterSuperstructure.Creation;
 using Vellezo.Cent.CharacterSuperstructure.Creation.Century;
-using Vellezo.Cent.Characters.UI.Skills;
 using Vellezo.Cent.Modal.Confirms;
 using Vellezo.Cent.Modal;
 

@@ -2,6 +2,7 @@ using Vellezo.Cent.Localization;
 using Vellezo.Cent.Characters.Attributes;
 using Vellezo.Cent.Characters.Skills;
 using Vellezo.Cent.CharacterSuperstructure.Creation.Name;
+using Vellezo.Cent.CharacterSuperstructure.Creation;
 using System;
 using TMPro;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using Vellezo.Cent.Characters.UI.NonAbilities;
 using Vellezo.Cent.CharacterSuperstructure.Entities;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Summaries;
-using Vellezo.Cent.CharacterSuperstructure.Entities.Summaries.Abilities;
 using Vellezo.Cent.CharacterSuperstructure.UI.Finance;
 using UnityEngine;
 

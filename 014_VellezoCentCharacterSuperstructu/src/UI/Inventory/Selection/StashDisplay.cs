@@ -105,7 +105,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Inventory.Selection
             else if (tglShowHelmets.isOn) StashTypeContentRequested?.Invoke(this, ItemType.Helmet);
             else if (tglShowTorsoArmors.isOn) StashTypeContentRequested?.Invoke(this, ItemType.TorsoArmor);
             else if (tglShowLeggings.isOn) StashTypeContentRequested?.Invoke(this, ItemType.Leggings);
-            else if (tglShowWeapons.isOn) StashTypeContentRequested?.Invoke(this, ItemType.Weapon);
+            else if (tglShowWeapons.isOn) StashTypeContentRequested?.Invoke(this, ItemType.WeaponMelee);
             else if (tglShowShields.isOn) StashTypeContentRequested?.Invoke(this, ItemType.Shield);
             else if (tglShowOrnaments.isOn) StashTypeContentRequested?.Invoke(this, ItemType.Ornament);
         }

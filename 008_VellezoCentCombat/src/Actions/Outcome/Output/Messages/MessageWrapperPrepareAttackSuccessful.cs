@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Vellezo.Cent.Combat.Actions.Outcome.Data;
-using Vellezo.Cent.Combat.Actions.Outcome.Output.Roll;
 using Vellezo.Cent.Combat.Fighters;
 using Vellezo.Cent.Combat.Messages;
 using Vellezo.Cent.Combat.Messages.Containers;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Vellezo.Cent.Combat.Messages.Containers;
 using Vellezo.Cent.Combat.Actions.Outcome.Data;
-using Vellezo.Cent.Combat.Actions.Outcome.Output.Roll;
 using Vellezo.Cent.Common.Rng;
 using Vellezo.Cent.Combat.Actions.Wounding;
 using Vellezo.Cent.Localization;

@@ -1,12 +1,10 @@
 using UnityEngine;
-using Vellezo.Cent.CharacterSuperstructure.Leaders;
 using Vellezo.Cent.Combat.Formation.Battalions.Commitments;
 using Vellezo.Cent.Combat.Formation.Battalions.Stats;
 using Vellezo.Cent.Combat.Formation.Battalions.Stats.Tooltips;
 using Vellezo.Cent.Combat.Formation.Clash;
 using Vellezo.Cent.Combat.Formation.Engagement;
 using Vellezo.Cent.Common.UI.Tooltips;
-using Vellezo.Cent.Common.UI.Tooltips.Composer;
 using Vellezo.Cent.Common.Tooltips;
 using Vellezo.Cent.Common.Utils;
 namespace Vellezo.Cent.Combat.Formation.UI.Battalions.Tooltip {

@@ -10,7 +10,6 @@ using Vellezo.Cent.Combat.Fighters;
 using Vellezo.Cent.Combat.Messages.Containers;
 using Vellezo.Cent.Combat.Modifiers;
 using Vellezo.Cent.Combat.StanceLoss;
-using Vellezo.Cent.Combat.UI.ActionChoice.Wrappers.AdditionalMessages;
 
 namespace Vellezo.Cent.Combat.UI.ActionChoice.Wrappers.PreviewMakers {
     /// <summary>

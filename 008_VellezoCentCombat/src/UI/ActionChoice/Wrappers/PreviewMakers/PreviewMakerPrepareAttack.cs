@@ -3,7 +3,6 @@ using Vellezo.Cent.Combat.Actions.Commands;
 using Vellezo.Cent.Combat.Actions.Rollers;
 using Vellezo.Cent.Combat.Messages.Containers;
 using Vellezo.Cent.Combat.Modifiers;
-using Vellezo.Cent.Combat.Messages.MessageComposits.Undisturbedness;
 using UnityEngine.Events;
 using Vellezo.Cent.Combat.Actions.Support;
 using Vellezo.Cent.Combat.Actions.Support.Data;

@@ -1,5 +1,5 @@
 using Vellezo.Cent.Common.General;
-using Vellezo.Cent.Common.Rng.RandomLocator;
+using Vellezo.Cent.Common.Rng;
 using UnityEngine;
 
 namespace Vellezo.Cent.CharacterSuperstructure.Creation.Century.People.RetroactiveTraining

@@ -9,7 +9,6 @@ using Vellezo.Cent.Modal;
 using Vellezo.Cent.Common.UI.Fading;
 using Vellezo.Cent.Common.UnityExtentions;
 using Vellezo.Cent.Localization;
-using Vellezo.Cent.CharacterSuperstructure.Entities.People;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation.Staff;
 using Vellezo.Cent.CharacterSuperstructure.Entities;
 using Vellezo.Cent.CharacterSuperstructure.Creation.Century.People;

@@ -6,7 +6,7 @@ namespace Vellezo.Cent.Combat.Actions.Outcome.Output.Messages.Opening
     /// Builds an action's opening output; the attacker loss divisor must be set before Output is
     /// read if it should affect the text.
     /// </summary>
-    public interface IOpeningMessageWrapper
+    public partial interface IOpeningMessageWrapper
     {
         ActionOpeningOutput Output { get; }
         void SetAttackerLossDivisor(AttackerLossDivisor lossDivisor);

@@ -5,11 +5,8 @@ namespace Vellezo.Cent.Combat.Actions.Outcome.Output.Messages.Opening
     /// <summary>
     /// Produces the opening text and modifier presentations shown before a move's roll.
     /// </summary>
-    public interface IOpeningMessageWrapper
+    public partial interface IOpeningMessageWrapper
     {
-        ActionOpeningOutput Output { get; }
-
-        void SetAttackerLossDivisor(AttackerLossDivisor lossDivisor);
     }
 
     /// <summary>

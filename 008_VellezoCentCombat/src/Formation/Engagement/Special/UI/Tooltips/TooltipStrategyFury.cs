@@ -19,7 +19,7 @@ namespace Vellezo.Cent.Combat.Formation.Engagement.Special.UI.Tooltips
         private TextListTooltip tooltipPrefab;
 
         [SerializeField]
-        private Engagement.Special.Tooltips.ExtraEffortTooltipText composer;
+        private Special.Tooltips.ExtraEffortTooltipText composer;
 
         [SerializeField]
         private Formation.UI.Commitments.Tooltips.ForbiddenCommitmentComposer forbiddenComposer;

@@ -16,7 +16,7 @@ namespace Vellezo.Cent.Combat.Formation.Engagement.Special.UI.Tooltips
         private TextListTooltip tooltipPrefab;
 
         [SerializeField]
-        private Engagement.Special.Tooltips.PivotTooltipText composer;
+        private Special.Tooltips.PivotTooltipText composer;
 
         [SerializeField]
         private Formation.UI.Commitments.Tooltips.ForbiddenCommitmentComposer forbiddenComposer;

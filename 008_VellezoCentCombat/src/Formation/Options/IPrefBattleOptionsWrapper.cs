@@ -1,0 +1,14 @@
+using Vellezo.Cent.Common.Options;
+
+namespace Vellezo.Cent.Combat.Formation.Options
+{
+    /// <summary>
+    /// Player preferences for the battle tutorial hints.
+    /// </summary>
+    public interface IPrefBattleOptionsWrapper
+    {
+        IOptionOnOff TutorialEngagementOption { get; }
+        IOptionOnOff TutorialIndividualConflictsOption { get; }
+        IOptionOnOff TutorialOpeningHailOption { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Vellezo.Cent.CharacterSuperstructure.Foraging
+{
+    public interface IDispositionConfigurationGroup
+    {
+        IReadOnlyCollection<IDispositionConfiguration> Dispositions { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vellezo.Cent.CharacterSuperstructure.Sacrifice
+{
+    public interface IAltarDeity
+    {
+        string DeityName { get; }
+        int FurtherImpetus { get; }
+        int PriceIncrement { get; }
+    }
+}

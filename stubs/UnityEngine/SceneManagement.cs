@@ -1,0 +1,314 @@
+// Stand-in for the engine's scene management (Scene, SceneManager, LoadSceneMode) and AsyncOperation. There are
+// no scene files: a scene's objects are made by the builder registered with EngineHost.RegisterScene (none: an
+// empty scene). Loads and unloads are queued and done in the frame's scene phase (EngineHost.Frame).
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        private readonly Action perform;
+        private Action<AsyncOperation> completedHandlers;
+
+        internal AsyncOperation(Action perform)
+        {
+            this.perform = perform;
+        }
+
+        public bool isDone { get; private set; }
+
+        /// <summary>0 while queued, 0.9 once loaded and waiting for allowSceneActivation, 1 when done.</summary>
+        public float progress { get; private set; }
+
+        public bool allowSceneActivation { get; set; } = true;
+
+        /// <summary>A handler added after completion is called at once.</summary>
+        public event Action<AsyncOperation> completed
+        {
+            add
+            {
+                if (isDone)
+                {
+                    value(this);
+                }
+                else
+                {
+                    completedHandlers += value;
+                }
+            }
+            remove
+            {
+                completedHandlers -= value;
+            }
+        }
+
+        /// <summary>False while held back by allowSceneActivation.</summary>
+        internal bool Run()
+        {
+            progress = 0.9f;
+            if (!allowSceneActivation)
+            {
+                return false;
+            }
+            perform();
+            isDone = true;
+            progress = 1f;
+            completedHandlers?.Invoke(this);
+            return true;
+        }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode
+    {
+        Single = 0,
+        Additive = 1
+    }
+
+    /// <summary>A handle on a loaded scene; the default one is invalid and has a null name.</summary>
+    public struct Scene
+    {
+        internal readonly SceneData data;
+
+        internal Scene(SceneData data)
+        {
+            this.data = data;
+        }
+
+        public string name => data?.name;
+
+        public int buildIndex => data?.buildIndex ?? -1;
+
+        public bool isLoaded => data != null && data.loaded;
+
+        public bool IsValid()
+        {
+            return isLoaded;
+        }
+
+        public GameObject[] GetRootGameObjects()
+        {
+            return data == null ? new GameObject[0] : data.roots.ConvertAll(t => t.gameObject).ToArray();
+        }
+    }
+
+    internal sealed class SceneData
+    {
+        internal readonly string name;
+        internal readonly int buildIndex;
+        internal readonly List<Transform> roots = new List<Transform>();
+        internal bool loaded = true;
+
+        internal SceneData(string name, int buildIndex)
+        {
+            this.name = name;
+            this.buildIndex = buildIndex;
+        }
+    }
+
+    public static class SceneManager
+    {
+        private static readonly List<SceneData> scenes = new List<SceneData>();
+        private static readonly List<KeyValuePair<string, Action>> builders = new List<KeyValuePair<string, Action>>();
+        private static readonly List<AsyncOperation> operations = new List<AsyncOperation>();
+        private static SceneData active;
+        /// <summary>The scene whose builder is running: it receives the objects made.</summary>
+        internal static SceneData building;
+        private static SceneData persistent;
+
+        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
+
+        public static event UnityAction<Scene> sceneUnloaded;
+
+        public static event UnityAction<Scene, Scene> activeSceneChanged;
+
+        public static int sceneCount => scenes.Count;
+
+        public static Scene GetActiveScene()
+        {
+            return new Scene(active);
+        }
+
+        public static Scene GetSceneAt(int index)
+        {
+            return new Scene(scenes[index]);
+        }
+
+        /// <summary>The first loaded scene of that name; an invalid one if none.</summary>
+        public static Scene GetSceneByName(string name)
+        {
+            return new Scene(scenes.Find(s => s.name == name));
+        }
+
+        public static bool SetActiveScene(Scene scene)
+        {
+            if (!scene.isLoaded)
+            {
+                return false;
+            }
+            ChangeActive(scene.data);
+            return true;
+        }
+
+        /// <summary>Done in the next frame's scene phase, as the engine does.</summary>
+        public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
+        {
+            LoadSceneAsync(sceneName, mode);
+        }
+
+        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single)
+        {
+            LoadScene(builders[sceneBuildIndex].Key, mode);
+        }
+
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
+        {
+            return Queue(() => Load(sceneName, mode));
+        }
+
+        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex)
+        {
+            SceneData scene = scenes.Find(s => s.buildIndex == sceneBuildIndex);
+            if (scene == null)
+            {
+                throw new ArgumentException("Scene to unload is invalid");
+            }
+            return Queue(() => Unload(scene));
+        }
+
+        internal static void Register(string name, Action build)
+        {
+            builders.Add(new KeyValuePair<string, Action>(name, build));
+        }
+
+        /// <summary>Where a new GameObject goes: none for a prefab, else the scene being built, else the active one.</summary>
+        internal static SceneData TargetScene()
+        {
+            if (EngineHost.InPrefab)
+            {
+                return null;
+            }
+            if (building != null)
+            {
+                return building;
+            }
+            if (active == null)
+            {
+                scenes.Add(new SceneData(string.Empty, -1));
+                ChangeActive(scenes[scenes.Count - 1]);
+            }
+            return active;
+        }
+
+        /// <summary>The scene phase of a frame: the operations queued before it, in order.</summary>
+        internal static void RunOperations()
+        {
+            foreach (AsyncOperation op in operations.ToArray())
+            {
+                if (!op.Run())
+                {
+                    return;
+                }
+                Object.RemoveRef(operations, op);
+            }
+        }
+
+        /// <summary>The scene of the objects kept through loads; not counted in sceneCount.</summary>
+        internal static SceneData Persistent => persistent ?? (persistent = new SceneData("DontDestroyOnLoad", -1));
+
+        /// <summary>The root objects of the loaded scenes, then of the DontDestroyOnLoad one.</summary>
+        internal static IEnumerable<Transform> Roots()
+        {
+            var roots = new List<Transform>();
+            foreach (SceneData scene in scenes)
+            {
+                roots.AddRange(scene.roots);
+            }
+            roots.AddRange(Persistent.roots);
+            return roots;
+        }
+
+        /// <summary>Forgets every scene; their objects count as destroyed, with no callbacks.</summary>
+        internal static void Clear()
+        {
+            foreach (Transform root in Roots())
+            {
+                foreach (Component c in root.GetComponentsInChildren<Component>(true))
+                {
+                    c.destroyed = c.gameObject.destroyed = true;
+                }
+            }
+            scenes.Clear();
+            builders.Clear();
+            operations.Clear();
+            active = building = persistent = null;
+            sceneLoaded = null;
+            sceneUnloaded = null;
+            activeSceneChanged = null;
+        }
+
+        private static AsyncOperation Queue(Action perform)
+        {
+            var op = new AsyncOperation(perform);
+            operations.Add(op);
+            return op;
+        }
+
+        private static void Load(string name, LoadSceneMode mode)
+        {
+            if (mode == LoadSceneMode.Single)
+            {
+                foreach (SceneData old in scenes.ToArray())
+                {
+                    Unload(old);
+                }
+            }
+            int index = builders.FindIndex(b => b.Key == name);
+            var scene = new SceneData(name, index);
+            scenes.Add(scene);
+            if (active == null)
+            {
+                ChangeActive(scene);
+            }
+            if (index >= 0)
+            {
+                EngineHost.LoadObjects(builders[index].Value, scene);
+            }
+            sceneLoaded?.Invoke(new Scene(scene), mode);
+        }
+
+        private static void Unload(SceneData scene)
+        {
+            if (!scene.loaded)
+            {
+                return;
+            }
+            foreach (Transform root in scene.roots.ToArray())
+            {
+                Object.DestroyNow(root.gameObject);
+            }
+            Object.RemoveRef(scenes, scene);
+            scene.loaded = false;
+            if (ReferenceEquals(active, scene))
+            {
+                active = null;
+                if (scenes.Count > 0)
+                {
+                    ChangeActive(scenes[0]);
+                }
+            }
+            sceneUnloaded?.Invoke(new Scene(scene));
+        }
+
+        private static void ChangeActive(SceneData scene)
+        {
+            SceneData previous = active;
+            active = scene;
+            activeSceneChanged?.Invoke(new Scene(previous), new Scene(scene));
+        }
+    }
+}

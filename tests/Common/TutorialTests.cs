@@ -1,0 +1,92 @@
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Cent.Common.Tutorial;
+using Vellezo.Cent.Common.UI;
+using Vellezo.Cent.Common.UI.Fading;
+using Vellezo.Cent.Common.UI.Tutorial;
+using Vellezo.Cent.Common.UnityExtentions;
+using Vellezo.Cent.Localization;
+using Xunit;
+
+namespace Cent.Tests.Common
+{
+    public class TutorialTests
+    {
+        private static TutorialPage Page(string text)
+        {
+            var section = EngineHost.Asset<TutorialSection>(s => EngineHost.Set(s, "text", new LocalizableText(text)));
+            return EngineHost.Asset<TutorialPageStandard>(p => EngineHost.Set(p, "sections", new[] { section }));
+        }
+
+        private static TutorialView ViewPrefab()
+        {
+            var sectionPrefab = EngineHost.Prefab(() =>
+            {
+                var display = new GameObject("Section").AddComponent<TutorialSectionDisplay>();
+                EngineHost.Set(display, "visualContainer", display.transform);
+                return EngineHost.Set(display, "txtSection", Build.Child<TextMeshProUGUI>(display, "Text")).gameObject;
+            });
+            return EngineHost.Prefab(() =>
+            {
+                var view = new GameObject("TutorialView").AddComponent<TutorialView>();
+                var performer = EngineHost.Set(view.gameObject.AddComponent<FadingPerformer>(), "fader", view.gameObject.AddComponent<CanvasGroup>());
+                var fader = EngineHost.Set(view.gameObject.AddComponent<PlainFader>(), "performer", performer);
+                EngineHost.Set(view.gameObject.AddComponent<FadeOutDestroyer>(), "fader", fader);
+                var counter = Build.Child<CurrentMaxDisplay>(view, "Counter");
+                EngineHost.Set(EngineHost.Set(counter, "txtCurrentValue", Build.Child<TextMeshProUGUI>(counter, "Current")), "txtMaxValue", Build.Child<TextMeshProUGUI>(counter, "Max"));
+                EngineHost.Set(view, "pageCounter", counter);
+                EngineHost.Set(view, "pageContainer", Build.Child<ContainerTransform>(view, "Page"));
+                EngineHost.Set(view, "sectionDisplayPrefab", sectionPrefab.GetComponent<TutorialSectionDisplay>());
+                foreach (string button in new[] { "btnNext", "btnPrev", "btnClose" })
+                {
+                    EngineHost.Set(view, button, Build.Child<Button>(view, button));
+                }
+                return view.gameObject;
+            }).GetComponent<TutorialView>();
+        }
+
+        private static Button ViewButton(string name) => EngineHost.All<Button>().Single(b => b.name == name);
+
+        [Fact]
+        public void TutorialOpensOnItsTriggerShowsItsPagesClosesAndOpensAgain()
+        {
+            EngineHost.Reset();
+            LocalizableTextRoot.Provide(new LocalizerNull());
+            var content = EngineHost.Asset<TutorialContent>(c => EngineHost.Set(c, "pages", new[] { Page("Form the line"), Page("Throw the pila") }));
+            var view = ViewPrefab();
+            var factory = EngineHost.Asset<TutorialFactory>(f => EngineHost.Set(EngineHost.Set(f, "viewPrefab", view), "tutorialContent", content));
+            TutorialContainer container = null;
+            Button help = null;
+            EngineHost.LoadObjects(() =>
+            {
+                container = new GameObject("TutorialContainer").AddComponent<TutorialContainer>();
+                container.gameObject.SetActive(false);
+                help = new GameObject("Help").AddComponent<Button>();
+                help.gameObject.AddComponent<TutorialTriggerButton>();
+                var wrapper = help.gameObject.AddComponent<TutorialTriggerWrapper>();
+                var launcher = EngineHost.Set(new GameObject("Launcher").AddComponent<TutorialLauncher>(), "factory", factory);
+                EngineHost.Set(EngineHost.Set(launcher, "container", container), "triggerWrappers", new[] { wrapper });
+            });
+
+            for (int launch = 0; launch < 2; launch++)
+            {
+                EngineHost.Click(help);
+                EngineHost.Frame();
+                Assert.Contains("Form the line", EngineHost.Screen());
+                Assert.False(ViewButton("btnPrev").interactable);
+
+                EngineHost.Click(ViewButton("btnNext"));
+                EngineHost.Frame();
+                Assert.Contains("Throw the pila", EngineHost.Screen());
+                Assert.DoesNotContain("Form the line", EngineHost.Screen());
+                Assert.False(ViewButton("btnNext").interactable);
+
+                EngineHost.Click(ViewButton("btnClose"));
+                Assert.True(EngineHost.RunUntil(() => !container.gameObject.activeSelf, 300));
+                Assert.DoesNotContain("Throw the pila", EngineHost.Screen());
+            }
+        }
+    }
+}
