@@ -11,7 +11,7 @@ namespace Vellezo.Cent.Items
     private IItemRetrievalContainer container;
     private ItemType? currentType;
 
-    public ItemTypeSelector(IItemRetrievalContainer container, ItemType? currentType)
+    public ItemTypeSelector(IItemRetrievalContainer container, ItemType? currentType = null)
     {
       this.container = container;
       this.currentType = currentType;

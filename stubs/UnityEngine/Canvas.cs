@@ -5,7 +5,7 @@ namespace UnityEngine
     {
         [SerializeField] private float m_ScaleFactor = 1f;
 
-        public float scaleFactor { get { return m_ScaleFactor; } set { m_ScaleFactor = value; } }
+        public float scaleFactor { get { return m_ScaleFactor; } }
 
         /// <summary>Brings every canvas layout up to date; nothing is laid out here, so there is nothing to do.</summary>
         public static void ForceUpdateCanvases()

@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using TMPro;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.U2D;
 using UnityEngine.UI;
 
 namespace UnityEngine
@@ -16,6 +17,12 @@ namespace UnityEngine
         private static readonly Regex richTextTag = new Regex(
             @"</?(b|i|u|s|color|size|sprite|font|link|mark|sup|sub|alpha|align|cspace|indent|line-height|line-indent|margin|nobr|noparse|lowercase|uppercase|allcaps|smallcaps|voffset|width|style|pos|rotate|space|mspace|font-weight|gradient|page|br)(=[^>]*)?>|<#[0-9a-fA-F]{3,8}>",
             RegexOptions.IgnoreCase);
+
+        /// <summary>The UI part of Reset: no listener is left on the engine's static events.</summary>
+        static partial void OnReset()
+        {
+            SpriteAtlasManager.Clear();
+        }
 
         /// <summary>A left click on the button: onClick, only if it is active and interactable.</summary>
         public static void Click(Button b)

@@ -149,8 +149,6 @@ namespace UnityEngine
         public override bool Equals(object obj) { return obj is Vector3 v && Equals(v); }
 
         public override int GetHashCode() { return (x, y, z).GetHashCode(); }
-
-        public override string ToString() { return $"({x:F2}, {y:F2}, {z:F2})"; }
     }
 
     [Serializable]

@@ -30,5 +30,10 @@ namespace UnityEngine.U2D
     public static class SpriteAtlasManager
     {
         public static event Action<string, Action<SpriteAtlas>> atlasRequested;
+
+        internal static void Clear()
+        {
+            atlasRequested = null;
+        }
     }
 }

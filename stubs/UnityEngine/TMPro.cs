@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 namespace TMPro
 {
-    public abstract class TMP_Text : MaskableGraphic
+    public abstract class TMP_Text : Graphic
     {
         [SerializeField] private string m_text = string.Empty;
 
@@ -44,16 +44,16 @@ namespace TMPro
         [SerializeField] private SubmitEvent m_OnEndEdit = new SubmitEvent();
         [SerializeField] private SubmitEvent m_OnSubmit = new SubmitEvent();
 
-        public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+        public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } }
 
-        public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
+        public SubmitEvent onEndEdit { get { return m_OnEndEdit; } }
 
-        public SubmitEvent onSubmit { get { return m_OnSubmit; } set { m_OnSubmit = value; } }
+        public SubmitEvent onSubmit { get { return m_OnSubmit; } }
 
         public OnValidateInput onValidateInput { get; set; }
 
         /// <summary>Shown while the text is empty.</summary>
-        public Graphic placeholder { get { return m_Placeholder; } set { m_Placeholder = value; } }
+        public Graphic placeholder { get { return m_Placeholder; } }
 
         public string text
         {

@@ -16,7 +16,7 @@ namespace UnityEngine.UI
         public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
 
         /// <summary>The target graphic, when it is an Image.</summary>
-        public Image image { get { return m_TargetGraphic as Image; } set { m_TargetGraphic = value; } }
+        public Image image { get { return m_TargetGraphic as Image; } }
 
         /// <summary>Interactable, and no enabled CanvasGroup above turns interaction off.</summary>
         public virtual bool IsInteractable()
@@ -40,7 +40,7 @@ namespace UnityEngine.UI
 
         [SerializeField] private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
 
-        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+        public ButtonClickedEvent onClick { get { return m_OnClick; } }
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
@@ -260,7 +260,7 @@ namespace UnityEngine.UI
         [SerializeField] private float m_Value;
         [SerializeField] private SliderEvent m_OnValueChanged = new SliderEvent();
 
-        public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+        public SliderEvent onValueChanged { get { return m_OnValueChanged; } }
 
         public float minValue { get { return m_MinValue; } set { if (m_MinValue != value) { m_MinValue = value; Set(m_Value, true); } } }
 
@@ -301,36 +301,16 @@ namespace UnityEngine.UI
         }
     }
 
-    /// <summary>value is kept within [0, 1]; onValueChanged only on a change.</summary>
+    /// <summary>value and size are kept within [0, 1].</summary>
     public class Scrollbar : Selectable
     {
-        [Serializable]
-        public class ScrollEvent : UnityEvent<float>
-        {
-        }
-
         [SerializeField] private float m_Value;
         [SerializeField] private float m_Size = 0.2f;
-        [SerializeField] private ScrollEvent m_OnValueChanged = new ScrollEvent();
 
-        public ScrollEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+        public float value { get { return m_Value; } set { m_Value = Mathf.Clamp01(value); } }
 
-        /// <summary>The handle's share of the bar, in [0, 1]: how much of the content is in view.</summary>
-        public float size { get { return m_Size; } set { m_Size = Mathf.Clamp01(value); } }
-
-        public float value
-        {
-            get { return m_Value; }
-            set
-            {
-                float newValue = Mathf.Clamp01(value);
-                if (m_Value != newValue)
-                {
-                    m_Value = newValue;
-                    m_OnValueChanged.Invoke(newValue);
-                }
-            }
-        }
+        /// <summary>The handle's share of the bar: how much of the content is in view.</summary>
+        public float size { get { return m_Size; } }
     }
 
     public abstract class Graphic : MonoBehaviour
@@ -342,11 +322,7 @@ namespace UnityEngine.UI
         public RectTransform rectTransform { get { return transform as RectTransform; } }
     }
 
-    public abstract class MaskableGraphic : Graphic
-    {
-    }
-
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         [SerializeField] private Sprite m_Sprite;
         [SerializeField] private float m_FillAmount = 1f;

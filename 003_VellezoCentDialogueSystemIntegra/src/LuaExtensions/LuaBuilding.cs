@@ -1,6 +1,5 @@
 using Vellezo.Cent.CharacterSuperstructure.Building;
 using Vellezo.Cent.CharacterSuperstructure.Building.Database;
-using Vellezo.Cent.CharacterSuperstructure.Building.Extended;
 using PixelCrushers.DialogueSystem;
 using UnityEngine;
 

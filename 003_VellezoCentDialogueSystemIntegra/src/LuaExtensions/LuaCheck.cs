@@ -3,8 +3,6 @@ using System.Linq;
 using System.Reflection;
 using Vellezo.Cent.Characters;
 using Vellezo.Cent.Characters.Skills;
-using Vellezo.Cent.CharacterSuperstructure.Data;
-using Vellezo.Cent.CharacterSuperstructure.Elements;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
 using Vellezo.Cent.Combat;
 using Vellezo.Cent.Common.General;

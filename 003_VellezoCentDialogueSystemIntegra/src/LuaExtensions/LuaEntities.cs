@@ -229,7 +229,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
             // handling.
             if (health.IsAlive)
             {
-                IHealthLossCause cause = new HealthLossCauseLocalizable(new Localization.LocalizableText(locKeyCause));
+                IHealthLossCause cause = new HealthLossCauseLocalizable(new Cent.Localization.LocalizableText(locKeyCause));
                 health.LoseHealth(healthLoss, cause);
                 if (printLossMessage)
                 {

@@ -1013,7 +1013,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
         {
             // Activities are held in their own buffer, separate from the century and person
             // buffers.
-            TurnChangeBuffer buffer = GetBufferActivities();
+            ActivitiesChangeBuffer buffer = GetBufferActivities();
             buffer.AssignAdministration(LuaUtils.IntegerValue(alteration));
             // This message takes no entity name, as activities belong to the century as a whole.
             ComposeAlterationOutput(alteration, outputComposer.AdministrationAlterationMessage);
@@ -1027,7 +1027,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
         /// <param name="alteration">Integer value of duties alteration.</param>
         private void AlterOtherDuties(double alteration)
         {
-            TurnChangeBuffer buffer = GetBufferActivities();
+            ActivitiesChangeBuffer buffer = GetBufferActivities();
             buffer.AssignDuties(LuaUtils.IntegerValue(alteration));
             ComposeAlterationOutput(alteration, outputComposer.OtherDutiesAlterationMessage);
         }
@@ -1041,7 +1041,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
         private void AlterOpinionTroop(double alteration)
         {
             // Opinions use their own buffer, and their message carries no entity name.
-            TurnChangeBuffer buffer = GetBufferOpinions();
+            OpinionsChangeBuffer buffer = GetBufferOpinions();
             buffer.AssignTroop(LuaUtils.IntegerValue(alteration));
             ComposeAlterationOutput(alteration, outputComposer.TroopOpinionAlterationMessage);
         }
@@ -1054,7 +1054,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
         /// <param name="alteration">Integer value for opinion towards Caesar alteration.</param>
         private void AlterOpinionCaesar(double alteration)
         {
-            TurnChangeBuffer buffer = GetBufferOpinions();
+            OpinionsChangeBuffer buffer = GetBufferOpinions();
             buffer.AssignCaesar(LuaUtils.IntegerValue(alteration));
             ComposeAlterationOutput(alteration, outputComposer.CaesarOpinionAlterationMessage);
         }

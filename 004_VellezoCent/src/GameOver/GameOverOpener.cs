@@ -1,4 +1,3 @@
-using Vellezo.Cent.CharacterSuperstructure.DisplayDispatchers.Entities.Archived;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Archived;
 using Vellezo.Cent.CharacterSuperstructure.UI.Entities.Archived;

@@ -201,7 +201,7 @@ namespace Vellezo.Cent.Combat.Formation
 
         public ICommitment SelectCommitment(Battalion opponent, EngagementSupportData supportData)
         {
-            Cohesiveness firstLineFatigue = this.individualDeployment.GetFirstLineFatigue();
+            int firstLineFatigue = this.individualDeployment.GetFirstLineFatigue();
             return this.aiBattle.SelectCommitment(firstLineFatigue, opponent, supportData);
         }
 

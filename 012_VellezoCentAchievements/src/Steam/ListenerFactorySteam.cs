@@ -22,6 +22,14 @@ namespace Vellezo.Cent.Achievements.Steam
         #endregion
 
         #region event handlers
+        /// <summary>
+        /// The listener is not kept: the broadcaster's subscriptions keep it alive.
+        /// </summary>
+        private void Awake()
+        {
+            new AchievementListener(broadcaster, applier, settings, entityAccessor);
+        }
+
         private void OnValidate()
         {
         }

@@ -42,7 +42,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Sacrifice
 
             // The sign is shown only for positive numbers, so a negative change still shows its
             // minus sign, e.g. -3.
-            return ProduceText(noSacrificeImpetus, ReadableValue.NumberToString(impetusChange, showSignForPositiveNumbers: false));
+            return ProduceText(noSacrificeImpetus, ReadableValue.NumberToString(impetusChange, prependPlus: false));
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Sacrifice
         /// </returns>
         public string ProduceTextNoSacrificeReligion(int religionChange)
         {
-            return ProduceText(noSacrificeReligion, ReadableValue.NumberToString(religionChange, showSignForPositiveNumbers: false));
+            return ProduceText(noSacrificeReligion, ReadableValue.NumberToString(religionChange, prependPlus: false));
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Sacrifice
         {
             // Gains are signed, e.g. 2 displays with a plus sign, marking them as increases next
             // to the refusal texts.
-            return ProduceText(sacrificeImpetus, ReadableValue.NumberToString(impetusGain, showSignForPositiveNumbers: true));
+            return ProduceText(sacrificeImpetus, ReadableValue.NumberToString(impetusGain, prependPlus: true));
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Sacrifice
         /// </returns>
         public string ProduceTextSacrificeReligion(int religionGain)
         {
-            return ProduceText(sacrificeReligion, ReadableValue.NumberToString(religionGain, showSignForPositiveNumbers: true));
+            return ProduceText(sacrificeReligion, ReadableValue.NumberToString(religionGain, prependPlus: true));
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Sacrifice
         public string ProduceTextPrice(int price)
         {
             // A price is a plain amount, so no plus sign is added.
-            return ProduceText(sacrificePrice, ReadableValue.NumberToString(price, showSignForPositiveNumbers: false));
+            return ProduceText(sacrificePrice, ReadableValue.NumberToString(price, prependPlus: false));
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Sacrifice
                 return string.Empty;
             }
 
-            return ProduceText(guiltAltar, ReadableValue.NumberToString(impetusChange, showSignForPositiveNumbers: false));
+            return ProduceText(guiltAltar, ReadableValue.NumberToString(impetusChange, prependPlus: false));
         }
 
         private string ProduceText(LocalizableText messageTemplate, string variation)

@@ -1,5 +1,4 @@
 using Vellezo.Cent.CharacterSuperstructure.UI.Creation.Century.People;
-using Vellezo.Cent.CharacterSuperstructure.UI.Entities.Formation;
 using Vellezo.Cent.CharacterSuperstructure.UI.Entities.Summaries;
 using Vellezo.Cent.CharacterSuperstructure.UI.Inventory.Selection;
 using Vellezo.Cent.CharacterSuperstructure.UI.Notices;

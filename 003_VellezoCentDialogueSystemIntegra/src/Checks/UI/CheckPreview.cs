@@ -73,7 +73,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.Checks.UI
             }
             foreach (CheckModifier dm in difficultyModifiers)
             {
-                modifiersTable.AddElement(dm.Description, dm.Modifier);
+                modifiersTable.AddElement(dm.Description, dm.Modifier, true);
             }
         }
 

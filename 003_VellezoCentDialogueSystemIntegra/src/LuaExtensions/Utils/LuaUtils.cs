@@ -9,12 +9,12 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions.Utils
         /// to even, so 2.5 becomes 2 and 3.5 becomes 4, and out-of-range values throw
         /// OverflowException.
         /// </summary>
-        public static int IntegerValue(double val)
+        public static int IntegerValue(this double val)
         {
             return Convert.ToInt32(val);
         }
 
-        public static long LongValue(double val)
+        public static long LongValue(this double val)
         {
             return Convert.ToInt64(val);
         }

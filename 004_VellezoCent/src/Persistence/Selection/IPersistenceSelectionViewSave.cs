@@ -4,7 +4,7 @@ namespace Vellezo.Cent.Persistence.Selection
 {
     /// <summary>
     /// A new save carries only its name; an overwrite also carries the existing serial and the
-    /// player name.
+    /// old save name.
     /// </summary>
     public interface IPersistenceSelectionViewSave : IPersistenceSelectionView
     {
@@ -12,6 +12,6 @@ namespace Vellezo.Cent.Persistence.Selection
         event EventHandler<string> NewSaveRequested;
 
         //// ReSharper disable once EventNeverSubscribedTo.Global
-        event EventHandler<(int serial, string saveName, string playerName)> OverwriteRequested;
+        event EventHandler<(int Serial, string NewName, string OldName)> OverwriteRequested;
     }
 }

@@ -596,7 +596,7 @@ namespace Vellezo.Cent.Combat.Formation.Engagement
         {
             // Uses the same rule as PrepareAdvantageClash: superiority above 0 makes the player
             // active, and 0 or below makes the enemy active.
-            void RollFurious(out bool isPlayerActive, out RollResult rollFuriousResult)
+            void RollFurious(out bool isPlayerActive, out IEnumerable<RollResult> rollFuriousResult)
             {
                 isPlayerActive = this.PlayerMomentumSuperiority > 0;
                 rollFuriousResult = isPlayerActive
@@ -604,7 +604,7 @@ namespace Vellezo.Cent.Combat.Formation.Engagement
                     : clashRoller.EnemyAdvantage(currentProspect, enemyFormation.Battalion.SpecialOrderStatus.Fury);
             }
 
-            RollFurious(out bool isPlayerActive, out RollResult rollFuriousResult);
+            RollFurious(out bool isPlayerActive, out IEnumerable<RollResult> rollFuriousResult);
 
             ResultAdvantage result = new ResultAdvantage(rollFuriousResult, endOfTurnConsequences);
             result.IsPlayerActive = isPlayerActive;

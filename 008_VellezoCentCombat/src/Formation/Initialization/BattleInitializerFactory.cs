@@ -112,7 +112,7 @@ namespace Vellezo.Cent.Combat.Formation.Initialization
             playerBattalion.FreshlyRotated = freshlyRotatedProvider.FreshlyRotatedPlayer;
 
             var enemyOfficerSet = new EnemyOfficerSet(
-                officerLeader: helperFactory.EnemyLeaderMaker.MakeEnemyLeader(),
+                leader: helperFactory.EnemyLeaderMaker.MakeEnemyLeader(),
                 rearOfficer: specificConfiguration.EnemyRearOfficer,
                 standardBearer: specificConfiguration.EnemyStandardBearer);
 

@@ -31,8 +31,8 @@ namespace Vellezo.Cent.Camp.Trading.Shop
             this.buyerInventory = buyerInventory;
             this.priceCalculator = priceCalculator;
 
-            selectorByTypeShop = new ItemTypeSelector(new ItemRetrievalContainerShop(catalog), null);
-            selectorByTypeStash = new ItemTypeSelector(new ItemRetrievalContainerInventory(buyerInventory), null);
+            selectorByTypeShop = new ItemTypeSelector(new ItemRetrievalContainerShop(catalog));
+            selectorByTypeStash = new ItemTypeSelector(new ItemRetrievalContainerInventory(buyerInventory));
 
             storerShop = new ItemStorerShop(catalog);
             storerStash = new ItemStorerStash(buyerInventory);

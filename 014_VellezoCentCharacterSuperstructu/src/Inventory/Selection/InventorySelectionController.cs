@@ -8,7 +8,7 @@ using System;
 
 namespace Vellezo.Cent.CharacterSuperstructure.Inventory.Selection
 {
-    public class InventorySelectionController : IInventorySelectionController
+    public class InventorySelectionController
     {
         private IInventorySelectionView view;
         private InventorySelectionModel model;

@@ -38,7 +38,7 @@ namespace Vellezo.Cent.Combat.Formation.Throws.Tooltips
 
 			LocalizationParameterSetter textSetter = new LocalizationParameterSetter(success.GetLocalizedText());
 			// The sign is forced so the bonus reads as an addition, e.g. 2 becomes +2.
-			textSetter.SetParam("PAR1", ReadableValue.NumberToString(hailSettings.ThrowInitiative, withSign: true));
+			textSetter.SetParam("PAR1", ReadableValue.NumberToString(hailSettings.ThrowInitiative, prependPlus: true));
 
 			return textSetter.Text;
 		}

@@ -173,7 +173,7 @@ namespace Vellezo.Cent.Combat.Formation.Throws.UI
 
 			// The sign is forced so that a zero or positive difference still reads as a
 			// comparison, e.g. +0.
-			txtDifference.SetText(ReadableValue.NumberToString(difference, withSign: true));
+			txtDifference.SetText(ReadableValue.NumberToString(difference, prependPlus: true));
 		}
 
 		void SetPlayerIsThrowing(bool isPlayerThrowing)

@@ -9,7 +9,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Century.People
     /// Wires the appoint view to its model. The three staff members are shown with their
     /// eligibility for the rank, and notable individuals are shown without it.
     /// </summary>
-    public class AppointController : IAppointController
+    public class AppointController
     {
         private IAppointView view;
         private AppointModel model;

@@ -6,7 +6,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Century.People
     /// <summary>
     /// Works with IPersonGenerationView
     /// </summary>
-    public class PersonGenerationController : IPersonGenerationController
+    public class PersonGenerationController
     {
         private IPersonGenerationView view;
         private PersonGenerationModel model;

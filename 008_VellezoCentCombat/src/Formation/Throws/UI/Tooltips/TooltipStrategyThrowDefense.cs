@@ -38,7 +38,7 @@ namespace Vellezo.Cent.Combat.Formation.Throws.UI.Tooltips
 			// The template takes two parameters in order: the formula with a shield, then the
 			// formula without one.
 			string description = PlaceholderComposer.MultipleParamSet(
-				textTemplate, formulaComposer.GetFormula(), formulaComposer.GetFormulaShieldless());
+				textTemplate, new[] { formulaComposer.GetFormula(), formulaComposer.GetFormulaShieldless() });
 			
 			tooltip.SetText(description);
 

@@ -96,7 +96,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation.Century.People {
 		public void DisplayAdviceConsequence(int bonus, int penalty) {
 			panelAdviceBonus.gameObject.SetActive(true);
 			
-			txtAdviceBonus.SetText(ReadableValue.NumberToString(bonus, addPlusSign:true));
+			txtAdviceBonus.SetText(ReadableValue.NumberToString(bonus, prependPlus:true));
 			
 			// The reminder is only ever switched on here, never hidden again by this view.
 			if (nurturingScore + bonus > maxNurturingScoreAllowed) {

@@ -40,17 +40,17 @@ namespace Vellezo.Cent.Combat.Formation.Engagement.Special.UI.Tooltips
             // Configuration values are passed straight to SetParam, without the number formatting
             // the other tooltips use.
             fatigueSetter.SetParam("PAR1", orderSettings.FatigueCost);
-            composite.Add(fatigueSetter.Text, indent: 1);
+            composite.Add(fatigueSetter.Text, indentLevel: 1);
 
             //Front defense
             Localization.LocalizationParameterSetter defenseSetter = new Localization.LocalizationParameterSetter(composer.FrontDefense);
             defenseSetter.SetParam("PAR1", orderSettings.FrontDefenseDivisor);
-            composite.Add(defenseSetter.Text, indent: 1);
+            composite.Add(defenseSetter.Text, indentLevel: 1);
 
             //Bravery
             Localization.LocalizationParameterSetter braverySetter = new Localization.LocalizationParameterSetter(composer.Bravery);
             braverySetter.SetParam("PAR1", orderSettings.BraveryMinimum);
-            composite.Add(braverySetter.Text, indent: 1);
+            composite.Add(braverySetter.Text, indentLevel: 1);
 
             //Damage
             Localization.LocalizationParameterSetter damageSetter = new Localization.LocalizationParameterSetter(composer.Damage);

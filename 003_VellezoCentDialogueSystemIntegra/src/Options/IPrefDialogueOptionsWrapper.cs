@@ -1,0 +1,9 @@
+using Vellezo.Cent.Common.Options;
+
+namespace Vellezo.Cent.DialogueSystemIntegration.Options
+{
+    public interface IPrefDialogueOptionsWrapper
+    {
+        IOptionOnOff HideCheckRequirement { get; }
+    }
+}

@@ -1,9 +1,0 @@
-namespace Vellezo.Cent.CharacterSuperstructure.Inventory.Selection
-{
-    /// <summary>
-    /// Controller of an inventory selection view, as the camp and operation hold it.
-    /// </summary>
-    public interface IInventorySelectionController
-    {
-    }
-}
