@@ -64,7 +64,7 @@ namespace Cent.Tests.Levelable
         }
 
         [Fact]
-        public void DirectLevelChangesKeepTheGaugeBelowTheNewThresholdAndALevelUsesTheNearestLowerRow()
+        public void DirectLevelChangesLeaveTheGaugeOneShortOfTheNewThresholdAndALevelUsesTheNearestLowerRow()
         {
             EngineHost.Reset();
             var controller = LevelableControllerFactory.MakeLevelableController(Table((1, 100), (2, 50), (5, 300)), 1);
@@ -72,11 +72,15 @@ namespace Cent.Tests.Levelable
             controller.IncreaseLevelDirectly();
             Assert.Equal((2, 49), (controller.GetLevel(), controller.GetCurrentXp()));
 
+            controller.IncreaseLevelDirectly();
+            controller.IncreaseLevelDirectly();
+            controller.IncreaseLevelDirectly();
+            controller.ModifyXp(200);
+            int ups = 0, downs = 0;
+            controller.LevelIncreased += (s, e) => ups++;
+            controller.LevelDecreased += (s, e) => downs++;
             controller.DecreaseLevelDirectly();
-            Assert.Equal((1, 99, 100), (controller.GetLevel(), controller.GetCurrentXp(), controller.GetXpToNextLevel()));
-
-            var mid = LevelableControllerFactory.MakeLevelableController(Table((1, 100), (2, 50), (5, 300)), 4);
-            Assert.Equal(50, mid.GetXpToNextLevel());
+            Assert.Equal((4, 49, 50, 0, 1), (controller.GetLevel(), controller.GetCurrentXp(), controller.GetXpToNextLevel(), ups, downs));
         }
     }
 }

@@ -192,9 +192,9 @@ namespace Vellezo.Cent.CharacterSuperstructure.Inventory.Selection
         {
             if (accessor.GetCenturyAccessor().GetCenturyPeople().IsSignifer(character.Id))
             {
-                // A signifer keeps the shield of the rank, so is never shown shields; the result is
-                // a new list, not the selector's own collection.
-                return stash.Where(i => i.ItemType != ItemType.Shield).ToList();
+                // A signifer was never shown items of the standard type, a type no item has any more;
+                // the result is a new list, not the selector's own collection.
+                return stash.ToList();
             }
 
             return stash;
