@@ -83,7 +83,8 @@ namespace Vellezo.Cent.Levelable
             int newLevel = GetLevel() - 1;
             int newXpToNextLevel = progressionTable.GetXpForLevel(newLevel);
             int xpNeededToFillGauge = newXpToNextLevel - 1;
-            int newCurrentXp = Mathf.Max(levelableValue.CurrentXp, xpNeededToFillGauge);
+            // One point short of full whatever was held, so the lowered level never rises at once.
+            int newCurrentXp = xpNeededToFillGauge;
 
             levelableValue.SetNewLevel(newLevel, newCurrentXp, newXpToNextLevel);
             LevelDecreased?.Invoke(this, null);
