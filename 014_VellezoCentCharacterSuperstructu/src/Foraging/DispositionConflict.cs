@@ -21,7 +21,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Foraging
         /// <summary>
         /// Returns zero unless the threshold is reached on this call. A Humanitas level of zero or
         /// below adds nothing. With integer division, MinMoraleLoss -3, Humanitas 5 and divisor 2
-        /// give -3 + 2 = -1.
+        /// give a loss of 3 + 2 = 5.
         /// </summary>
         public int GetMoraleLoss(int humanitasLevel)
         {
@@ -33,7 +33,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Foraging
                 if (currentConflict >= settings.MaxConflict)
                 {
                     ResetConflict();
-                    moraleLoss = settings.MinMoraleLoss + (humanitasLevel / settings.HumanitasDivisor);
+                    moraleLoss = (humanitasLevel / settings.HumanitasDivisor) - settings.MinMoraleLoss;
                 }
             }
 

@@ -191,11 +191,11 @@ namespace  Vellezo.Cent.CharacterSuperstructure.Foraging {
             // reads it.
             discontentMeter.ChangeDiscontent(turnSelectedParameters);
             if (discontentMeter.IsMaxedOut) {
-                consequence.TroopMoralePenalty = settings.DiscontentSettings.TroopMoralePenalty;
+                consequence.TroopMoralePenalty = -settings.DiscontentSettings.TroopMoralePenalty;
                 // A present centurion spares the troop opinion penalty, but the morale penalty is
                 // applied regardless.
                 if (!turnSelectedParameters.IsCenturionPresent) {
-                    consequence.TroopOpinionXpPenalty = settings.DiscontentSettings.TroopOpinionPenalty;
+                    consequence.TroopOpinionXpPenalty = -settings.DiscontentSettings.TroopOpinionPenalty;
                 }
             }
 

@@ -29,9 +29,9 @@ namespace  Vellezo.Cent.CharacterSuperstructure.Foraging {
             else {
                 int malus = settings.InsufficientPenalty;
                 // With too few supplies the penalty grows with the shortfall, e.g. 3 missing out
-                // of 10 with a max of 10 adds 3. The sum is subtracted from zero.
+                // of 10 with a max of -10 adds -3. The sum, zero or below, is the change.
                 malus += (settings.InsufficientPenaltyMax * ((float) gatheredSupplies.SuppliesMissingToMinimum / settings.TargetSufficient)).AccurateFloor();
-                outcome.CaesarOpinionChange -= malus;
+                outcome.CaesarOpinionChange += malus;
             }
             
             return outcome;
