@@ -17,6 +17,8 @@ using Xunit;
 
 namespace Cent.Tests.Achievements
 {
+    using Battle = Vellezo.Cent.Combat.Formation.Battle;
+
     public class AchievementTests
     {
         /// <summary>The storefront applier of the scene, with what the listener asks of it noted before it runs.</summary>
