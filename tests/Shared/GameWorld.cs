@@ -20,6 +20,7 @@ using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation.Staff;
 using Vellezo.Cent.Characters.Abilities;
+using Vellezo.Cent.Characters.Anatomy;
 using Vellezo.Cent.Characters.Attributes;
 using Vellezo.Cent.Characters.Inventory;
 using Vellezo.Cent.Characters.Skills;
@@ -63,12 +64,12 @@ namespace Cent.Tests.Shared
             UnityEngine.Random.InitState(seed);
             RandomLocator.ProvideRandomGenerator(new UnityRandom());
             var w = new GameWorld();
-            var gladius = ItemAssets.Weapon("gladius", WeaponSkillType.ShortSword);
+            var gladius = ItemAssets.Weapon("gladius", WeaponSkillType.ShortSword).With("strengthDivisor", 5);
             var scutum = ItemAssets.Shield("scutum", 1);
             var galea = ItemAssets.Armor("galea", ItemType.Helmet, 2, 0);
             var lorica = ItemAssets.Armor("lorica", ItemType.TorsoArmor, 4, 2);
             var hamata = ItemAssets.Armor("hamata", ItemType.TorsoArmor, 3, 1);
-            var pilum = ItemAssets.Weapon("pilum", WeaponSkillType.Javelin);
+            var pilum = ItemAssets.Weapon("pilum", WeaponSkillType.Javelin).With("strengthDivisor", 5);
             var parma = ItemAssets.Shield("parma", 0).With("shieldType", ShieldType.SmallRound);
             var signum = EngineHost.Asset<OrnamentData>(o => o.With("basicData", ItemAssets.Basic("signum", ItemType.Ornament, 10)));
             w.Items = Wire.Use(EngineHost.Asset<ItemDatabase>(d => d.With("weapons", new[] { gladius, pilum }).With("shields", new[] { scutum, parma })
@@ -76,6 +77,15 @@ namespace Cent.Tests.Shared
             Wire.Asset<SigniferEquipper>(e => e.With("shieldForRank", parma).With("defaultShieldUnrank", scutum).With("ornamentForRank", signum)
                 .With("signiferRestriction", Wire.New<EqRestriction>(r => r.With("restrictedShields", new[] { ShieldType.SmallRound }))));
             var init = Wire.Use(CharacterAssets.InitData(CharacterAssets.Inventory(gladius, scutum, galea, lorica)));
+            init.CharacterTypeFactory.With("body", EngineHost.Asset<BodyHumanoid>(b =>
+            {
+                b.With("naturalWeaponParams", init.CharacterTypeFactory.Body.NaturalWeaponParams);
+                foreach (var part in new[] { "head", "neck", "torso", "arm", "groin", "leg" })
+                {
+                    b.With(part, EngineHost.Asset<BodyPart>(p => p.With("bodyPartId", part).With("bodyPartName", new LocalizableText(part)).With("lowerBody", part == "leg")
+                        .With("healthDamageMultiplier", 1f).With("stanceDamageMultiplier", 1f)));
+                }
+            }));
             var kit = Wire.Use(Wire.Use(init.InitDataInvariant).InventoryBuildingKit);
             Wire.Use((ScriptableObject)kit.InventoryFactory);
             Wire.Use((ScriptableObject)kit.ItemFactory);
