@@ -16,38 +16,30 @@ namespace PixelCrushers.DialogueSystem
     /// </summary>
     public static class Lua
     {
-        private static Script environment;
-
-        internal static Script Environment
+        static Lua()
         {
-            get
+            Environment = new Script(CoreModules.Preset_SoftSandbox);
+            Variables = new Table(Environment);
+            Items = new Table(Environment);
+            Actors = new Table(Environment);
+            // Variable is an empty proxy, so every assignment reaches __newindex and can be watched.
+            Table proxy = new Table(Environment) { MetaTable = new Table(Environment) };
+            proxy.MetaTable["__index"] = Variables;
+            proxy.MetaTable["__newindex"] = DynValue.NewCallback((context, args) =>
             {
-                if (environment == null)
-                {
-                    environment = new Script(CoreModules.Preset_SoftSandbox);
-                    Variables = new Table(environment);
-                    Items = new Table(environment);
-                    Actors = new Table(environment);
-                    // Variable is an empty proxy, so every assignment reaches __newindex and can be watched.
-                    Table proxy = new Table(environment) { MetaTable = new Table(environment) };
-                    proxy.MetaTable["__index"] = Variables;
-                    proxy.MetaTable["__newindex"] = DynValue.NewCallback((context, args) =>
-                    {
-                        Variables.Set(args[1], args[2]);
-                        Language.Lua.Assignment.Assigned(args[1].CastToString(), args[2].ToObject());
-                        return DynValue.Void;
-                    });
-                    environment.Globals["Variable"] = proxy;
-                    environment.Globals["Item"] = Items;
-                    environment.Globals["Actor"] = Actors;
-                }
-                return environment;
-            }
+                Variables.Set(args[1], args[2]);
+                Language.Lua.Assignment.Assigned(args[1].CastToString(), args[2].ToObject());
+                return DynValue.Void;
+            });
+            Environment.Globals["Variable"] = proxy;
+            Environment.Globals["Item"] = Items;
+            Environment.Globals["Actor"] = Actors;
         }
 
-        internal static Table Variables { get; private set; }
-        internal static Table Items { get; private set; }
-        internal static Table Actors { get; private set; }
+        internal static Script Environment { get; }
+        internal static Table Variables { get; }
+        internal static Table Items { get; }
+        internal static Table Actors { get; }
 
         /// <summary>
         /// Runs the code and returns its first return value. Errors are logged and give an empty

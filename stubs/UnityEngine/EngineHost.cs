@@ -22,7 +22,8 @@ namespace UnityEngine
         internal static bool InPrefab => prefabDepth > 0;
 
         /// <summary>
-        /// A fresh world: no scene, object, registered scene or pending work (no callbacks run), time and frame 0,
+        /// A fresh world: every object destroyed as when play ends (OnDisable, OnDestroy), then no scene, registered
+        /// scene or pending work, time and frame 0,
         /// no key held, empty PlayerPrefs in a new empty persistentDataPath, the default log handler.
         /// </summary>
         public static void Reset()

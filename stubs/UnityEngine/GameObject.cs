@@ -51,6 +51,7 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             Component c = Attach((Component)Activator.CreateInstance(componentType, true));
+            InitCollections(c);
             Lifecycle.Added(c);
             return c;
         }

@@ -288,6 +288,23 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>What the engine's serializer gives a new component or asset: empty serialized arrays and lists, never null.</summary>
+        internal static void InitCollections(object target)
+        {
+            for (Type t = target.GetType(); t != typeof(Object) && t != typeof(object); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))
+                        && f.FieldType != typeof(string) && IsSerializable(f.FieldType, true) && f.GetValue(target) == null
+                        && (f.FieldType.IsArray || typeof(IList).IsAssignableFrom(f.FieldType)))
+                    {
+                        f.SetValue(target, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
+                    }
+                }
+            }
+        }
+
         private static bool IsSerializable(Type t, bool allowCollection)
         {
             if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t))

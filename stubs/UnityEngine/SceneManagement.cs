@@ -235,12 +235,11 @@ namespace UnityEngine.SceneManagement
         /// <summary>Forgets every scene; their objects count as destroyed, with no callbacks.</summary>
         internal static void Clear()
         {
-            foreach (Transform root in Roots())
+            // As when play ends: every object is destroyed with its OnDisable and OnDestroy, so that what it
+            // subscribed to elsewhere is let go.
+            foreach (Transform root in new List<Transform>(Roots()))
             {
-                foreach (Component c in root.GetComponentsInChildren<Component>(true))
-                {
-                    c.destroyed = c.gameObject.destroyed = true;
-                }
+                Object.DestroyNow(root.gameObject);
             }
             scenes.Clear();
             builders.Clear();

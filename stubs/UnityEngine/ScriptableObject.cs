@@ -21,6 +21,7 @@ namespace UnityEngine
         {
             var asset = (ScriptableObject)Activator.CreateInstance(type, true);
             asset.name = string.Empty;
+            InitCollections(asset);
             return asset;
         }
     }

@@ -29,11 +29,17 @@ namespace Cent.Tests.Battle
             new System.Text.RegularExpressions.Regex("(Configuration|Settings)$");
         private static readonly HashSet<Type> unset = new HashSet<Type>();
 
+        private static readonly HashSet<Type> distinct = new HashSet<Type>();
+
         public static void Clear()
         {
             shared.Clear();
             unset.Clear();
+            distinct.Clear();
         }
+
+        /// <summary>Each reference of these asset types gets an asset of its own.</summary>
+        public static void Distinct(params Type[] types) => distinct.UnionWith(types);
 
         /// <summary>References of the abstract type TBase get a TConcrete.</summary>
         public static void Prefer<TBase, TConcrete>() where TConcrete : TBase => concrete[typeof(TBase)] = typeof(TConcrete);
@@ -215,6 +221,10 @@ namespace Cent.Tests.Battle
             if (typeof(ScriptableObject).IsAssignableFrom(type))
             {
                 Type c = Concrete(type);
+                if (c != null && distinct.Contains(c))
+                {
+                    return typeof(Wire).GetMethod(nameof(NewWithId), BindingFlags.Static | BindingFlags.NonPublic).MakeGenericMethod(c).Invoke(null, new object[] { name });
+                }
                 return c == null || unset.Contains(c) ? null : typeof(Wire).GetMethod(nameof(Asset)).MakeGenericMethod(c).Invoke(null, new object[] { null });
             }
             if (typeof(Component).IsAssignableFrom(type) || type == typeof(GameObject))
@@ -233,6 +243,11 @@ namespace Cent.Tests.Battle
                 if (prefab)
                 {
                     return Prefab(type);
+                }
+                if (owner != null && (type == typeof(CanvasGroup) && name == "canvasGroup" || type == typeof(Animator)))
+                {
+                    // A view's own canvas group and its animator sit on the view's object; other groups are parts.
+                    return owner.GetComponent(type) ?? owner.gameObject.AddComponent(type);
                 }
                 for (Transform up = type.Assembly == typeof(GameObject).Assembly ? null : owner; up != null; up = up.parent)
                 {

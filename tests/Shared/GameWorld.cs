@@ -1,6 +1,6 @@
 // Usage: EngineHost.Reset(); var w = GameWorld.Make();  // player and century made as the program's surrogate makers make them
 // w.Entities.GetPlayerAccessor() / GetCenturyAccessor(); w.Items holds gladius, pilum, scutum, parma, galea, lorica, hamata, signum;
-// the audio service is started; every other asset the makers took is Wire.Asset<T>() (Make starts a fresh Wire registry: Wire.Use before, or pass fill).
+// the audio service is started; every other asset the makers took is Wire.Asset<T>() (Make starts a fresh Wire registry: pass fill to change assets first).
 using System;
 using System.Collections.Generic;
 using System.Linq;

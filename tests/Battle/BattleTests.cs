@@ -1,0 +1,46 @@
+using Cent.Tests.Items;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Cent.CharacterSuperstructure.UI.Sacrifices;
+using Vellezo.Cent.Combat.Formation.Goal;
+using Vellezo.Cent.Combat.Formation.Throws.UI;
+using Xunit;
+using static Cent.Tests.Battle.BattleScene;
+
+namespace Cent.Tests.Battle
+{
+    public class BattleTests
+    {
+        [Fact]
+        public void ABattleLaunchedAsLuaDoesGoesFromTheVowThroughTheHailEngagementsAndLullsToTheEnemysRoutAndDecorations()
+        {
+            var scene = Build(b => b.With("allowVowSacrifice", true).With("canThrowPlayer", true).With("canThrowEnemy", true));
+            Lua.Run("LessCohesionEnemy(20)");
+            scene.Launch();
+            Assert.Equal(20, scene.Enemy.Battalion.BattalionStats.Cohesiveness.MaxCohesion - scene.Enemy.Battalion.BattalionStats.Cohesiveness.Cohesion);
+            BattleGoalResult goal = null;
+            bool finished = false;
+            scene.Battle.GoalResultFinalized += (s, r) => goal = r;
+            scene.Battle.BattleFinished += (s, e) => finished = true;
+
+            var vow = View<VowSacrificeView>();
+            EngineHost.Toggle(Get<Toggle>(vow, "tglYesVow"), true);
+            EngineHost.Toggle(Get<Toggle>(vow, "tglSacrificeCheap"), true);
+            EngineHost.Click(Get<Button>(vow, "btnDone"));
+            Assert.NotNull(scene.Entities.GetPlayerAccessor().GetPendingSacrifice());
+
+            var cohesion = scene.Enemy.Battalion.BattalionStats.Cohesiveness;
+            int before = cohesion.Cohesion;
+            Assert.True(PlayUntil(() => View<OpeningHailView>() != null));
+            Assert.True(PlayUntil(() => View<OpeningHailView>() == null));
+            Assert.True(cohesion.Cohesion < before, "the hail's losses");
+
+            Assert.True(PlayUntil(() => finished));
+            Assert.True(goal.EnemyRouted && goal.MinimumReached);
+            Assert.Contains(scene.Entities.GetPlayerAccessor().GetDecorations().GetQuantities(), d => d.Decoration.Id == "corona");
+            Assert.Equal(1, Wire.Asset<Narration>().Told);
+            Assert.Null(View<Vellezo.Cent.Combat.Formation.UI.BattleViewContainer>());
+        }
+    }
+}

@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+using System.Linq;
+using Cent.Tests.Items;
+using TMPro;
+using UnityEngine;
+using Vellezo.Cent.Combat.Formation.Engagement.Individual;
+using Vellezo.Cent.Combat.Formation.Engagement.Individual.UI;
+using Vellezo.Cent.Common.General;
+using Vellezo.Cent.Common.Rng;
+using Xunit;
+using static Cent.Tests.Battle.BattleScene;
+
+namespace Cent.Tests.Battle
+{
+    public class FormationKillTests
+    {
+        /// <summary>Dice whose rolls succeed or fail in the given order, recording the modifier of each.</summary>
+        private class Loaded : IRandom
+        {
+            private readonly UnityRandom random = new UnityRandom();
+            private readonly Queue<bool> outcomes;
+            public readonly List<int> Modifiers = new List<int>();
+
+            public Loaded(params bool[] outcomes) => this.outcomes = new Queue<bool>(outcomes);
+
+            public RollResult RollDice(int modifier)
+            {
+                Modifiers.Add(modifier);
+                int active = outcomes.Dequeue() ? 50 : 1;
+                return new RollResult(new DiceRoll(active, active), new DiceRoll(51 - active, 51 - active), modifier);
+            }
+
+            public bool Roll(float p) => random.Roll(p);
+            public bool RollOneInN(int n) => random.RollOneInN(n);
+            public float RollInterval(float min, float max) => random.RollInterval(min, max);
+            public int RollInterval(int min, int max) => random.RollInterval(min, max);
+        }
+
+        [Fact]
+        public void EachConflictRollsAThreatThenAKillThatTheThreatsSufferedMakeEasierAndThatClearsThem()
+        {
+            var scene = Build();
+            Wire.Asset<IndividualConflictsAmountConfiguration>(c => c.With("baseInterval", new MinMaxInt(2, 2)).With("excessAdvantageIncrement", new MinMaxInt(0, 0)));
+            scene.Launch();
+            Assert.True(PlayUntil(() => View<FormationKillView>() != null));
+            var view = View<FormationKillView>();
+            var dice = new Loaded(true, false, true, true);
+            RandomLocator.ProvideRandomGenerator(dice);
+            EngineHost.Click(Button<FormationKillView>("btnExecute"));
+            Assert.True(EngineHost.RunUntil(() => Button<FormationKillView>("btnContinue").IsInteractable()));
+
+            // A threat costs the defender 1 and each threat suffered adds the weapon's kill power 2 to the kill roll;
+            // a kill costs 3 and clears the threats.
+            Assert.Equal(dice.Modifiers[1] + 2, dice.Modifiers[3]);
+            Assert.Equal(("5", "0"), (Get<TMP_Text>(view, "txtDamageDefender").text, Get<TMP_Text>(view, "txtThreatKillBonus").text));
+        }
+    
+        [Fact]
+        public void ConflictsGrowWithEachAdvantageAfterTheFirstShrinkBelowAHighRiskCommitmentAndMultiplyOnAFallenFrontUpToTheCap()
+        {
+            var scene = Build();
+            scene.Launch();
+            var settings = Wire.Asset<IndividualConflictsAmountConfiguration>(c => c.With("baseInterval", new MinMaxInt(2, 2)).With("cap", 5));
+            var picker = new IndividualConflictsAmountPicker(settings, Wire.Asset<Vellezo.Cent.Combat.Formation.Battalions.Stats.CohesivenessConfiguration>());
+            var data = new IndividualConflictsBasicData(scene.Player, scene.Enemy, null) { IsPlayerAttacking = true, SuccessfulAdvantages = 3 };
+            scene.Player.Battalion.CommitmentStatus.Commitment = scene.Cautious;
+            Assert.Equal(2 + 2 * 1 - 1, picker.PickAmount(data));
+
+            scene.Player.Battalion.CommitmentStatus.Commitment = scene.Steady;
+            var front = scene.Enemy.Battalion.BattalionStats.Cohesiveness;
+            front.RestoreFront(-front.Front);
+            Assert.Equal(5, picker.PickAmount(data));
+        }
+
+        [Fact]
+        public void AStandardBearerTooScaredForTheConflictsLosesValorForTheBattleAndOneBraveEnoughJoinsThem()
+        {
+            var scene = Build();
+            var settings = Wire.Asset<CombatConflictsConfiguration>(c => c.With("signiferToLegionariesRatio", 1).With("signiferSafetyRequirement", 41).With("signiferScaredDifficulty", 1000));
+            scene.Launch();
+            var signifer = scene.Player.FormationSignifer.Character;
+            Assert.True(PlayUntil(() => scene.Player.BattleValorRegister.ExtractCollection().Any()));
+            Assert.Equal((signifer.Id, -2), scene.Player.BattleValorRegister.ExtractCollection().Single());
+
+            settings.SigniferSafetyRequirement = signifer.EffectiveAttributes.Bravery;
+            Assert.Equal((true, 0), (new SigniferConflictSelector(settings).EvaluateSignifer(scene.Player.FormationSignifer) is var p ? (p.CanFight, p.ValorLoss) : default));
+        }
+
+        [Fact]
+        public void OnlyAManOfTheCenturyMaySkipHisDuelAndOnlyWhileHisFormationHasTheUpperHand()
+        {
+            var scene = Build();
+            scene.Launch();
+            var skip = new SkippedCombatWrapper(Wire.Asset<SkippedCombatConfiguration>(), null, null, scene.Entities);
+            long man = scene.Player.GetFirstLiners(false).First().Id, player = scene.Player.PlayerLeader.Character.Id;
+            var upperHand = new FormationAttackSupport(2);
+            Assert.Equal((true, false), (skip.CanSkip(man, true, upperHand), skip.CanSkip(player, true, upperHand)));
+            Assert.Equal((false, true), (skip.CanSkip(man, false, upperHand), skip.CanSkip(man, false, new FormationAttackSupport(0))));
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System.Linq;
+using Cent.Tests.Battle;
+using Cent.Tests.Items;
+using Cent.Tests.Shared;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Cent.CharacterSuperstructure.Entities.Archived;
+using Vellezo.Cent.CharacterSuperstructure.UI.Entities.Archived;
+using Vellezo.Cent.Common.Broadcasters;
+using Xunit;
+
+namespace Cent.Tests.CharacterSuperstructure
+{
+    public class ArchivedGameTests
+    {
+        [Fact]
+        public void AnEndedGameIsBrowsedWithItsCenturiesSavedOnceAndClosedToTheMainMenu()
+        {
+            EngineHost.Reset();
+            var w = GameWorld.Make();
+            var asked = Scene.Requested();
+            ArchivedPlayerRecord saved = null;
+            Wire.Asset<ArchivedGameInvoker>().SaveRequested += (s, record) => saved = record;
+            int abandoned = 0;
+            Wire.Asset<SignalBroadcaster>().Signalling += (s, e) => abandoned++;
+            // What the game-over screen does: the century is archived, then the player.
+            w.Century.Archive(new CenturyArchiver(w.Player.GetPastCenturies()));
+            var player = new ArchivedPlayerFactory(w.Player).MakeArchivedPlayer();
+            Wire.Asset<ArchivedGameBrowsingFactory>(f => f.With("viewPrefab", Scene.Prefab<ArchivedGameView>()).With("toMainMenu", Scene.Changer("MainMenu")))
+                .MakeController(player, true);
+            var view = EngineHost.All<ArchivedGameView>().Single();
+            Assert.Contains("|Gaius Vellius Rufus|", Scene.Shown());
+
+            EngineHost.Click(Scene.Find<Button>(Scene.Get<SubViewOpenerArchivedCenturies>(view), "btnOpener"));
+            Assert.Contains("|[x] tglCentury|templateLegion|templateCohort|[btnClose]|80|", Scene.Shown());
+            Assert.Contains("|Marcus Petronius|0|optio|", Scene.Shown());
+            var save = Scene.Find<Button>(view, "btnSave");
+            EngineHost.Click(save);
+            Assert.Equal("Gaius", saved.Name.Praenomen);
+            Assert.False(save.gameObject.activeSelf);
+            EngineHost.Click(Scene.Find<Button>(view, "btnClose"));
+            Assert.Equal(1, abandoned);
+            Assert.Equal(new[] { "MainMenu" }, asked);
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.Linq;
+using Cent.Tests.Battle;
+using Cent.Tests.Items;
+using Cent.Tests.Shared;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Vellezo.Cent.CharacterSuperstructure.Inventory.Selection;
+using Vellezo.Cent.CharacterSuperstructure.UI.Inventory.Selection;
+using Vellezo.Cent.Common.Input;
+using Vellezo.Cent.Items;
+using Xunit;
+
+namespace Cent.Tests.CharacterSuperstructure
+{
+    public class InventorySelectionTests
+    {
+        /// <summary>A right click on the stash row (the engine's pointer click with the right button).</summary>
+        private static void RightClick(Component row) => row.GetComponentsInChildren<RightClickDetector>()[0]
+            .OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Right });
+
+        [Fact]
+        public void AStashedArmourIsWornAndTheOldOneGoesToTheStashAndTheCenturyPeopleAreListed()
+        {
+            EngineHost.Reset();
+            var w = GameWorld.Make();
+            var items = Wire.Asset<ItemFactory>();
+            var player = w.Player.GetCharacter().Inventory;
+            player.StoreArmor(items.MakeArmor(w.Items.GetArmor("hamata")));
+            var prefab = Scene.Prefab<InventorySelectionView>();
+            Scene.Group(Scene.Find<Component>(prefab, "inventorySelectionTab"), "tglPlayer", "tglTroop");
+            Scene.Find<Toggle>(prefab, "tglShowAll").With("m_IsOn", true);
+            var view = (InventorySelectionView)Scene.Make<SubViewOpenerInventorySelection>(o => o.With("viewInventoryPrefab", prefab)).OpenInventorySelection();
+            Wire.Asset<InventorySelectionFactory>().MakeController(view);
+            Assert.Contains("|Gaius Vellius Rufus|", Scene.Shown());
+
+            RightClick(view.GetComponentsInChildren<SelectableItem>().Single());
+            Assert.Equal("hamata", player.TorsoArmor.WornItem.ItemId);
+            Assert.Equal("lorica", player.GetFullStash().Single().ItemId);
+
+            EngineHost.Toggle(Scene.Find<Toggle>(view, "tglTroop"), true);
+            Assert.Contains("|Marcus Petronius|", Scene.Shown());
+        }
+    }
+}

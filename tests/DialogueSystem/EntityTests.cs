@@ -1,0 +1,185 @@
+using System.Linq;
+using Cent.Tests.Battle;
+using Cent.Tests.Items;
+using Cent.Tests.Shared;
+using PixelCrushers.DialogueSystem;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Cent.Camp.Training.Accessors;
+using Vellezo.Cent.Camp.Training.Plans;
+using Vellezo.Cent.Camp.Training.Progress;
+using Vellezo.Cent.Training;
+using Vellezo.Cent.Characters.Inventory;
+using Vellezo.Cent.Characters.Messages;
+using Vellezo.Cent.Characters.NonAbilities;
+using Vellezo.Cent.Characters.Traits;
+using Vellezo.Cent.CharacterSuperstructure.Creation.Surrogate;
+using Vellezo.Cent.CharacterSuperstructure.Entities.Formation;
+using Vellezo.Cent.CharacterSuperstructure.Entities.Formation.Staff;
+using Vellezo.Cent.CharacterSuperstructure.UI.Entities;
+using Vellezo.Cent.Characters;
+using Vellezo.Cent.Characters.UI;
+using Vellezo.Cent.Characters.UI.NonAbilities;
+using Vellezo.Cent.DialogueSystemIntegration.StatsDisplay.UI;
+using Vellezo.Cent.Common.General;
+using Vellezo.Cent.DialogueSystemIntegration.Alterations;
+using Vellezo.Cent.DialogueSystemIntegration.Checks;
+using Vellezo.Cent.DialogueSystemIntegration.LuaExtensions;
+using Vellezo.Cent.DialogueSystemIntegration.Management;
+using Vellezo.Cent.DialogueSystemIntegration.Storage;
+using Vellezo.Cent.Localization;
+using Xunit;
+using static Cent.Tests.DialogueSystem.DialogueScene;
+using Scene = Cent.Tests.CharacterSuperstructure.Scene;
+
+namespace Cent.Tests.DialogueSystem
+{
+    /// <summary>Lua functions reading and changing the game's entities.</summary>
+    public class EntityTests
+    {
+        private static readonly string NL = System.Environment.NewLine;
+
+        private static LocalizableText Text(string key) => new LocalizableText(key);
+
+        /// <summary>The notice composer: a change of a named entity reads "NAME: change".</summary>
+        private static AlterationOutputComposer Notices() => EngineHost.Asset<AlterationOutputComposer>(c => c
+            .With("alterationComposer", Wire.Asset<GenericAlterationComposer>(g => g.With("alterationTemplateSimple", Text("alt.simple"))
+                .With("alterationTemplateXp", Text("alt.xp")).With("nonAbilityNames", EngineHost.Asset<NonAbilityNameTable>(n => n.With("moraleName", Text("Morale"))))))
+            .With("entityAlterationTemplate", Text("alt.entity")).With("moneyGain", Text("money.gain")).With("troopsLoss", Text("troops.loss"))
+            .With("centuryAndPeople", Text("people")).With("noticeColor", Color(default)).With("colorant", Plain()));
+
+        private static readonly (string, string)[] noticeTexts =
+        {
+            ("alt.simple", "[{NAME}] [{VAL}]"), ("alt.xp", "[{NAME}] [{VAL}] xp"), ("alt.entity", "[{NAME}]: [{PAR1}]"), ("Morale", "Morale"),
+            ("money.gain", "[{VAL}] denarii gained"), ("troops.loss", "[{VAL}] men lost"), ("people", "and each of his men"),
+            ("Prima", "Prima"), ("Marcus", "Marcus"), ("Petronius", "Petronius"),
+        };
+
+        [Fact]
+        public void LuaQueriesAreAnsweredFromThePlayerTheCenturyAndItsPeople()
+        {
+            EngineHost.Reset();
+            var w = GameWorld.Make(fill: g => g.CenturyData.With("notableIndividualsData", new[] { Wire.New<LegionarySurrogateData>() }));
+            Texts(("Marcus", "Marcus"), ("Petronius", "Petronius"), ("Cohors I", "Cohors I"), ("centurion", "Centurio"), ("Valor", "Valor"), ("or", "or"));
+            var storage = Storage(w.Entities);
+            var abilities = EngineHost.Asset<AbilityRetriever>();
+            var database = Database("Muster", Entry(0, Npc, "", links: 1),
+                Entry(1, Npc, "[lua(TagMulti(ValorName() .. \"&&\" .. RankTitle()))] [lua(TagConditional(LeadName(), IsCohortSeventh()))]", script: "GetOptio()"));
+            var scene = Load(database, s =>
+            {
+                Add<LuaStatsQuery>(("mainCharactersStorage", storage), ("entityAccessor", w.Entities), ("abilityRetriever", abilities));
+                Add("LuaExtensions.LuaCharacterSelector", ("entityAccessor", w.Entities), ("mainCharactersStorage", storage), ("abilityRetriever", abilities));
+                Add<LuaAffiliationQuery>(("entityAccessor", w.Entities), ("nameCohortSeventh", Text("Cohors VII")), ("nameCohortEighth", Text("Cohors VIII")), ("nameCohortNinth", Text("Cohors IX")));
+                Add<LuaRankQuery>(("entityAccessor", w.Entities));
+                Add<LuaTag>(("traitNames", EngineHost.Asset<TraitNameTable>(t => t.With("valorName", Text("Valor")))), ("rank", Text("centurion")),
+                    ("tagOpening", "{"), ("tagClosing", "}"), ("failedTextEncloser", "x"), ("multiSeparatorReplacement", Text("or")),
+                    ("failedColor", Color(default)), ("textColorant", Plain()));
+            });
+            var player = w.Player.GetCharacter();
+            var people = w.Century.GetCenturyPeople();
+
+            Assert.Equal(player.EffectiveAttributes.Strength, Lua.Run("return GetAbility(\"STR\")").AsInt);
+            Assert.Equal((w.Player.GetInventory().Money.Cash, 80), (Lua.Run("return GetMoney()").AsInt, Lua.Run("return GetCenturySize()").AsInt));
+            Assert.True(Lua.Run("return HasOptio() and HasSignifer() and HasTesserarius() and NotableCount() == 1").AsBool);
+            Assert.Equal(("Centurio", "cohors i"), (Lua.Run("return RankName()").AsString, Lua.Run("return CohortNameLower()").AsString));
+
+            DialogueManager.StartConversation("Muster");
+            Assert.Same(people.Optio.Legionary.ContainedCharacter, storage.Lead);
+            Assert.Equal("{Valor or Centurio} {x " + Lua.Run("return LeadName()").AsString + " x}" + NL, scene.Lines.Single());
+            Assert.Equal("Marcus Petronius", Lua.Run("return LeadNameFull()").AsString);
+
+            Lua.Run("GetPersonById(IdNotable(0))");
+            Assert.Same(people.OrderedNotableIndividuals.Single().ContainedCharacter, storage.Lead);
+            Lua.Run("GetPlayer()");
+            Assert.Same(player, storage.Lead);
+        }
+
+        [Fact]
+        public void LuaChangesReachThePlayerAndTheCenturyWithNoticesAndDeferredOnesWaitInTheTurnBuffers()
+        {
+            EngineHost.Reset();
+            var w = GameWorld.Make();
+            Wire.Asset<IntensityConfiguration>(c => c.With("intensities", Enumerable.Range(0, 4).Select(l => Wire.New<Intensity>(i => i.With("level", l)))));
+            var slots = Wire.New<TrainingSlotsConfiguration>(c => c.With("total", 6).With("optional", 1).With("extra", 1));
+            Wire.Asset<TrainingPlanFactory>(f => f.With("slotsLeader", slots).With("slotsTroop", slots));
+            var training = Wire.Asset<TrainingAccessor>();
+            training.Initialize();
+            training.CreateNewTraining();
+            Wire.Asset<CenturyName>(n => n.With("nameShort", Text("Prima")));
+            Texts(noticeTexts);
+            var storage = Storage(w.Entities);
+            var repeater = EngineHost.Asset<TextRepeater>();
+            string repeated = null;
+            repeater.TextRepeating += (s, text) => repeated = text;
+            var database = Database("Pay day", Entry(0, Npc, "", links: 1),
+                Entry(1, Npc, "The men are paid.", script: "Morale(5); MoraleCentury(-3); Money(25); KoTroops(2)"));
+            var scene = Load(database, s =>
+            {
+                Add<LuaEntities>(("entityLayer", w.Entities), ("mainCharactersStorage", storage), ("outputComposer", Notices()), ("noticeBuffer", s.Notices),
+                    ("eqSuspensionTracker", Wire.Asset<EqSuspensionTracker>()), ("koHandler", Add<InDialogueKoHandler>()),
+                    ("mainCharactersClearer", Add<DelayedMainCharactersClearer>(("mainCharactersStorage", storage))));
+                Add<LuaNonDialogueChanges>(("trainingAccessor", training), ("entityAccessor", w.Entities), ("outputComposer", Notices()),
+                    ("outputRepeater", repeater));
+                Add<LuaTrainingQuery>(("trainingAccessor", training), ("historyTurns", 3));
+            });
+            var player = w.Player.GetCharacter();
+            var unit = w.Century.GetUnit();
+            var optio = w.Century.GetCenturyPeople().Optio.Legionary.ContainedCharacter;
+            int playerMorale = player.NonAbilityStats.Morale.BasicMorale, unitMorale = unit.Morale.BasicMorale, optioMorale = optio.NonAbilityStats.Morale.BasicMorale;
+            int cash = w.Player.GetInventory().Money.Cash;
+
+            DialogueManager.StartConversation("Pay day");
+            Assert.Equal((playerMorale + 5, unitMorale - 3, optioMorale - 3), (player.NonAbilityStats.Morale.BasicMorale, unit.Morale.BasicMorale, optio.NonAbilityStats.Morale.BasicMorale));
+            Assert.Equal(cash + 25, w.Player.GetInventory().Money.Cash);
+            Assert.Equal("The men are paid." + NL + NL + string.Join(NL, w.Player.GetSimplifiedName() + ": Morale +5", "Prima: Morale -3", "and each of his men",
+                "25 denarii gained", "2 men lost") + NL, scene.Lines.Single());
+
+            int before = player.NonAbilityStats.Morale.BasicMorale;
+            Assert.Equal(0, Lua.Run("return TrDrillTurns()").AsInt);
+            Lua.Run("NdMorale(4)");
+            Assert.Equal(before, player.NonAbilityStats.Morale.BasicMorale);
+            Assert.Equal(w.Player.GetSimplifiedName() + ": Morale +4", repeated);
+            training.GetBuffersAccessor().GetBuffers().FlushAll();
+            Assert.Equal(before + 4, player.NonAbilityStats.Morale.BasicMorale);
+        }
+    
+        [Fact]
+        public void TheInDialogueStatsPanelShowsThePlayerTheCenturyAndAPerson()
+        {
+            EngineHost.Reset();
+            var w = GameWorld.Make();
+            Wire.Asset<PrincipalisImprovementRate>(r => r.With("progressionForImprovement", 10).With("maxProgression", 50));
+            Scene.Input();
+            CanvasGroup health = null;
+            // The panel as its prefab saves it, opened once its objects are awake.
+            var panel = Scene.Make<InDialogueStatsMain>(m =>
+            {
+                Scene.Group(Scene.Get<EntitySelectionTab>(m), "tglPlayer", "tglCentury");
+                foreach (var group in m.GetComponentsInChildren<ToggleGroup>(true))
+                {
+                    group.allowSwitchOff = true;
+                }
+                Scene.Get<InDialogueStatsView>(m).With("cgHealthDisplay", health = Scene.Get<HealthDisplay>(m).gameObject.AddComponent<CanvasGroup>());
+                m.enabled = false;
+            });
+            panel.enabled = true;
+            string Shown(string name, int n = 0) => Scene.Find<TMP_Text>(panel, name, n).text;
+            var player = w.Player.GetCharacter();
+            var person = w.Century.GetCenturyPeople().Signifer.Legionary;
+
+            Assert.Equal((player.EffectiveAttributes.Strength.ToString(), player.NonAbilityStats.Health.CurrentHealth.ToString()), (Shown("txtStrength"), Shown("txtCurrentValue", 1)));
+            Assert.Equal(1f, health.alpha);
+
+            EngineHost.Toggle(Scene.Find<Toggle>(panel, "tglCentury"), true);
+            Assert.Equal((w.Century.GetUnit().EffectiveAttributes.Strength.ToString(), w.Century.GetCenturySpecificSkills().Artillery.ToString()), (Shown("txtStrength"), Shown("txtArtilleryValue")));
+            Assert.Equal(0f, health.alpha);
+
+            person.ContainedCharacter.NonAbilityStats.Health.LoseHealth(15, null);
+            var toggles = panel.GetComponentsInChildren<CharacterToggle>().ToList();
+            EngineHost.Toggle(toggles.Single(t => t.GetComponentInChildren<TMP_Text>().text == person.ContainedCharacter.Name).GetComponentInChildren<Toggle>(), true);
+            Assert.Equal(person.ContainedCharacter.NonAbilityStats.Health.CurrentHealth.ToString(), Shown("txtCurrentValue", 1));
+            Assert.Equal(1f, health.alpha);
+        }
+    }
+}
