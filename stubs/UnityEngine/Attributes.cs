@@ -61,9 +61,18 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public RequireComponent(Type requiredComponent) { }
+        public RequireComponent(Type requiredComponent)
+        {
+            Types = new[] { requiredComponent };
+        }
 
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) { }
+        public RequireComponent(Type requiredComponent, Type requiredComponent2)
+        {
+            Types = new[] { requiredComponent, requiredComponent2 };
+        }
+
+        /// <summary>What GameObject.AddComponent adds first, where missing.</summary>
+        internal Type[] Types { get; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]

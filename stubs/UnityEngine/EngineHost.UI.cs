@@ -28,13 +28,23 @@ namespace UnityEngine
         public static void Click(Button b)
         {
             b.Press();
+            EndOfHandlers();
         }
 
         /// <summary>
-        /// A left click on go: the nearest object from go upward with pointer-click handlers gets them all called,
+        /// Input is handled inside a frame's Update, so what a handler destroyed is gone (at the frame's end) before
+        /// anything the handler made starts.
+        /// </summary>
+        private static void EndOfHandlers()
+        {
+            Object.RunDestroys();
+        }
+
+        /// <summary>
+        /// A click (left unless said) on go: the nearest object from go upward with pointer-click handlers gets them all called,
         /// if go is active and no CanvasGroup above it lets raycasts through.
         /// </summary>
-        public static void Click(GameObject go)
+        public static void Click(GameObject go, PointerEventData.InputButton button = PointerEventData.InputButton.Left)
         {
             if (!Reachable(go))
             {
@@ -46,7 +56,9 @@ namespace UnityEngine
                 if (handlers.Count > 0)
                 {
                     PointerEventData data = PointerData();
+                    data.button = button;
                     handlers.ForEach(h => h.OnPointerClick(data));
+                    EndOfHandlers();
                     return;
                 }
             }
@@ -97,6 +109,7 @@ namespace UnityEngine
             f.text = typed.ToString();
             f.onEndEdit.Invoke(f.text);
             f.onSubmit.Invoke(f.text);
+            EndOfHandlers();
         }
 
         /// <summary>Clicks the toggle if it is not already in that state (a group may refuse to turn it off).</summary>
@@ -105,6 +118,7 @@ namespace UnityEngine
             if (t.isOn != on)
             {
                 t.Press();
+                EndOfHandlers();
             }
         }
 
@@ -114,6 +128,7 @@ namespace UnityEngine
             if (s.IsUsable())
             {
                 s.value = v;
+                EndOfHandlers();
             }
         }
 

@@ -50,6 +50,17 @@ namespace UnityEngine
 
         public Component AddComponent(Type componentType)
         {
+            // Like the engine, the components it requires are added first, where missing.
+            foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                foreach (Type required in r.Types)
+                {
+                    if (!required.IsAbstract && GetComponent(required) == null)
+                    {
+                        AddComponent(required);
+                    }
+                }
+            }
             Component c = Attach((Component)Activator.CreateInstance(componentType, true));
             InitCollections(c);
             Lifecycle.Added(c);

@@ -13,7 +13,7 @@ namespace Cent.Tests.Battle
     public class BattleTests
     {
         [Fact]
-        public void ABattleLaunchedAsLuaDoesGoesFromTheVowThroughTheHailEngagementsAndLullsToTheEnemysRoutAndDecorations()
+        public void ABattleLaunchedFromLuaGoesFromTheVowThroughTheHailEngagementsAndLullsToTheEnemysRoutAndDecorations()
         {
             var scene = Build(b => b.With("allowVowSacrifice", true).With("canThrowPlayer", true).With("canThrowEnemy", true));
             Lua.Run("LessCohesionEnemy(20)");
@@ -41,6 +41,24 @@ namespace Cent.Tests.Battle
             Assert.Contains(scene.Entities.GetPlayerAccessor().GetDecorations().GetQuantities(), d => d.Decoration.Id == "corona");
             Assert.Equal(1, Wire.Asset<Narration>().Told);
             Assert.Null(View<Vellezo.Cent.Combat.Formation.UI.BattleViewContainer>());
+        }
+    
+        [Fact]
+        public void AFormationRoutedOnThePlayersSideIsADefeatHisLeaderFallsAndTheGameIsLostWithoutDecorations()
+        {
+            var scene = Build();
+            bool lost = false;
+            Wire.Asset<Vellezo.Cent.Common.Management.GameLostBroadcaster>().GameLost += (s, e) => lost = true;
+            Lua.Run("LessCohesionPlayer(38)");
+            scene.Launch();
+            bool? gameOver = null;
+            scene.Battle.BattleFinished += (s, e) => gameOver = e.IsGameOver;
+
+            Assert.True(PlayUntil(() => gameOver != null));
+            Assert.Equal((true, true), (gameOver, lost));
+            Assert.False(scene.Entities.GetPlayerAccessor().GetCharacter().NonAbilityStats.Health.IsAlive);
+            Assert.Empty(scene.Entities.GetPlayerAccessor().GetDecorations().GetQuantities());
+            Assert.Equal(0, Wire.Asset<Narration>().Told);
         }
     }
 }

@@ -15,13 +15,18 @@ namespace Cent.Tests.Battle
 {
     /// <summary>
     /// Wires objects as a scene and the project's asset files do: every serialized reference that is still empty gets
-    /// the project's one asset of its type, a child object holding the component, or a prefab (fields named *Prefab);
-    /// serializable classes, arrays and lists are made as the engine's loading makes them. Values stay as given.
+    /// the project's one asset of its type (its own, with the field's name as id, where several fields of one type with
+    /// an id stand side by side), the component of an object above it (the engine's own types excepted), a child object
+    /// holding the component (a field "canvasGroup" and an animator sit on the owner itself), or a prefab (fields named
+    /// *Prefab); a view that asks to be destroyed fades out its own canvas group first. Serializable classes, arrays and
+    /// lists are made as the engine's loading makes them, a text gets its field's name as key, and a configuration's
+    /// divisor, ratio, period or multiplier left at zero is one. Other values stay as given.
     /// </summary>
     internal static class Wire
     {
         private static readonly Dictionary<Type, Object> shared = new Dictionary<Type, Object>();
         private static readonly Dictionary<Type, Type> concrete = new Dictionary<Type, Type>();
+        private static readonly Dictionary<Type, Type> preferred = new Dictionary<Type, Type>();
 
         private static readonly System.Text.RegularExpressions.Regex Neutral =
             new System.Text.RegularExpressions.Regex("(Divisor|Period|Ratio|Multiplier|Mult|Per[A-Z].*)$|^per[A-Z]");
@@ -36,13 +41,14 @@ namespace Cent.Tests.Battle
             shared.Clear();
             unset.Clear();
             distinct.Clear();
+            preferred.Clear();
         }
 
         /// <summary>Each reference of these asset types gets an asset of its own.</summary>
         public static void Distinct(params Type[] types) => distinct.UnionWith(types);
 
         /// <summary>References of the abstract type TBase get a TConcrete.</summary>
-        public static void Prefer<TBase, TConcrete>() where TConcrete : TBase => concrete[typeof(TBase)] = typeof(TConcrete);
+        public static void Prefer<TBase, TConcrete>() where TConcrete : TBase => preferred[typeof(TBase)] = typeof(TConcrete);
 
         /// <summary>References of these types stay empty, as optional ones left unset.</summary>
         public static void Leave(params Type[] types) => unset.UnionWith(types);
@@ -67,26 +73,6 @@ namespace Cent.Tests.Battle
         public static T Use<T>(T asset) where T : Object
         {
             shared[asset.GetType()] = asset;
-            return asset;
-        }
-
-        /// <summary>Makes asset and the assets it refers to (first found of each type) the ones of their types.</summary>
-        public static T UseAll<T>(T asset) where T : ScriptableObject
-        {
-            if (!shared.ContainsKey(asset.GetType()))
-            {
-                shared[asset.GetType()] = asset;
-                for (Type t = asset.GetType(); t != typeof(ScriptableObject); t = t.BaseType)
-                {
-                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
-                    {
-                        if (f.GetValue(asset) is ScriptableObject referred && referred != null)
-                        {
-                            UseAll(referred);
-                        }
-                    }
-                }
-            }
             return asset;
         }
 
@@ -165,33 +151,31 @@ namespace Cent.Tests.Battle
             }
             foreach (FieldInfo f in fields)
             {
+                object value = f.GetValue(target);
+                // Several assets of one type side by side are distinct ones, each with its own id.
+                if (typeof(ScriptableObject).IsAssignableFrom(f.FieldType) && Concrete(f.FieldType) != null && (value as Object) == null
+                    && fields.Count(g => g.FieldType == f.FieldType) > 1 && IdField(Concrete(f.FieldType)) != null)
                 {
-                    object value = f.GetValue(target);
-                    // Several assets of one type side by side are distinct ones, each with its own id.
-                    if (typeof(ScriptableObject).IsAssignableFrom(f.FieldType) && Concrete(f.FieldType) != null && (value as Object) == null
-                        && fields.Count(g => g.FieldType == f.FieldType) > 1 && IdField(Concrete(f.FieldType)) != null)
-                    {
-                        f.SetValue(target, typeof(Wire).GetMethod(nameof(NewWithId), BindingFlags.Static | BindingFlags.NonPublic)
-                            .MakeGenericMethod(Concrete(f.FieldType)).Invoke(null, new object[] { f.Name }));
-                        continue;
-                    }
-                    if (owner == null && Configuration.IsMatch(target.GetType().Name) && (value is int i && i == 0 || value is float x && x == 0) && Neutral.IsMatch(f.Name))
-                    {
-                        // A divisor, ratio, period or multiplier left at zero counts as one.
-                        f.SetValue(target, System.Convert.ChangeType(1, f.FieldType));
-                        continue;
-                    }
-                    if (f.FieldType == typeof(LocalizableText) && !((value as LocalizableText)?.IsValid() ?? false))
-                    {
-                        // A text shows the key of its field's name.
-                        f.SetValue(target, new LocalizableText(f.Name));
-                        continue;
-                    }
-                    object made = Value(f.FieldType, f.Name, value, owner, depth);
-                    if (made != null && !ReferenceEquals(made, value))
-                    {
-                        f.SetValue(target, made);
-                    }
+                    f.SetValue(target, typeof(Wire).GetMethod(nameof(NewWithId), BindingFlags.Static | BindingFlags.NonPublic)
+                        .MakeGenericMethod(Concrete(f.FieldType)).Invoke(null, new object[] { f.Name }));
+                    continue;
+                }
+                if (owner == null && Configuration.IsMatch(target.GetType().Name) && (value is int i && i == 0 || value is float x && x == 0) && Neutral.IsMatch(f.Name))
+                {
+                    // A divisor, ratio, period or multiplier left at zero counts as one.
+                    f.SetValue(target, System.Convert.ChangeType(1, f.FieldType));
+                    continue;
+                }
+                if (f.FieldType == typeof(LocalizableText) && !((value as LocalizableText)?.IsValid() ?? false))
+                {
+                    // A text shows the key of its field's name.
+                    f.SetValue(target, new LocalizableText(f.Name));
+                    continue;
+                }
+                object made = Value(f.FieldType, f.Name, value, owner, depth);
+                if (made != null && !ReferenceEquals(made, value))
+                {
+                    f.SetValue(target, made);
                 }
             }
         }
@@ -282,6 +266,10 @@ namespace Cent.Tests.Battle
             if (type == typeof(TMP_Text))
             {
                 return typeof(TextMeshProUGUI);
+            }
+            if (preferred.TryGetValue(type, out Type chosen))
+            {
+                return chosen;
             }
             if (!concrete.TryGetValue(type, out Type found))
             {

@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Vellezo.Cent.Combat.UI;
 using Xunit;
 using static Cent.Tests.Combat.StandaloneCombatTests;

@@ -51,6 +51,7 @@ namespace Cent.Tests.Combat
             Assert.True(EngineHost.RunUntil(() => lost));
             EngineHost.Frame(100);
             Assert.Equal(0, scene.Narration.Started);
+            Assert.Empty(scene.Errors);
         }
     
         [Fact]

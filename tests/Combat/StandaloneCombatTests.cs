@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using UnityEngine;
 using Cent.Tests.Items;
+using UnityEngine;
 using Vellezo.Cent.Combat.AI.Conducts;
 using Vellezo.Cent.Combat.Scripted;
 using Vellezo.Cent.Combat.UI;
@@ -47,8 +47,9 @@ namespace Cent.Tests.Combat
             Assert.True(scene.End.KoTracker.AllEnemiesKo);
             EngineHost.Frame();
             Assert.Empty(EngineHost.All<CombatUI>());
+            Assert.Empty(scene.Errors);
         }
-    
+
         [Fact]
         public void TheEnemyAIRunsTheActionItWeighsHeaviestAgainstThePlayer()
         {
