@@ -286,7 +286,7 @@ namespace Cent.Tests.Battle
         }));
 
         private static Commitment Commitment(int level, string name) => Wire.New<Commitment>(c => c.With("level", level).With("description", new LocalizableText(name))
-            .With("frontDefenseDivisor", 1).With("advantageDamageMultiplier", 1f));
+            .With("frontDefenseDivisor", 1).With("advantageDamageMultiplier", 1f).With("fatigueCostFormation", 2));
 
         public PlayerFightingUnit Player => Get<PlayerFightingUnit>(Battle, "playerFormation");
         public EnemyFightingUnit Enemy => Get<EnemyFightingUnit>(Battle, "enemyFormation");

@@ -13,7 +13,7 @@ namespace Cent.Tests.Battle
 {
     public class DuelTests
     {
-        /// <summary>The player fights the duel on screen, striking at the torso until it is over, then closes its report.</summary>
+        /// <summary>The player fights the duel on screen, striking at the torso until it is over.</summary>
         private static void Fight()
         {
             CombatScene.Click("Close in");
@@ -29,7 +29,7 @@ namespace Cent.Tests.Battle
         }
 
         [Fact]
-        public void ADuelOfTheIndividualConflictsIsFoughtAsAnIndividualCombatAndCountsInTheClash()
+        public void ADuelOfTheIndividualConflictsIsFoughtAsAnIndividualCombatByAManOfTheFirstLineAndItsValorCountsForTheBattle()
         {
             var scene = Build(duels: true);
             scene.Launch();

@@ -28,7 +28,7 @@ namespace Cent.Tests.Battle
             Assert.True(PlayUntil(() => View<LullView>() != null));
             // Discipline 40 loses 4 by rotating: between the middle loss 4 at 50 and the worst 6.
             Assert.Equal((cohesion - 4, true), (stats.Cohesion, battalion.FreshlyRotated));
-            Assert.True(battalion.Unit.Fatigue.CurrentFatigue <= fatigue);
+            Assert.True(battalion.Unit.Fatigue.CurrentFatigue < fatigue, "rested");
             Assert.NotEqual(firstLine, scene.Player.GetFirstLiners(false));
             EngineHost.Click(Button<SelectableStepContainer>("btnEncourage"));
             Assert.True(battalion.Unit.Morale.Impetus > -10);
