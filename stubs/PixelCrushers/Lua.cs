@@ -70,10 +70,10 @@ namespace PixelCrushers.DialogueSystem
         /// Makes the method callable from Lua under the name; Lua numbers reach it as the parameter
         /// types (double in practice) and its return value goes back to Lua.
         /// </summary>
-        public static void RegisterFunction(string functionName, object target, MethodInfo method)
+        public static void RegisterFunction(string name, object target, MethodInfo method)
         {
             ParameterInfo[] parameters = method.GetParameters();
-            Environment.Globals[functionName] = DynValue.NewCallback((context, args) =>
+            Environment.Globals[name] = DynValue.NewCallback((context, args) =>
             {
                 object[] values = new object[parameters.Length];
                 for (int i = 0; i < values.Length; i++)
@@ -93,7 +93,7 @@ namespace PixelCrushers.DialogueSystem
                     throw;
                 }
                 return method.ReturnType == typeof(void) ? DynValue.Void : DynValue.FromObject(Environment, result);
-            }, functionName);
+            }, name);
         }
 
         public static void UnregisterFunction(string functionName)

@@ -5,19 +5,17 @@ using System.Text.RegularExpressions;
 namespace PixelCrushers.DialogueSystem
 {
     /// <summary>
-    /// A line being shown: its speaker, its text (which receivers may change) and its entry.
+    /// A line being shown: its speaker and its text (which receivers may change).
     /// </summary>
     public class Subtitle
     {
         public CharacterInfo speakerInfo;
         public FormattedText formattedText;
-        public DialogueEntry dialogueEntry;
 
-        public Subtitle(CharacterInfo speakerInfo, FormattedText formattedText, DialogueEntry dialogueEntry)
+        public Subtitle(CharacterInfo speakerInfo, FormattedText formattedText)
         {
             this.speakerInfo = speakerInfo;
             this.formattedText = formattedText;
-            this.dialogueEntry = dialogueEntry;
         }
     }
 

@@ -43,8 +43,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class TextAreaAttribute : PropertyAttribute
     {
-        public TextAreaAttribute() { }
-
         public TextAreaAttribute(int minLines, int maxLines) { }
     }
 
@@ -54,8 +52,6 @@ namespace UnityEngine
         public string fileName { get; set; }
 
         public string menuName { get; set; }
-
-        public int order { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -64,11 +60,6 @@ namespace UnityEngine
         public RequireComponent(Type requiredComponent)
         {
             Types = new[] { requiredComponent };
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2)
-        {
-            Types = new[] { requiredComponent, requiredComponent2 };
         }
 
         /// <summary>What GameObject.AddComponent adds first, where missing.</summary>

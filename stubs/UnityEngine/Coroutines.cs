@@ -1,7 +1,6 @@
 // Stand-in for the engine's coroutines and yield instructions: a routine runs at once up to its first yield,
 // then resumes in the frame's coroutine phase once what it yielded is over (null: the next frame; WaitForSeconds:
-// scaled time; WaitForSecondsRealtime: unscaled time; WaitUntil/WaitWhile: a condition; WaitForEndOfFrame: the
-// frame's end; a Coroutine or IEnumerator: its end; AsyncOperation: done).
+// scaled time; WaitForSecondsRealtime: unscaled time; a Coroutine or IEnumerator: its end; AsyncOperation: done).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,31 +31,6 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitUntil : YieldInstruction
-    {
-        internal readonly Func<bool> predicate;
-
-        public WaitUntil(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-    }
-
-    public sealed class WaitWhile : YieldInstruction
-    {
-        internal readonly Func<bool> predicate;
-
-        public WaitWhile(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-    }
-
-    /// <summary>Resumes in the frame's end phase, after the scene loads and before the destroys.</summary>
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
     public sealed class Coroutine : YieldInstruction
     {
         private static readonly List<Coroutine> running = new List<Coroutine>();
@@ -68,7 +42,6 @@ namespace UnityEngine
         /// <summary>Started by yielding an IEnumerator: stopped along with this one.</summary>
         private Coroutine nested;
         private Func<bool> ready;
-        private bool atEndOfFrame;
         private bool done;
         private bool stopped;
 
@@ -86,12 +59,12 @@ namespace UnityEngine
             return co;
         }
 
-        /// <summary>The engine's coroutine phase (or its end of frame phase): resumes each routine whose wait is over.</summary>
-        internal static void RunAll(bool endOfFrame)
+        /// <summary>The engine's coroutine phase: resumes each routine whose wait is over.</summary>
+        internal static void RunAll()
         {
             foreach (Coroutine co in running.ToArray())
             {
-                if (!co.done && !co.stopped && co.atEndOfFrame == endOfFrame && co.ready != null && co.ready())
+                if (!co.done && !co.stopped && co.ready != null && co.ready())
                 {
                     co.Step();
                 }
@@ -169,18 +142,8 @@ namespace UnityEngine
         private bool Wait(object instruction)
         {
             int frame = Time.frameCount;
-            atEndOfFrame = instruction is WaitForEndOfFrame;
             switch (instruction)
             {
-                case WaitForEndOfFrame _:
-                    ready = () => true;
-                    return false;
-                case WaitUntil w:
-                    ready = w.predicate;
-                    return w.predicate();
-                case WaitWhile w:
-                    ready = () => !w.predicate();
-                    return !w.predicate();
                 case WaitForSeconds w:
                     float until = Time.time + w.seconds;
                     ready = () => Time.frameCount > frame && Time.time >= until;

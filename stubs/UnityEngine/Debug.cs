@@ -46,11 +46,6 @@ namespace UnityEngine
             logger.LogFormat(LogType.Log, null, "{0}", message);
         }
 
-        public static void LogFormat(string format, params object[] args)
-        {
-            logger.LogFormat(LogType.Log, null, format, args);
-        }
-
         public static void LogWarning(object message)
         {
             logger.LogFormat(LogType.Warning, null, "{0}", message);

@@ -89,7 +89,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Types text into the field in place of its content, each character passing onValidateInput, then ends the
-        /// edit with Enter: onValueChanged (on a change), onEndEdit, onSubmit. Nothing when the field is not usable.
+        /// edit with Enter: onValueChanged (on a change), then onEndEdit. Nothing when the field is not usable.
         /// </summary>
         public static void Type(TMP_InputField f, string text)
         {
@@ -108,7 +108,6 @@ namespace UnityEngine
             }
             f.text = typed.ToString();
             f.onEndEdit.Invoke(f.text);
-            f.onSubmit.Invoke(f.text);
             EndOfHandlers();
         }
 

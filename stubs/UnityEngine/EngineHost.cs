@@ -159,7 +159,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs frames: time advances, then pending Starts, Update, coroutines, LateUpdate, scene loads and
-        /// unloads, end-of-frame coroutines, and the destroys.</summary>
+        /// unloads, and the destroys.</summary>
         public static void Frame(int count = 1, float deltaTime = 1 / 60f)
         {
             for (int i = 0; i < count; i++)
@@ -168,10 +168,9 @@ namespace UnityEngine
                 Input.BeginFrame();
                 Lifecycle.RunStarts();
                 Lifecycle.Run(Lifecycle.Update);
-                Coroutine.RunAll(false);
+                Coroutine.RunAll();
                 Lifecycle.Run(Lifecycle.LateUpdate);
                 SceneManager.RunOperations();
-                Coroutine.RunAll(true);
                 Object.RunDestroys();
                 Input.EndFrame();
                 Lifecycle.Compact();

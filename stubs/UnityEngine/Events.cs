@@ -1,4 +1,4 @@
-// Stand-in for the engine's UnityEngine.Events: UnityAction delegates and UnityEvent with 0..3 arguments.
+// Stand-in for the engine's UnityEngine.Events: UnityAction delegates and UnityEvent with 0 or 1 argument.
 using System;
 using System.Collections.Generic;
 
@@ -7,10 +7,6 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
 
     public delegate void UnityAction<T0>(T0 arg0);
-
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
     /// <summary>
     /// Listeners called in the order they were added; a change made while invoking applies from the next call.
@@ -62,45 +58,11 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0> call) { Add(call); }
 
-        public void RemoveListener(UnityAction<T0> call) { Remove(call); }
-
         public void Invoke(T0 arg0)
         {
             foreach (Delegate d in Snapshot())
             {
                 ((UnityAction<T0>)d)(arg0);
-            }
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) { Add(call); }
-
-        public void RemoveListener(UnityAction<T0, T1> call) { Remove(call); }
-
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            foreach (Delegate d in Snapshot())
-            {
-                ((UnityAction<T0, T1>)d)(arg0, arg1);
-            }
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1, T2> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2> call) { Add(call); }
-
-        public void RemoveListener(UnityAction<T0, T1, T2> call) { Remove(call); }
-
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2)
-        {
-            foreach (Delegate d in Snapshot())
-            {
-                ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2);
             }
         }
     }

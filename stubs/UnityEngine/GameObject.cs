@@ -84,12 +84,6 @@ namespace UnityEngine
             return components.Find(type.IsInstanceOfType);
         }
 
-        public bool TryGetComponent<T>(out T component)
-        {
-            component = GetComponent<T>();
-            return component != null;
-        }
-
         public T[] GetComponents<T>()
         {
             var found = new List<T>();
@@ -115,19 +109,6 @@ namespace UnityEngine
             var found = new List<T>();
             Gather(includeInactive, found);
             return found.ToArray();
-        }
-
-        /// <summary>The object itself, then its ancestors; active objects only.</summary>
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                if (t.gameObject.activeInHierarchy && t.gameObject.TryGetComponent(out T found))
-                {
-                    return found;
-                }
-            }
-            return default;
         }
 
         internal void Gather<T>(bool includeInactive, List<T> found)

@@ -69,12 +69,6 @@ namespace UnityEngine
             return (T)Clone(original, parent);
         }
 
-        /// <summary>Positions are plain values, so worldPositionStays changes nothing.</summary>
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Clone(original, parent);
-        }
-
         /// <summary>Destroys the object (a GameObject with its children and components) at the end of the frame.</summary>
         public static void Destroy(Object obj)
         {
@@ -105,23 +99,6 @@ namespace UnityEngine
             }
             go.transform.Unlink();
             go.transform.Link(null, SceneManager.Persistent);
-        }
-
-        /// <summary>The first component of type T on an active object of the loaded scenes.</summary>
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            T[] found = FindObjectsOfType<T>();
-            return found.Length > 0 ? found[0] : null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            var found = new List<T>();
-            foreach (Transform root in SceneManager.Roots())
-            {
-                root.gameObject.Gather(false, found);
-            }
-            return found.ToArray();
         }
 
         private static bool IsNull(Object obj)

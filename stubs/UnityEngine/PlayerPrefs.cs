@@ -37,28 +37,6 @@ namespace UnityEngine
             Store(key, value);
         }
 
-        public static string GetString(string key, string defaultValue = "")
-        {
-            return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
-        }
-
-        public static void SetString(string key, string value)
-        {
-            Store(key, value);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            Values.Remove(key);
-            Save();
-        }
-
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Save();
-        }
-
         /// <summary>One line per key: type, key, value, the last two URI-escaped.</summary>
         public static void Save()
         {

@@ -3,14 +3,12 @@
 // empty scene). Loads and unloads are queued and done in the frame's scene phase (EngineHost.Frame).
 using System;
 using System.Collections.Generic;
-using UnityEngine.Events;
 
 namespace UnityEngine
 {
     public class AsyncOperation : YieldInstruction
     {
         private readonly Action perform;
-        private Action<AsyncOperation> completedHandlers;
 
         internal AsyncOperation(Action perform)
         {
@@ -19,44 +17,14 @@ namespace UnityEngine
 
         public bool isDone { get; private set; }
 
-        /// <summary>0 while queued, 0.9 once loaded and waiting for allowSceneActivation, 1 when done.</summary>
+        /// <summary>0 while queued, 1 when done.</summary>
         public float progress { get; private set; }
 
-        public bool allowSceneActivation { get; set; } = true;
-
-        /// <summary>A handler added after completion is called at once.</summary>
-        public event Action<AsyncOperation> completed
+        internal void Run()
         {
-            add
-            {
-                if (isDone)
-                {
-                    value(this);
-                }
-                else
-                {
-                    completedHandlers += value;
-                }
-            }
-            remove
-            {
-                completedHandlers -= value;
-            }
-        }
-
-        /// <summary>False while held back by allowSceneActivation.</summary>
-        internal bool Run()
-        {
-            progress = 0.9f;
-            if (!allowSceneActivation)
-            {
-                return false;
-            }
             perform();
             isDone = true;
             progress = 1f;
-            completedHandlers?.Invoke(this);
-            return true;
         }
     }
 }
@@ -84,11 +52,6 @@ namespace UnityEngine.SceneManagement
         public int buildIndex => data?.buildIndex ?? -1;
 
         public bool isLoaded => data != null && data.loaded;
-
-        public bool IsValid()
-        {
-            return isLoaded;
-        }
 
         public GameObject[] GetRootGameObjects()
         {
@@ -120,12 +83,6 @@ namespace UnityEngine.SceneManagement
         internal static SceneData building;
         private static SceneData persistent;
 
-        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-
-        public static event UnityAction<Scene> sceneUnloaded;
-
-        public static event UnityAction<Scene, Scene> activeSceneChanged;
-
         public static int sceneCount => scenes.Count;
 
         public static Scene GetActiveScene()
@@ -138,19 +95,13 @@ namespace UnityEngine.SceneManagement
             return new Scene(scenes[index]);
         }
 
-        /// <summary>The first loaded scene of that name; an invalid one if none.</summary>
-        public static Scene GetSceneByName(string name)
-        {
-            return new Scene(scenes.Find(s => s.name == name));
-        }
-
         public static bool SetActiveScene(Scene scene)
         {
             if (!scene.isLoaded)
             {
                 return false;
             }
-            ChangeActive(scene.data);
+            active = scene.data;
             return true;
         }
 
@@ -158,11 +109,6 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
         {
             LoadSceneAsync(sceneName, mode);
-        }
-
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single)
-        {
-            LoadScene(builders[sceneBuildIndex].Key, mode);
         }
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
@@ -199,7 +145,7 @@ namespace UnityEngine.SceneManagement
             if (active == null)
             {
                 scenes.Add(new SceneData(string.Empty, -1));
-                ChangeActive(scenes[scenes.Count - 1]);
+                active = scenes[scenes.Count - 1];
             }
             return active;
         }
@@ -209,10 +155,7 @@ namespace UnityEngine.SceneManagement
         {
             foreach (AsyncOperation op in operations.ToArray())
             {
-                if (!op.Run())
-                {
-                    return;
-                }
+                op.Run();
                 Object.RemoveRef(operations, op);
             }
         }
@@ -232,7 +175,7 @@ namespace UnityEngine.SceneManagement
             return roots;
         }
 
-        /// <summary>Forgets every scene; their objects count as destroyed, with no callbacks.</summary>
+        /// <summary>Forgets every scene.</summary>
         internal static void Clear()
         {
             // As when play ends: every object is destroyed with its OnDisable and OnDestroy, so that what it
@@ -245,9 +188,6 @@ namespace UnityEngine.SceneManagement
             builders.Clear();
             operations.Clear();
             active = building = persistent = null;
-            sceneLoaded = null;
-            sceneUnloaded = null;
-            activeSceneChanged = null;
         }
 
         private static AsyncOperation Queue(Action perform)
@@ -271,13 +211,12 @@ namespace UnityEngine.SceneManagement
             scenes.Add(scene);
             if (active == null)
             {
-                ChangeActive(scene);
+                active = scene;
             }
             if (index >= 0)
             {
                 EngineHost.LoadObjects(builders[index].Value, scene);
             }
-            sceneLoaded?.Invoke(new Scene(scene), mode);
         }
 
         private static void Unload(SceneData scene)
@@ -294,20 +233,8 @@ namespace UnityEngine.SceneManagement
             scene.loaded = false;
             if (ReferenceEquals(active, scene))
             {
-                active = null;
-                if (scenes.Count > 0)
-                {
-                    ChangeActive(scenes[0]);
-                }
+                active = scenes.Count > 0 ? scenes[0] : null;
             }
-            sceneUnloaded?.Invoke(new Scene(scene));
-        }
-
-        private static void ChangeActive(SceneData scene)
-        {
-            SceneData previous = active;
-            active = scene;
-            activeSceneChanged?.Invoke(new Scene(previous), new Scene(scene));
         }
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for the engine's Sprite and the sprite atlas (namespace UnityEngine.U2D): images are not loaded, only named.
 using System;
-using UnityEngine;
 
 namespace UnityEngine
 {
@@ -11,16 +10,9 @@ namespace UnityEngine
 
 namespace UnityEngine.U2D
 {
-    /// <summary>An atlas asset holding its packed sprites.</summary>
+    /// <summary>An atlas asset.</summary>
     public class SpriteAtlas : Object
     {
-        [SerializeField] private Sprite[] m_PackedSprites = new Sprite[0];
-
-        /// <summary>The first packed sprite of that name, or null.</summary>
-        public Sprite GetSprite(string name)
-        {
-            return Array.Find(m_PackedSprites, s => s != null && s.name == name);
-        }
     }
 
     /// <summary>

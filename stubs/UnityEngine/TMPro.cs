@@ -22,7 +22,7 @@ namespace TMPro
     {
     }
 
-    /// <summary>text changes raise onValueChanged; ending an edit raises onEndEdit, submitting onSubmit.</summary>
+    /// <summary>text changes raise onValueChanged; ending an edit raises onEndEdit.</summary>
     public class TMP_InputField : Selectable
     {
         [Serializable]
@@ -42,13 +42,10 @@ namespace TMPro
         [SerializeField] private Graphic m_Placeholder;
         [SerializeField] private OnChangeEvent m_OnValueChanged = new OnChangeEvent();
         [SerializeField] private SubmitEvent m_OnEndEdit = new SubmitEvent();
-        [SerializeField] private SubmitEvent m_OnSubmit = new SubmitEvent();
 
         public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } }
 
         public SubmitEvent onEndEdit { get { return m_OnEndEdit; } }
-
-        public SubmitEvent onSubmit { get { return m_OnSubmit; } }
 
         public OnValidateInput onValidateInput { get; set; }
 

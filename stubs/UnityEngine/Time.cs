@@ -15,9 +15,6 @@ namespace UnityEngine
 
         public static int frameCount { get; private set; }
 
-        /// <summary>The unscaled clock: frames are simulated, so real time is theirs.</summary>
-        public static float realtimeSinceStartup => unscaledTime;
-
         internal static void Advance(float delta)
         {
             frameCount++;

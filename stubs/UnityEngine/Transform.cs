@@ -53,12 +53,6 @@ namespace UnityEngine
             return children[index];
         }
 
-        public int GetSiblingIndex()
-        {
-            List<Transform> siblings = Siblings;
-            return siblings == null ? 0 : IndexOfRef(siblings, this);
-        }
-
         public void SetSiblingIndex(int index)
         {
             List<Transform> siblings = Siblings;

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Cent.Tests.Items;
-using Cent.Tests.Operation;
+using Cent.Tests.Battle;
+using Cent.Tests.Shared;
 using Steamworks;
 using UnityEngine;
 using Vellezo.Cent.Achievements;
@@ -45,7 +46,7 @@ namespace Cent.Tests.Achievements
 
         private static readonly string[] decorationFields = { "ArmillaeBronze", "ArmillaeSilver", "ArmillaeGold", "TorquesSilver", "TorquesGold", "CrownGold", "CrownVallary", "CrownMural", "CrownCivic" };
 
-        private GameEntities entities;
+        private GameWorld world;
         private Dictionary<string, Decoration> decorations;
         private readonly BattleRoutBroadcaster routs = EngineHost.Asset<BattleRoutBroadcaster>();
         private readonly VarChangeBroadcaster vars = EngineHost.Asset<VarChangeBroadcaster>();
@@ -54,7 +55,7 @@ namespace Cent.Tests.Achievements
         private NotedApplier Start()
         {
             EngineHost.Reset();
-            entities = new GameEntities(GameEntities.Rank("hastatus", 1));
+            world = GameWorld.Make(fill: w => w.CenturyData.With("tesserariusData", null));
             decorations = decorationFields.ToDictionary(d => d, d => EngineHost.Asset<Decoration>(a => a.With("id", d.ToLowerInvariant())));
             var settings = EngineHost.Asset<AchievementConfiguration>(c =>
             {
@@ -62,10 +63,10 @@ namespace Cent.Tests.Achievements
                 {
                     c.With("decoration" + d, decorations[d]);
                 }
-                c.With("playerRankLowest", GameEntities.Rank("hastatus", 1)).With("deityTable", EngineHost.Asset<DeityTable>(t => t.With("deities",
+                c.With("playerRankLowest", GameWorld.Rank("hastatus", 1)).With("deityTable", EngineHost.Asset<DeityTable>(t => t.With("deities",
                     new[] { "mars", "iuppiter" }.Select(id => EngineHost.Asset<AltarDeity>(a => a.With("id", id))))));
             });
-            var broadcaster = EngineHost.Asset<AchievementBroadcaster>(b => b.With("entityAccessor", entities.Accessor).With("deedsBroadcaster", entities.Deeds)
+            var broadcaster = EngineHost.Asset<AchievementBroadcaster>(b => b.With("entityAccessor", world.Entities).With("deedsBroadcaster", Wire.Asset<DeedsBroadcaster>())
                 .With("episodeBroadcaster", EngineHost.Asset<EpisodeBroadcaster>()).With("battleRoutBroadcaster", routs)
                 .With("battleGoalReachedBroadcaster", EngineHost.Asset<SignalBroadcaster>()).With("varChangeBroadcaster", vars));
             broadcaster.Initialize();
@@ -74,7 +75,7 @@ namespace Cent.Tests.Achievements
             {
                 var go = new GameObject("Achievements");
                 applier = go.AddComponent<NotedApplier>();
-                go.AddComponent<ListenerFactorySteam>().With("broadcaster", broadcaster).With("applier", applier).With("settings", settings).With("entityAccessor", entities.Accessor);
+                go.AddComponent<ListenerFactorySteam>().With("broadcaster", broadcaster).With("applier", applier).With("settings", settings).With("entityAccessor", world.Entities);
             });
             return applier;
         }
@@ -92,13 +93,13 @@ namespace Cent.Tests.Achievements
         public void GameEventsReachTheirAchievementsThroughTheBroadcasterWhileTheStorefrontIsLeftAloneUninitialized()
         {
             var applier = Start();
-            var player = entities.Accessor.GetPlayerAccessor();
+            var player = world.Entities.GetPlayerAccessor();
 
             player.GetDecorations().AddDecoration(decorations["ArmillaeSilver"]);
             Rout(flanked: true);
             Rout(flanked: false);
-            player.SetRank(GameEntities.Rank("hastatus posterior", 1));
-            player.SetRank(GameEntities.Rank("pilus prior", 3, cohortCommander: true));
+            player.SetRank(GameWorld.Rank("hastatus posterior", 1));
+            player.SetRank(GameWorld.Rank("pilus prior", 3, cohortCommander: true));
             player.GetPreviousAltars().AddAltar(new ErectedAltar(new[] { "mars" }));
             player.GetPreviousAltars().AddAltar(new ErectedAltar(new[] { "iuppiter" }));
             player.GetPersonalProperty().SlavesFreed++;
@@ -114,7 +115,7 @@ namespace Cent.Tests.Achievements
         public void TheCrownSetNeedsAllFourCrownsAndAMansArmillaeOrTorquesCountForThePersonAchievements()
         {
             var applier = Start();
-            var player = entities.Accessor.GetPlayerAccessor();
+            var player = world.Entities.GetPlayerAccessor();
             foreach (string crown in new[] { "CrownGold", "CrownVallary", "CrownMural", "CrownGold", "CrownCivic" })
             {
                 player.GetDecorations().AddDecoration(decorations[crown]);
@@ -122,8 +123,8 @@ namespace Cent.Tests.Achievements
             Assert.Equal(new[] { "CrownGold", "CrownVallary", "CrownMural", "CrownGold", "CrownFullSet" }, applier.Asked);
 
             applier.Asked.Clear();
-            entities.Appoint(entities.Ranks.Tesserarius);
-            var man = entities.Accessor.GetCenturyAccessor().GetCenturyPeople().Tesserarius.Legionary;
+            world.Appoint(world.Ranks.Tesserarius);
+            var man = world.Entities.GetCenturyAccessor().GetCenturyPeople().Tesserarius.Legionary;
             man.Decorations.AddDecoration(decorations["ArmillaeBronze"]);
             man.Decorations.AddDecoration(decorations["TorquesGold"]);
             man.Decorations.AddDecoration(decorations["CrownMural"]);

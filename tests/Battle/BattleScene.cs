@@ -10,7 +10,6 @@ using PixelCrushers.DialogueSystem;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine;
-using Vellezo.Cent.Audio;
 using Vellezo.Cent.CharacterSuperstructure.Creation.Npc.Generators;
 using Vellezo.Cent.CharacterSuperstructure.Deeds;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
@@ -41,7 +40,6 @@ using Vellezo.Cent.Combat.Formation.Throws.UI;
 using Vellezo.Cent.Combat.Formation.UI.Battalions;
 using Vellezo.Cent.Combat.Formation.UI.Commitments;
 using Vellezo.Cent.Combat.Formation;
-using Vellezo.Cent.Combat.Modifiers.Identifiers;
 using Vellezo.Cent.Combat.Modifiers;
 using Vellezo.Cent.Combat.Performance.PostCombat;
 using Vellezo.Cent.Combat.Spawning;
@@ -74,14 +72,6 @@ namespace Cent.Tests.Battle
         public EntityAccessor Entities;
         public Commitment Cautious, Steady, Assault;
         public Vellezo.Cent.Combat.Formation.Battle Battle;
-
-        /// <summary>The narration told when the battle ends (the dialogue system's one lives in part 003).</summary>
-        public class Narration : NarrationAbstract
-        {
-            public int Told;
-            public override void StartNarration() => Told++;
-            public override string NarrationId => "battleEnd";
-        }
 
         public static T Get<T>(object target, string field) => (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
 
@@ -166,12 +156,8 @@ namespace Cent.Tests.Battle
             Wire.Asset<LullSelectableConduct>(c => c.With("toleranceCohesion", 10).With("partialWeightCohesion", 10).With("fullWeightCohesion", 10)
                 .With("toleranceImpetus", 10).With("partialWeightImpetus", 5).With("fullWeightImpetus", 5));
             Wire.Asset<AISpecialOrderFactory>(f => f.With("noOrderWeight", 10).With("shieldPush", Conduct(orders[0])).With("fury", Conduct(orders[1])).With("extraMomentum", Conduct(orders[2])));
-            // One descriptor for each kind of modifier, named by its id.
-            Wire.Asset<ModifierDescriptorSet>(d => d.With("descriptors", typeof(ModifierType).Assembly.GetTypes().Where(t => typeof(ModifierType).IsAssignableFrom(t))
-                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public)).Where(f => typeof(ModifierType).IsAssignableFrom(f.FieldType))
-                .Select(f => (string)(ModifierType)f.GetValue(null)).Distinct().Select(id => new ModifierDescriptor().With("id", id).With("descriptorName", new LocalizableText(id)))));
+            Wire.Asset<ModifierDescriptorSet>(d => d.With("descriptors", CombatScene.Descriptors()));
             Wire.Asset<ModifierDescriptorSetComposed>(d => d.With("descriptorSets", new[] { Wire.Asset<ModifierDescriptorSet>() }));
-            Wire.Asset<TextColorConverter>(c => c.With("colorOpen", "<color=#C>").With("colorPlaceholder", "C").With("colorClose", "</color>"));
             Wire.Asset<ClashConfiguration>(c => c.With("momentumRepetitions", 2).With("advantageRepetitions", 2).With("momentumDamage", 2).With("advantageBaseDamage", 3)
                 .With("minimumCommitmentSum", 3).With("advantageBaseModifier", 5).With("momentumSuperiorityBonus", 2).With("flankedInitiativeModifier", 5)
                 .With("leaderAbilitiesInitiativeDivisor", 10).With("disciplineDivisor", 4).With("combatSkillDivisor", 8).With("impactStrengthDivisor", 10)
@@ -205,7 +191,7 @@ namespace Cent.Tests.Battle
             // The enemy legion's men are somewhat weaker than the century's.
             Wire.Asset<NpcFormationInitData>(d => d.With("formationName", new LocalizableText("Cohors Hostium")).With("typicalAttributes", CharacterAssets.Attributes(35))
                 .With("typicalSkills", EngineHost.Asset<SkillSetPlainSO>(s => s.With("shortSword", 30).With("shield", 30).With("javelin", 30).With("discipline", 30))));
-            scene.Configuration = Wire.Asset<BattleConfiguration>(b => b.With("id", "battle").With("duration", 3).With("narrationBattleEnd", Wire.Asset<Narration>())
+            scene.Configuration = Wire.Asset<BattleConfiguration>(b => b.With("id", "battle").With("duration", 3).With("narrationBattleEnd", Wire.Asset<Shared.Narration>())
                 .With("decorationsOverridePlayer", null).With("decorationsOverrideTroops", null));
             battle?.Invoke(scene.Configuration);
             scene.Database = Wire.Asset<CombatDatabase>(d => d.With("battles", new[] { scene.Configuration }));
@@ -242,8 +228,7 @@ namespace Cent.Tests.Battle
             foreach (RoutDepictor rout in Wire.InPrefabs<RoutDepictor>())
             {
                 // The rout animation plays for a second and calls back at its end.
-                Get<Animator>(rout, "routAnimator").With("m_Controller", new RuntimeAnimatorController().With("states", new[] { new RuntimeAnimatorController.State { name = "Idle" },
-                    new RuntimeAnimatorController.State { name = "Launch", trigger = "Launch", length = 1, next = "Idle", behaviours = new[] { EngineHost.Asset<AnimationEndCall>() } } }));
+                CombatScene.Animate(Get<Animator>(rout, "routAnimator"), "Launch", 1, EngineHost.Asset<AnimationEndCall>());
             }
             // The effects shown are the formation's, and the hail's on the hail's screen.
             foreach (EffectsDisplay effects in Wire.InPrefabs<EffectsDisplay>())
@@ -264,7 +249,6 @@ namespace Cent.Tests.Battle
             }
             EngineHost.LoadObjects(() =>
             {
-                Wire.Asset<AudioService>().InitPlayers(null, new AudioWrapperSfx(new GameObject("Audio").AddComponent<AudioSource>(), "sfx"));
                 // The dialogue system's battle functions, which its Lua calls.
                 new GameObject("Lua").AddComponent(typeof(NameContainer).Assembly.GetType("Vellezo.Cent.DialogueSystemIntegration.LuaExtensions.LuaBattle"))
                     .With("battleFactory", scene.Factory).With("combatDB", scene.Database).With("globalVarsWrapper", Wire.Asset<GlobalVarsWrapper>());

@@ -39,10 +39,10 @@ namespace Cent.Tests.Battle
             Assert.True(PlayUntil(() => finished));
             Assert.True(goal.EnemyRouted && goal.MinimumReached);
             Assert.Contains(scene.Entities.GetPlayerAccessor().GetDecorations().GetQuantities(), d => d.Decoration.Id == "corona");
-            Assert.Equal(1, Wire.Asset<Narration>().Told);
+            Assert.Equal(1, Wire.Asset<Shared.Narration>().Started);
             Assert.Null(View<Vellezo.Cent.Combat.Formation.UI.BattleViewContainer>());
         }
-    
+
         [Fact]
         public void AFormationRoutedOnThePlayersSideIsADefeatHisLeaderFallsAndTheGameIsLostWithoutDecorations()
         {
@@ -58,7 +58,7 @@ namespace Cent.Tests.Battle
             Assert.Equal((true, true), (gameOver, lost));
             Assert.False(scene.Entities.GetPlayerAccessor().GetCharacter().NonAbilityStats.Health.IsAlive);
             Assert.Empty(scene.Entities.GetPlayerAccessor().GetDecorations().GetQuantities());
-            Assert.Equal(0, Wire.Asset<Narration>().Told);
+            Assert.Equal(0, Wire.Asset<Shared.Narration>().Started);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Linq;
-using Cent.Tests.Items;
 using Vellezo.Cent.Combat.Formation.Decorations;
 using Vellezo.Cent.Combat.Formation.PostBattle;
 using Vellezo.Cent.Combat.Formation.Goal;

@@ -1,6 +1,5 @@
 using System.Linq;
 using Cent.Tests.Combat;
-using Cent.Tests.Items;
 using TMPro;
 using UnityEngine;
 using Vellezo.Cent.Combat.Formation.Engagement.Individual.UI;

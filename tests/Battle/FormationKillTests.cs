@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using Cent.Tests.Items;
 using TMPro;
@@ -14,28 +13,6 @@ namespace Cent.Tests.Battle
 {
     public class FormationKillTests
     {
-        /// <summary>Dice whose rolls succeed or fail in the given order, recording the modifier of each.</summary>
-        private class Loaded : IRandom
-        {
-            private readonly UnityRandom random = new UnityRandom();
-            private readonly Queue<bool> outcomes;
-            public readonly List<int> Modifiers = new List<int>();
-
-            public Loaded(params bool[] outcomes) => this.outcomes = new Queue<bool>(outcomes);
-
-            public RollResult RollDice(int modifier)
-            {
-                Modifiers.Add(modifier);
-                int active = outcomes.Dequeue() ? 50 : 1;
-                return new RollResult(new DiceRoll(active, active), new DiceRoll(51 - active, 51 - active), modifier);
-            }
-
-            public bool Roll(float p) => random.Roll(p);
-            public bool RollOneInN(int n) => random.RollOneInN(n);
-            public float RollInterval(float min, float max) => random.RollInterval(min, max);
-            public int RollInterval(int min, int max) => random.RollInterval(min, max);
-        }
-
         [Fact]
         public void EachConflictRollsAThreatThenAKillThatTheThreatsSufferedMakeEasierAndThatClearsThem()
         {
@@ -44,7 +21,11 @@ namespace Cent.Tests.Battle
             scene.Launch();
             Assert.True(PlayUntil(() => View<FormationKillView>() != null));
             var view = View<FormationKillView>();
-            var dice = new Loaded(true, false, true, true);
+            var dice = new Combat.CombatScene.Dice();
+            foreach (bool success in new[] { true, false, true, true })
+            {
+                dice.Next.Enqueue(success ? (100, 2) : (2, 100));
+            }
             RandomLocator.ProvideRandomGenerator(dice);
             EngineHost.Click(Button<FormationKillView>("btnExecute"));
             Assert.True(EngineHost.RunUntil(() => Button<FormationKillView>("btnContinue").IsInteractable()));
@@ -54,7 +35,7 @@ namespace Cent.Tests.Battle
             Assert.Equal(dice.Modifiers[1] + 2, dice.Modifiers[3]);
             Assert.Equal(("5", "0"), (Get<TMP_Text>(view, "txtDamageDefender").text, Get<TMP_Text>(view, "txtThreatKillBonus").text));
         }
-    
+
         [Fact]
         public void ConflictsGrowWithEachAdvantageAfterTheFirstShrinkBelowAHighRiskCommitmentAndMultiplyOnAFallenFrontUpToTheCap()
         {

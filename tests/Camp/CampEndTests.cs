@@ -43,7 +43,7 @@ namespace Cent.Tests.Camp
             CampScene.Click(reckoning, "btnClose");
             Assert.True(EngineHost.RunUntil(() => s.Requested != null));
             Assert.Equal("Interlude", s.Requested);
-            Assert.Equal("", s.Errors.ToString());
+            Assert.Empty(s.Errors);
         }
     }
 }

@@ -54,7 +54,7 @@ namespace Cent.Tests.Camp
             var serializer = EngineHost.Asset<LowLevelSerializerFactoryJson>().MakeLowLevesSerializer();
             serializer.Write(path, new Save { Camp = Wire.Asset<CampPersistenceHandler>().GetData(), Training = Wire.Asset<TrainingPersistenceHandler>().GetData(),
                 Happenings = Wire.Asset<HappeningPersistenceHandler>().GetData() });
-            Assert.Equal("", s.Errors.ToString());
+            Assert.Empty(s.Errors);
 
             // A new run of the game loads the file: happenings and training first, the camp once its scene is open.
             var saved = serializer.Read(path).DataConverter.ConvertData<Save>();
@@ -74,7 +74,7 @@ namespace Cent.Tests.Camp
             Assert.Empty(TradingTests.Items(EngineHost.All<ShopView>().Single(), "displayShop"));
             EngineHost.Toggle(EngineHost.All<TradingView>().Single().transform.Find("tabSelector/tglMisc").GetComponent<Toggle>(), true);
             Assert.False(EngineHost.All<TradingMiscView>().Single().transform.Find("selectionMaker/tglFunTroop").GetComponent<Toggle>().interactable);
-            Assert.Equal("", s.Errors.ToString());
+            Assert.Empty(s.Errors);
         }
     }
 }

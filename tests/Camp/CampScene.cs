@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Text;
 using Cent.Tests.Battle;
 using Cent.Tests.Items;
 using Cent.Tests.Shared;
@@ -31,12 +30,11 @@ using Vellezo.Cent.CharacterSuperstructure.Finance;
 using Vellezo.Cent.Characters.Traits;
 using Vellezo.Cent.Common.General;
 using Vellezo.Cent.Common.Management;
-using Vellezo.Cent.Common.Input;
-using Vellezo.Cent.Common.UnityExtentions.CustomFields;
 using Vellezo.Cent.Common.UI;
-using Vellezo.Cent.Common.UI.Tooltips;
 using Vellezo.Cent.Localization;
 using Vellezo.Cent.Training;
+using System.Collections.Generic;
+using Cent.Tests.CharacterSuperstructure;
 
 namespace Cent.Tests.Camp
 {
@@ -47,22 +45,6 @@ namespace Cent.Tests.Camp
     /// </summary>
     internal class CampScene
     {
-        /// <summary>The scene's game context (the dialogue system's one lives in part 003).</summary>
-        public class Context : MonoBehaviour, IGameContext
-        {
-            public event EventHandler Resumed;
-            public void Resume() => Resumed?.Invoke(this, EventArgs.Empty);
-            public void Stop() { }
-        }
-
-        /// <summary>A narration asset (the dialogue system's one lives in part 003) that counts its starts.</summary>
-        public class Narration : NarrationAbstract
-        {
-            public int Started;
-            public override void StartNarration() => Started++;
-            public override string NarrationId => name;
-        }
-
         /// <summary>A condition asset whose answer the test sets (the Lua one lives in part 003).</summary>
         public class Condition : ConditionAbstract
         {
@@ -82,19 +64,12 @@ namespace Cent.Tests.Camp
             }
         }
 
-        /// <summary>Fills ${PAR}-style parameters; keys are shown as they are.</summary>
-        private class Localizer : LocalizerNull, ILocalizer
-        {
-            string ILocalizer.SetParam(string text, string paramName, string value) => text.Replace(paramName, value);
-            string ILocalizer.SetParam(string text, string paramName, int value) => text.Replace(paramName, value.ToString());
-        }
-
         public GameWorld World;
         public TrainingAccessor Training;
         public HappeningAccessor Happenings;
         public TurnTag Pay, AppointBlocked;
         public HappeningType Narrative, Building, Foraging;
-        public readonly StringBuilder Errors = new StringBuilder();
+        public readonly List<string> Errors = Common.Build.LoggedErrors();
         public string Requested;
 
         public CampView View => EngineHost.All<CampView>().Single();
@@ -120,22 +95,12 @@ namespace Cent.Tests.Camp
         public static CampScene Make(Func<CampScene, CampTurn[]> turns = null, Action<CampScene> configure = null, SavedTraining training = null, SavedHappening happenings = null)
         {
             var s = new CampScene();
-            Application.logMessageReceived += (m, st, t) =>
-            {
-                if (t == LogType.Error || t == LogType.Exception)
-                {
-                    s.Errors.AppendLine(m).AppendLine(st);
-                }
-            };
             s.World = GameWorld.Make();
             s.Assets();
-            LocalizableTextRoot.Provide(new Localizer());
             var phase = Wire.Asset<CampPhaseInitialization>(p => p.With("partTitle", "Winter camp")
                 .With("turns", turns?.Invoke(s) ?? new[] { s.Turn(s.Pay), s.Turn(), s.Turn() }));
-            var channel = Wire.Asset<SceneRequestChannel>();
-            channel.SceneOpeningRequested += (o, e) => s.Requested = e.SceneName;
-            phase.With("interlude", Wire.New<SceneChanger>(c => c.With("sceneRequestChannel", channel)
-                .With("destinationScene", new SceneField().With("m_SceneName", "Interlude"))));
+            Wire.Asset<SceneRequestChannel>().SceneOpeningRequested += (o, e) => s.Requested = e.SceneName;
+            phase.With("interlude", Scene.Changer("Interlude"));
             configure?.Invoke(s);
 
             // What the game's start does (GameInitializer.InitAccessors).
@@ -147,28 +112,18 @@ namespace Cent.Tests.Camp
             {
                 Wire.Asset<HappeningPersistenceHandler>().LoadData(happenings);
             }
-            EngineHost.LoadObjects(() =>
-            {
-                var tracker = Wire.SceneObject<InputListenerTracker>();
-                Wire.Asset<InputInhibitor>().InitListening(new LoadingSignaller[0]);
-                tracker.Init();
-                InputListenerBase.Provide(tracker);
-            });
+            Scene.Input();
 
+            Scene.Concretes();
             var view = Wire.Prefab<CampView>();
             view.transform.Find("gameContextDetector").gameObject.AddComponent<Context>();
             view.transform.Find("turnTransitionPublisher/logPublisher").GetComponent<LogPublisher>().With("logSize", 100);
             var trainingView = Wire.Prefab<TrainingMainView>();
             Tab(trainingView, "playerTab", Wire.Prefab<TrainingSelectionViewPlayer>());
             Tab(trainingView, "troopTab", Wire.Prefab<TrainingSelectionViewTroop>());
-            Tabs(trainingView.transform.Find("tabber"), "tglPlayer", "tglTroop");
-            Tabs(Wire.Prefab<TradingView>().transform.Find("tabSelector"), "tglShop", "tglMisc");
+            Scene.Group(trainingView.transform.Find("tabber"), "tglPlayer", "tglTroop");
+            Scene.Group(Wire.Prefab<TradingView>().transform.Find("tabSelector"), "tglShop", "tglMisc");
             SpecializationToggles(Wire.Prefab<PersonSpecializationDisplay>().transform.Find("specializationSelector").GetComponent<SpecializationToggleGroup>());
-            foreach (Component prefab in new Component[] { view, Wire.Prefab<TrainingSelectionViewPlayer>(), Wire.Prefab<TrainingSelectionViewTroop>(),
-                Wire.Prefab<Vellezo.Cent.Camp.Trading.Misc.UI.TradingMiscView>() })
-            {
-                Concretes(prefab);
-            }
             Wire.Asset<CampInitializationSupport>(a => a.With("mainView", view));
             // A new game's training is made by the scene's TrainingInititializer; a loaded game's by the training's persistence.
             if (training == null)
@@ -184,53 +139,12 @@ namespace Cent.Tests.Camp
             return s;
         }
 
-        /// <summary>The prefabs' choice among the implementations of an abstract part.</summary>
-        private static readonly (Type, Type)[] chosen = { (typeof(ValueAdjustementDisplay), typeof(ValueAdjustementDisplayText)),
-            (typeof(FlagControl), typeof(FlagControlToggle)), (typeof(ValidationVisibility), typeof(ValidationVisibilityTooltip)) };
-
-        /// <summary>Gives every empty field of an abstract part type under root the implementation the prefabs use.</summary>
-        private static void Concretes(Component root)
-        {
-            foreach (var c in root.GetComponentsInChildren<MonoBehaviour>(true))
-            {
-                for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-                {
-                    foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
-                    {
-                        var pick = chosen.FirstOrDefault(p => p.Item1 == f.FieldType).Item2;
-                        if (pick != null && f.GetValue(c) == null)
-                        {
-                            typeof(CampScene).GetMethod(nameof(Part), System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
-                                .MakeGenericMethod(pick).Invoke(null, new object[] { c, f.Name });
-                        }
-                    }
-                }
-            }
-        }
-
-        /// <summary>A wired T made inside the prefab of owner, under it, and set in owner's field.</summary>
-        private static void Part<T>(Component owner, string field) where T : Component => EngineHost.Prefab(() =>
-        {
-            var part = Wire.SceneObject<T>(field);
-            part.transform.SetParent(owner.transform, false);
-            owner.With(field, part);
-            return part.gameObject;
-        });
-
         /// <summary>Sets a tab of a prefab to its own prefab (Wire made it a child).</summary>
         private static void Tab(Component owner, string field, Component tab)
         {
             var child = owner.transform.Find(field);
             UnityEngine.Object.DestroyImmediate(child.gameObject);
             owner.With(field, tab);
-        }
-
-        /// <summary>Puts a tab selector's toggles in one group with the first on, as the prefab has them.</summary>
-        private static void Tabs(Component selector, string on, string off)
-        {
-            var group = selector.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
-            selector.transform.Find(on).GetComponent<UnityEngine.UI.Toggle>().With("m_Group", group).With("m_IsOn", true);
-            selector.transform.Find(off).GetComponent<UnityEngine.UI.Toggle>().With("m_Group", group);
         }
 
         /// <summary>One toggle per specialization in the row prefab's group, which may have none on.</summary>
@@ -271,6 +185,14 @@ namespace Cent.Tests.Camp
 
         public CampTurn Turn(params TurnTag[] tags) => new CampTurn().With("tags", tags);
 
+        /// <summary>Training plans of intensities 0-3 and six slots (four mandatory, one optional, one extra) each.</summary>
+        public static void Plans()
+        {
+            Wire.Asset<IntensityConfiguration>(c => c.With("intensities", new[] { Level(0), Level(1, 1), Level(2, 1), Level(3, 2) }));
+            var slots = Wire.New<TrainingSlotsConfiguration>(c => c.With("total", 6).With("optional", 1).With("extra", 1));
+            Wire.Asset<TrainingPlanFactory>(f => f.With("slotsLeader", slots).With("slotsTroop", slots));
+        }
+
         /// <summary>Plain working values for the camp's configuration assets.</summary>
         private void Assets()
         {
@@ -285,14 +207,11 @@ namespace Cent.Tests.Camp
             Wire.Asset<MiniHappeningConfiguration>(c => c.With("beforeRepeat", 1));
             Wire.Asset<MiniHappeningSets>(m => m.With("deterministic", Wire.New<MiniHappeningSet>()).With("random", Wire.New<MiniHappeningSet>()));
             Wire.Asset<TraitInfluenceConfiguration>(c => c.With("traitDampenerDivisor", 10));
-            Wire.Asset<TextColorConverter>(c => c.With("colorOpen", "<color=#RGB>").With("colorPlaceholder", "RGB").With("colorClose", "</color>"));
             Wire.Asset<PayReportInterpreter>(p => p.With("payMessage", new LocalizableText("PAR1 is paid PAR2")));
             Wire.Asset<TextIndenter>(c => c.With("indentTag", "<indent=#%>").With("indentPlaceholder", "#"));
             Wire.Asset<CenturySizeWarning>(w => w.With("warningThresholds", new[] { 40 }).With("dangerThreshold", 20));
 
-            // Training: intensities 0-3, six slots (four mandatory, one optional, one extra) each.
-            Wire.Asset<IntensityConfiguration>(c => c.With("intensities", new[] { Level(0), Level(1, 1), Level(2, 1), Level(3, 2) }));
-            var slots = Wire.New<TrainingSlotsConfiguration>(c => c.With("total", 6).With("optional", 1).With("extra", 1));
+            Plans();
             var skill = Progress((0, 0), (1, 10), (2, 20), (3, 30));
             var workload = new[] { (-1, 0), (0, 2), (1, 4) };
             Wire.Asset<TrainingFactory>(f => f.With("swordProgress", skill).With("shieldProgress", skill).With("javelinProgress", skill)
@@ -301,7 +220,6 @@ namespace Cent.Tests.Camp
                 .With("workloadEnduranceProgress", Progress(workload)).With("workloadDisciplineProgress", Progress(workload))
                 .With("dutiesDisciplineProgress", Progress((0, 0), (1, 2), (2, 4), (3, 6))).With("dutiesEngineeringProgress", skill)
                 .With("drillDisciplineProgress", skill).With("drillEnduranceProgress", Progress((0, 0), (1, 5), (2, 10), (3, 15))));
-            Wire.Asset<TrainingPlanFactory>(f => f.With("slotsLeader", slots).With("slotsTroop", slots));
             Wire.Asset<ChoreProgress>(c => c.With("decay", -2).With("step", 5));
             Wire.Asset<ChoreDecayDamperConfiguration>(c => c.With("statsDivisor", 100));
             Wire.Asset<ChoresConfiguration>(c => c.With("range", new MinMaxInt(-100, 100)));

@@ -58,7 +58,7 @@ namespace Cent.Tests.Camp
             FillSlots(s);
             NextTurn(s);
 
-            Assert.Equal("", s.Errors.ToString());
+            Assert.Empty(s.Errors);
             string screen = EngineHost.Screen();
             // Sword and strength at intensity 2 give 20 xp; six levels above potential and base the player's also decline by 2.
             Assert.Equal((18, 18, 20, 20), (sword.GetCurrentXp(), strength.GetCurrentXp(), s.World.Century.GetSkillsLevelable().LevelableShortSword.GetCurrentXp(),
@@ -90,7 +90,7 @@ namespace Cent.Tests.Camp
             string first = MiniHappenings(s);
             NextTurn(s);
             Assert.Equal(new[] { "brawl|brawl done", "dice|dice done" }, new[] { first, MiniHappenings(s) }.OrderBy(t => t));
-            Assert.Equal("", s.Errors.ToString());
+            Assert.Empty(s.Errors);
         }
     }
 }

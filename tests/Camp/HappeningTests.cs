@@ -41,7 +41,7 @@ namespace Cent.Tests.Camp
             Assert.Equal((0, 1), (s.Narrations["feast"].Started, s.Narrations["palisade"].Started));
             Assert.False(Notice(s, "btnGoToBuilding"));
             Assert.Equal(new[] { "palisade" }, s.Happenings.GetRandomTracker().UsedNonRepeatable);
-            Assert.Equal("", s.Errors.ToString());
+            Assert.Empty(s.Errors);
         }
     }
 }

@@ -6,7 +6,6 @@ using Vellezo.Cent.Camp.Trading.Shop.UI;
 using Vellezo.Cent.Camp.Trading.UI;
 using UnityEngine.UI;
 using Vellezo.Cent.CharacterSuperstructure.UI.Inventory.Selection;
-using Vellezo.Cent.Common.Input;
 using Vellezo.Cent.Modal.UI.Confirms;
 using Xunit;
 
@@ -15,8 +14,7 @@ namespace Cent.Tests.Camp
     public class TradingTests
     {
         /// <summary>A right click on an item of a stash display, as the event system delivers it.</summary>
-        internal static void RightClick(SelectableItem item) => item.transform.Find("rightClickDetector").GetComponent<RightClickDetector>()
-            .OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Right });
+        internal static void RightClick(SelectableItem item) => EngineHost.Click(item.transform.Find("rightClickDetector").gameObject, PointerEventData.InputButton.Right);
 
         internal static SelectableItem[] Items(ShopView shop, string display) => shop.transform.Find(display + "/container").GetComponentsInChildren<SelectableItem>();
 
@@ -44,7 +42,6 @@ namespace Cent.Tests.Camp
             RightClick(pilum);
             Assert.Equal(cash, money.Cash);
             CampScene.Click(EngineHost.All<ModalConfirmView>().Single(), "btnOk");
-            EngineHost.Frame();
             Assert.Equal(cash - price, money.Cash);
             Assert.Empty(Items(shop, "displayShop"));
             Assert.Equal("pilum", s.World.Player.GetInventory().GetFullStash().Single().ItemId);
@@ -54,11 +51,10 @@ namespace Cent.Tests.Camp
             Assert.True(sellPrice < price);
             RightClick(sold);
             CampScene.Click(EngineHost.All<ModalConfirmView>().Single(), "btnOk");
-            EngineHost.Frame();
             Assert.Equal(cash - price + sellPrice, money.Cash);
             Assert.Empty(s.World.Player.GetInventory().GetFullStash());
             Assert.Equal("PILUM", Text(Items(shop, "displayShop").Single(), "txtItemName"));
-            Assert.Equal("", s.Errors.ToString());
+            Assert.Empty(s.Errors);
         }
 
         [Fact]
@@ -86,7 +82,7 @@ namespace Cent.Tests.Camp
                 CampScene.Click(misc, "btnConfirm");
             }
 
-            Assert.Equal("", s.Errors.ToString());
+            Assert.Empty(s.Errors);
             // Prices are raised a tenth by the player's low charisma; troop fun costs its most for 80 men.
             Assert.Equal((55 + 11 + 33 + 5 + 88, cash - paid), (paid, player.GetInventory().Money.Cash));
             Assert.Equal((1, "1", 30), (player.GetPersonalProperty().Slaves, Text(misc, "txtSlavesCount"), player.GetPersonalProperty().ArtCollectionValue));

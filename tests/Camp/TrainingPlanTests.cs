@@ -49,7 +49,7 @@ namespace Cent.Tests.Camp
             var discipline = s.World.Player.GetSkillsLevelable().LevelableDiscipline.GetCurrentXp();
             CampTurnTests.NextTurn(s);
 
-            Assert.Equal("", s.Errors.ToString());
+            Assert.Empty(s.Errors);
             // Education at full progress (the optional slot is free), hardship's discipline.
             Assert.Equal(10, s.Player.EducationQuality.CurrentProgress);
             Assert.Equal(discipline + 3, s.World.Player.GetSkillsLevelable().LevelableDiscipline.GetCurrentXp());

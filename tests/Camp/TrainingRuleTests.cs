@@ -58,7 +58,7 @@ namespace Cent.Tests.Camp
             CampTurnTests.NextTurn(s);
             // Drill discipline 10: a man's by 0.79, the century's also by half for artillery (a penalty of 40 over its 80 men).
             Assert.Equal((3, 7), (s.World.Century.GetSkillsLevelable().LevelableDiscipline.GetCurrentXp(), legionary.Skills.LevelableDiscipline.GetCurrentXp()));
-            Assert.Equal("", s.Errors.ToString());
+            Assert.Empty(s.Errors);
         }
     }
 }

@@ -15,7 +15,6 @@ namespace Cent.Tests.CharacterSuperstructure
 {
     public class CenturyCreationTests
     {
-
         private static OptioCandidateData Candidate(string id, int attributes, params PrincipalisRank[] ranks) => Wire.New<OptioCandidateData>(c => c.With("candidateId", id)
             .With("attributes", CharacterAssets.Attributes(attributes)).With("skillsCurrent", CharacterAssets.Skills(30)).With("skillsPotential", CharacterAssets.Skills(50)).With("previousRanks", ranks));
 

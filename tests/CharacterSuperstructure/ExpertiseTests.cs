@@ -15,11 +15,11 @@ namespace Cent.Tests.CharacterSuperstructure
 {
     public class ExpertiseTests
     {
-        private static ExpertiseAssignmentFactory Factory() => Wire.Asset<ExpertiseAssignmentFactory>(f => f
+        internal static ExpertiseAssignmentFactory Factory() => Wire.Asset<ExpertiseAssignmentFactory>(f => f
             .With("viewPlayerPrefab", Scene.Prefab<ExpertiseAssignmentViewPlayer>()).With("viewTroopPrefab", Scene.Prefab<ExpertiseAssignmentViewTroop>())
             .With("costSettings", Wire.New<ExpertiseCostConfiguration>(c => c.With("baseCost", 1).With("baseThreshold", 2).With("highCostDivisor", 1))));
 
-        private static void Raise(Component view, string adjuster, int times)
+        internal static void Raise(Component view, string adjuster, int times)
         {
             for (int i = 0; i < times; i++)
             {
@@ -71,9 +71,9 @@ namespace Cent.Tests.CharacterSuperstructure
             EngineHost.Reset();
             var w = GameWorld.Make();
             w.Player.GetTraits().Valor.ModifyXp(250);
-            var prior = TransferTests.Rank("hastatusPrior", 2);
-            var selector = new PromotionSelector(1, new IPromotionRequirement[] { TransferTests.Promotion(prior, 2), TransferTests.Promotion(TransferTests.Rank("pilusPrior", 3)),
-                TransferTests.Promotion(TransferTests.Rank("princepsPosterior", 2), 5) });
+            var prior = GameWorld.Rank("hastatusPrior", 2);
+            var selector = new PromotionSelector(1, new IPromotionRequirement[] { TransferTests.Promotion(prior, 2), TransferTests.Promotion(GameWorld.Rank("pilusPrior", 3)),
+                TransferTests.Promotion(GameWorld.Rank("princepsPosterior", 2), 5) });
             var factory = Wire.Asset<PromotionFactory>(f => f.With("viewPrefab", Scene.Prefab<PromotionView>()));
 
             var (available, promotion) = factory.EvaluatePromotion(selector);

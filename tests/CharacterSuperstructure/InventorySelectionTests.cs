@@ -3,11 +3,9 @@ using Cent.Tests.Battle;
 using Cent.Tests.Items;
 using Cent.Tests.Shared;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Vellezo.Cent.CharacterSuperstructure.Inventory.Selection;
 using Vellezo.Cent.CharacterSuperstructure.UI.Inventory.Selection;
-using Vellezo.Cent.Common.Input;
 using Vellezo.Cent.Items;
 using Xunit;
 
@@ -15,10 +13,6 @@ namespace Cent.Tests.CharacterSuperstructure
 {
     public class InventorySelectionTests
     {
-        /// <summary>A right click on the stash row (the engine's pointer click with the right button).</summary>
-        private static void RightClick(Component row) => row.GetComponentsInChildren<RightClickDetector>()[0]
-            .OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Right });
-
         [Fact]
         public void AStashedArmourIsWornAndTheOldOneGoesToTheStashAndTheCenturyPeopleAreListed()
         {
@@ -34,7 +28,7 @@ namespace Cent.Tests.CharacterSuperstructure
             Wire.Asset<InventorySelectionFactory>().MakeController(view);
             Assert.Contains("|Gaius Vellius Rufus|", Scene.Shown());
 
-            RightClick(view.GetComponentsInChildren<SelectableItem>().Single());
+            Camp.TradingTests.RightClick(view.GetComponentsInChildren<SelectableItem>().Single());
             Assert.Equal("hamata", player.TorsoArmor.WornItem.ItemId);
             Assert.Equal("lorica", player.GetFullStash().Single().ItemId);
 

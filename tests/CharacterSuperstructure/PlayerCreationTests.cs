@@ -9,7 +9,6 @@ using Vellezo.Cent.CharacterSuperstructure.Creation;
 using Vellezo.Cent.CharacterSuperstructure.Creation.AbilitiesAssignment;
 using Vellezo.Cent.CharacterSuperstructure.Creation.Backstory;
 using Vellezo.Cent.CharacterSuperstructure.Creation.Features;
-using Vellezo.Cent.CharacterSuperstructure.Creation.Name;
 using Vellezo.Cent.CharacterSuperstructure.Entities;
 using Vellezo.Cent.CharacterSuperstructure.UI.Creation.AbilitiesAssignment;
 using Vellezo.Cent.CharacterSuperstructure.UI.Creation.Backstory;
@@ -23,7 +22,6 @@ namespace Cent.Tests.CharacterSuperstructure
 {
     public class PlayerCreationTests
     {
-
         private static Backstory Story(string id) => Wire.New<Backstory>(b => b.With("id", id).With("backstoryName", new LocalizableText(id))
             .With("requirements", Wire.New<BackstoryRequirementSetNormal>()));
 
@@ -32,10 +30,10 @@ namespace Cent.Tests.CharacterSuperstructure
 
         private static CareerAssortmentYear Year(params PreviousCareerRank[] ranks) => Wire.New<CareerAssortmentYear>(y => y.With("availableRanks", ranks));
 
-        /// <summary>The creation scene: abilities open first, the other screens closed as the scene saves them.</summary>
         private static BonusFeature Feature(string id, ModifierSet modifiers, params BonusFeature[] incompatible) => Wire.New<BonusFeature>(f => f.With("id", id)
             .With("featureName", new LocalizableText(id)).With("modifiers", modifiers).With("incompatibleFeatures", incompatible.ToList()));
 
+        /// <summary>The creation scene: abilities open first, the other screens closed as the scene saves them.</summary>
         private static PlayerCreationMain Open(GameWorld w, int maxFeatures = 1)
         {
             Wire.Asset<PlayerAbilitiesInitData>(d => d.With("startValueAttribute", 10).With("startValueBravery", 10).With("attributeLimit", 14)

@@ -11,22 +11,26 @@ using Vellezo.Cent.Common.Management;
 using Vellezo.Cent.Common.UI;
 using Vellezo.Cent.Common.UI.Fading;
 using Vellezo.Cent.Common.UnityExtentions.CustomFields;
+using Cent.Tests.Common;
 
 namespace Cent.Tests.CharacterSuperstructure
 {
     /// <summary>Part 014's scene objects as Wire makes them, with the concrete parts Wire can't choose; lookups by object name.</summary>
     internal static class Scene
     {
-        private static readonly Dictionary<Type, Type> concrete = new Dictionary<Type, Type>
+        /// <summary>The prefabs' choice among the implementations of an abstract part.</summary>
+        public static void Concretes()
         {
-            [typeof(ValueAdjustementDisplay)] = typeof(ValueAdjustementDisplayText),
-            [typeof(ValidationVisibility)] = typeof(Vellezo.Cent.Common.UI.Tooltips.ValidationVisibilityTooltip),
-        };
+            Wire.Prefer<ValueAdjustementDisplay, ValueAdjustementDisplayText>();
+            Wire.Prefer<FlagControl, FlagControlToggle>();
+            Wire.Prefer<ValidationVisibility, Vellezo.Cent.Common.UI.Tooltips.ValidationVisibilityTooltip>();
+        }
 
         /// <summary>A woken scene object holding T, wired; <paramref name="set"/> sets what the scene saved before it wakes.</summary>
         public static T Make<T>(Action<T> set = null) where T : Component
         {
             T root = null;
+            Concretes();
             EngineHost.LoadObjects(() =>
             {
                 Patch((root = Wire.SceneObject<T>()).gameObject);
@@ -48,6 +52,7 @@ namespace Cent.Tests.CharacterSuperstructure
         public static T Prefab<T>(params string[] tabs) where T : Component
         {
             T root = null;
+            Concretes();
             EngineHost.Prefab(() =>
             {
                 Patch((root = Wire.SceneObject<T>()).gameObject, tabs);
@@ -96,15 +101,8 @@ namespace Cent.Tests.CharacterSuperstructure
                         }
                         if (f.FieldType == typeof(TMP_InputField) && f.GetValue(c) is TMP_InputField field && field.placeholder == null)
                         {
-                            ItemTests.Child<TextMeshProUGUI>(field, "placeholder");
+                            Build.Child<TextMeshProUGUI>(field, "placeholder");
                             field.With("m_Placeholder", field.GetComponentsInChildren<TextMeshProUGUI>(true)[0]);
-                        }
-                        if (concrete.TryGetValue(f.FieldType, out Type made) && (f.GetValue(c) as UnityEngine.Object) == null)
-                        {
-                            var part = (Component)typeof(Wire).GetMethod(nameof(Wire.SceneObject)).MakeGenericMethod(made).Invoke(null, new object[] { f.Name });
-                            part.transform.SetParent(c.transform, false);
-                            f.SetValue(c, part);
-                            Patch(part.gameObject, tabs);
                         }
                     }
                 }
@@ -114,7 +112,7 @@ namespace Cent.Tests.CharacterSuperstructure
         /// <summary>Puts the named toggles under parent in one group, the first on, as a prefab saves them.</summary>
         public static void Group(Component parent, params string[] toggles)
         {
-            var group = ItemTests.Child<UnityEngine.UI.ToggleGroup>(parent, "group");
+            var group = Build.Child<UnityEngine.UI.ToggleGroup>(parent, "group");
             foreach (string t in toggles)
             {
                 Find<UnityEngine.UI.Toggle>(parent, t).With("m_Group", group).With("m_IsOn", t == toggles[0]);
@@ -129,11 +127,6 @@ namespace Cent.Tests.CharacterSuperstructure
             => root.GetComponentsInChildren<T>(true).Where(c => c.name == name).ElementAt(n);
 
         /// <summary>The visible screen as one line, each item between bars: |a|b|.</summary>
-        public static string Shown() => "|" + string.Join("|", EngineHost.Screen().Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0)) + "|";
-
-        /// <summary>The object tree under root, for exploring.</summary>
-        public static string Tree(Transform root, int depth = 0)
-            => new string(' ', depth) + root.name + (root.gameObject.activeSelf ? "" : " (off)") + " : " + string.Join(",", root.GetComponents<Component>().Select(c => c.GetType().Name)) + "\n"
-               + string.Concat(root.Cast<Transform>().Select(t => Tree(t, depth + 1)));
+        public static string Shown() => "|" + ItemTests.Lines(EngineHost.Screen()) + "|";
     }
 }

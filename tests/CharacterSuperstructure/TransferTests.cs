@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Cent.Tests.Battle;
 using Cent.Tests.Characters;
@@ -10,7 +9,6 @@ using Vellezo.Cent.CharacterSuperstructure.Entities;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation.Staff;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Promotion;
-using Vellezo.Cent.Common.General;
 using Vellezo.Cent.Common.Management;
 using Vellezo.Cent.Localization;
 using Xunit;
@@ -19,25 +17,6 @@ namespace Cent.Tests.CharacterSuperstructure
 {
     public class TransferTests
     {
-        /// <summary>The dialogue system's narration (part 003), recording its start.</summary>
-        internal class Narration : NarrationAbstract
-        {
-            public int Started;
-            public override void StartNarration() => Started++;
-            public override string NarrationId => "transfer";
-        }
-
-        /// <summary>The dialogue system's game context (part 003): resumed when a narration ends.</summary>
-        internal class Context : MonoBehaviour, IGameContext
-        {
-            public event EventHandler Resumed;
-            public void Resume() => Resumed?.Invoke(this, null);
-            public void Stop() { }
-        }
-
-        internal static CenturionRank Rank(string id, int status, bool commander = false, bool primi = false) => Wire.New<CenturionRank>(r => r.With("id", id)
-            .With("rankName", new LocalizableText(id)).With("status", status).With("isCohortCommander", commander).With("isPrimiOrdines", primi));
-
         internal static PromotionRequirement Promotion(CenturionRank rank, int valor = 0) => Wire.New<PromotionRequirement>(p => p.With("rank", rank).With("valorPlayer", valor));
 
         [Fact]
@@ -46,13 +25,13 @@ namespace Cent.Tests.CharacterSuperstructure
             EngineHost.Reset();
             var w = GameWorld.Make();
             var asked = Scene.Requested();
-            w.Player.SetRank(Rank("pilusPrior", 5, commander: true));
-            var princeps = Rank("princepsPrior", 7, primi: true);
+            w.Player.SetRank(GameWorld.Rank("pilusPrior", 5, cohortCommander: true));
+            var princeps = GameWorld.Rank("princepsPrior", 7, primi: true);
             var signifer = Wire.Asset<PrincipalesRankTable>().Signifer;
             var first = Wire.New<CohortAbilityIncrement>(c => c.With("cohort", new LocalizableText("Cohors Prima")).With("strength", 5).With("shortSword", 10));
             Wire.Asset<CenturyTransferData>(d => d.With("unitSize", 70).With("centuryName", Wire.New<CenturyName>(n => n.With("nameFull", new LocalizableText("Secunda"))))
-                .With("firstCohortStartingRank", Rank("hastatusPosterior", 6, primi: true)).With("firstCohortIncrements", first)
-                .With("possibleFirstCohortPromotions", Wire.New<PromotionGroup>(g => g.With("maxJump", 1).With("possiblePromotions", new[] { Promotion(princeps), Promotion(Rank("primusPilus", 8, primi: true)) })))
+                .With("firstCohortStartingRank", GameWorld.Rank("hastatusPosterior", 6, primi: true)).With("firstCohortIncrements", first)
+                .With("possibleFirstCohortPromotions", Wire.New<PromotionGroup>(g => g.With("maxJump", 1).With("possiblePromotions", new[] { Promotion(princeps), Promotion(GameWorld.Rank("primusPilus", 8, primi: true)) })))
                 .With("legionAbilityBasis", Wire.New<LegionAbilityBasis>(b => b.With("legion", new LocalizableText("Legio X")).With("baseAttributes", CharacterAssets.Attributes(30))
                     .With("initialSkills", CharacterAssets.Skills(20)).With("potentialSkills", CharacterAssets.Skills(40)).With("incrementDivisorForInitialSkills", 2)))
                 .With("existingLegionaries", new[] { Wire.New<ExistingLegionary>(l => l.With("principalisRank", (PrincipalisRank)signifer)), Wire.New<ExistingLegionary>(l => l.With("principalisRank", null)) }));

@@ -14,7 +14,6 @@ using Vellezo.Cent.Characters.TypeFactories;
 using Vellezo.Cent.Common.Ids;
 using Vellezo.Cent.Items;
 using Vellezo.Cent.Items.Armors;
-using Vellezo.Cent.Items.Ornaments;
 using Vellezo.Cent.Items.Shields;
 using Vellezo.Cent.Items.Weapons;
 using Vellezo.Cent.Items.Weapons.Natural;
@@ -64,8 +63,7 @@ namespace Cent.Tests.Characters
         private static SlotDescriptor Slot(ItemType type) => EngineHost.Asset<SlotDescriptor>(s => s.With("itemType", type).With("slotName", new LocalizableText(type.ToString())));
 
         public static InventoryInitData Inventory(WeaponData weapon, ShieldData shield, params ArmorData[] armors) => EngineHost.Asset<InventoryInitData>(i => i
-            .With("heldWeapon", weapon).With("heldShield", shield).With("wornArmorPieces", armors).With("wornOrnaments", new OrnamentData[0])
-            .With("storageWeapons", new WeaponData[0]).With("storageShields", new ShieldData[0]).With("storageArmorPieces", new ArmorData[0]));
+            .With("heldWeapon", weapon).With("heldShield", shield).With("wornArmorPieces", armors));
 
         public static CharacterInitData InitData(InventoryInitData inventory)
         {
@@ -95,6 +93,6 @@ namespace Cent.Tests.Characters
                 initializer.InventoryBuilder.MakeInventory(), initializer.CharacterTypeFactory);
         }
 
-        public static TextMeshProUGUI Text(Component parent, string name) => ItemTests.Child<TextMeshProUGUI>(parent, name);
+        public static TextMeshProUGUI Text(Component parent, string name) => Common.Build.Child<TextMeshProUGUI>(parent, name);
     }
 }

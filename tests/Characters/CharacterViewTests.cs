@@ -23,6 +23,7 @@ using Vellezo.Cent.Localization;
 using Xunit;
 using static Cent.Tests.Characters.CharacterAssets;
 using static Cent.Tests.Items.ItemTests;
+using static Cent.Tests.Common.Build;
 
 namespace Cent.Tests.Characters
 {

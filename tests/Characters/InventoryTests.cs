@@ -5,8 +5,6 @@ using Vellezo.Cent.Characters.Inventory;
 using Vellezo.Cent.Common.Broadcasters;
 using Vellezo.Cent.Items;
 using Vellezo.Cent.Items.Armors;
-using Vellezo.Cent.Items.Ornaments;
-using Vellezo.Cent.Items.Shields;
 using Vellezo.Cent.Items.Weapons;
 using Xunit;
 
@@ -31,8 +29,7 @@ namespace Cent.Tests.Characters
             Assert.Equal(("hamata", "lorica"), (inventory.TorsoArmor.WornItem.ItemId, inventory.GetFullStash().Single().ItemId));
             Assert.Equal((47, 50), (character.EffectiveAttributes.Quickness, character.EffectiveAttributes.Endurance));
 
-            inventory.SetRestriction(EngineHost.Asset<EqRestriction>(r => r.With("restrictedWeapons", new[] { WeaponSkillType.ShortSword })
-                .With("restrictedShields", new ShieldType[0]).With("restrictedArmors", new ArmorPermissionType[0]).With("restrictedOrnaments", new OrnamentType[0])));
+            inventory.SetRestriction(EngineHost.Asset<EqRestriction>(r => r.With("restrictedWeapons", new[] { WeaponSkillType.ShortSword })));
             Assert.False(inventory.IsAllowed(factory.MakeWeapon(ItemAssets.Weapon("hasta", WeaponSkillType.Polearm))));
             Assert.True(inventory.IsAllowed(inventory.Weapon.HeldWeapon) && inventory.IsAllowed(inventory.Shield.HeldShield));
 

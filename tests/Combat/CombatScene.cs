@@ -93,21 +93,23 @@ namespace Cent.Tests.Combat
         private int turns;
         public Attitude[] Attitudes;
         public readonly Dice Rolls = new Dice();
-        public readonly List<string> Errors = new List<string>();
-        public Cent.Tests.Interlude.InterludeTests.Narration Narration;
+        public readonly List<string> Errors = Tests.Common.Build.LoggedErrors();
+        public Shared.Narration Narration;
         public GameLostBroadcaster GameLost;
         public AIActionFactoryHumanoid Ai;
 
         /// <summary>The engine's random numbers, with the dice rolled by actions set by the test: each roll's active
-        /// and antagonist totals (of two dice), from Next or else from Always.</summary>
+        /// and antagonist totals (of two dice), from Next or else from Always; each roll's modifier is kept.</summary>
         public class Dice : IRandom
         {
             private readonly UnityRandom random = new UnityRandom();
             public readonly Queue<(int active, int antagonist)> Next = new Queue<(int, int)>();
             public (int active, int antagonist)? Always;
+            public readonly List<int> Modifiers = new List<int>();
 
             public RollResult RollDice(int modifier)
             {
+                Modifiers.Add(modifier);
                 if (Next.Count == 0 && Always == null)
                 {
                     return random.RollDice(modifier);
@@ -137,13 +139,6 @@ namespace Cent.Tests.Combat
             Saved.Clear();
             var scene = new CombatScene();
             RandomLocator.ProvideRandomGenerator(scene.Rolls);
-            Application.logMessageReceived += (message, stack, type) =>
-            {
-                if (type == LogType.Error || type == LogType.Exception)
-                {
-                    scene.Errors.Add(message + stack);
-                }
-            };
             var playerData = CharacterAssets.InitData(CharacterAssets.Inventory(Weapon("gladius", WeaponSkillType.ShortSword), ItemAssets.Shield("scutum", 1),
                 ItemAssets.Armor("lorica", ItemType.TorsoArmor, 3, quickness: 2)));
             var humanoid = EngineHost.Asset<CharacterTypeFactoryHumanoid>(t => t.With("body", Body()));
@@ -177,7 +172,7 @@ namespace Cent.Tests.Combat
             Saved.Asset<PrefCombatOptionsWrapper>(w => w.With("combatSpeedOptionName", Option("combatSpeed")).With("clickForDetailsTipName", Option("clickForDetailsTip"))
                 .With("combatHideAnimatedRolls", Saved.Own<OptionOnOff>(o => o.With("optionName", Option("hideAnimatedRolls"))))
                 .With("tutorialOption", Saved.Own<OptionOnOff>(o => o.With("optionName", Option("combatTutorial")))));
-            scene.Narration = Saved.Asset<Cent.Tests.Interlude.InterludeTests.Narration>();
+            scene.Narration = Saved.Asset<Shared.Narration>();
             scene.GameLost = Saved.Asset<GameLostBroadcaster>();
             scene.Common = Saved.Asset<CombatCommonSetup>();
             var feintSubs = new[] { Sub("Normal feint", 0), Sub("Deft feint", -10), Sub("Bluff", 10) };
@@ -238,8 +233,7 @@ namespace Cent.Tests.Combat
                     .With("inventoryOverrideData", Saved.Asset<Vellezo.Cent.Characters.Inventory.Overriding.InventoryOverrideData>()))));
             scene.Standalone = Saved.Asset<StandaloneCombatConfiguration>(c => c.With("id", "duel")
                 .With("spawnerFactoryEnemies", new NpcSpawnerFactory().With("quantity", enemies).With("firstLineSize", firstLine)
-                    .With("potentialSpawns", new[] { new NpcSpawnData().With("npcData", npc) }))
-                .With("spawnerFactoryAllies", new NpcSpawnerFactory().With("potentialSpawns", new NpcSpawnData[0])));
+                    .With("potentialSpawns", new[] { new NpcSpawnData().With("npcData", npc) })));
             return scene;
         }
 
@@ -278,14 +272,17 @@ namespace Cent.Tests.Combat
                 .With("softSpotUnskilledLevel", 30).With("softSpotSkillPointsDivisor", 5).With("weaponAccuracyMultiplier", 1).With("weaponReachMultiplier", 1));
             Saved.Asset<ArmorProtectionConfiguration>(c => c.With("damageProtectionReduction", 1).With("damageProtectionStepIncrease", 2));
             Saved.Asset<StrengthDamageCalculator>(c => c.With("minDamage", 1));
-            var modifierIds = typeof(ModifierType).Assembly.GetTypes().Where(typeof(ModifierType).IsAssignableFrom)
-                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public)).Select(f => (string)(ModifierType)f.GetValue(null)).Distinct();
-            var descriptors = Saved.Asset<ModifierDescriptorSet>(d => d.With("descriptors", modifierIds.Select(id => new ModifierDescriptor().With("id", id).With("descriptorName", new LocalizableText(id)))));
+            var descriptors = Saved.Asset<ModifierDescriptorSet>(d => d.With("descriptors", Descriptors()));
             Saved.Asset<ModifierDescriptorSetComposed>(d => d.With("descriptorSets", new[] { descriptors }));
             Saved.Asset<TextColorConverter>(c => c.With("colorOpen", "<color=#COLOR>").With("colorPlaceholder", "COLOR").With("colorClose", "</color>"));
             Saved.Use(EngineHost.Asset<FatigueDecipherer>(d => d.With("settings", Tiers((0, 0), (30, -5), (60, -10)))));
             Saved.Use(EngineHost.Asset<MoraleDecipherer>(d => d.With("settings", Tiers((0, -10), (30, 0), (70, 5)))));
         }
+
+        /// <summary>One descriptor for each kind of modifier, named by its id.</summary>
+        internal static IEnumerable<ModifierDescriptor> Descriptors() => typeof(ModifierType).Assembly.GetTypes().Where(typeof(ModifierType).IsAssignableFrom)
+            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public)).Select(f => (string)(ModifierType)f.GetValue(null)).Distinct()
+            .Select(id => new ModifierDescriptor().With("id", id).With("descriptorName", new LocalizableText(id)));
 
         private static SubActionTypeStanceAbater Sub(string name, int modifier) => Saved.Own<SubActionTypeStanceAbater>(a => a
             .With("description", new LocalizableText(name)).With("subActionData", Saved.Own<SubSupportDataStanceAbater>(d => d.With("attackRollModifier", modifier)
@@ -322,37 +319,13 @@ namespace Cent.Tests.Combat
             {
                 throw new InvalidOperationException("No button " + label + " in\n" + EngineHost.Screen());
             }
-            Pointer.During(() => EngineHost.Click(Usable()));
+            EngineHost.Click(Usable());
         }
 
         /// <summary>Turns on the shown toggle named <paramref name="name"/> (an attitude, or an enemy's "target"), as the player would.</summary>
         public static void Choose(string name, int index = 0)
         {
-            Pointer.During(() => EngineHost.Toggle(EngineHost.All<Toggle>().Where(t => t.isActiveAndEnabled && t.name == name).ElementAt(index), true));
-        }
-
-        /// <summary>What the event system does: the player's clicks reach their handlers during a frame's Update, so what
-        /// they destroy is gone before what they make starts.</summary>
-        private class Pointer : MonoBehaviour
-        {
-            private static Action pending;
-
-            public static void During(Action input)
-            {
-                if (!EngineHost.All<Pointer>().Any())
-                {
-                    new GameObject("EventSystem").AddComponent<Pointer>();
-                }
-                pending = input;
-                EngineHost.Frame();
-            }
-
-            private void Update()
-            {
-                var input = pending;
-                pending = null;
-                input?.Invoke();
-            }
+            EngineHost.Toggle(EngineHost.All<Toggle>().Where(t => t.isActiveAndEnabled && t.name == name).ElementAt(index), true);
         }
 
         /// <summary>Runs frames until the player is asked for the next action.</summary>
@@ -395,12 +368,6 @@ namespace Cent.Tests.Combat
                 Saved.Asset<MoneyConfiguration>(m => m.With("initialMoney", 100)), Saved.Asset<DeedsBroadcaster>(), scene.Vars);
             scene.Entities.GetPlayerAccessor().CreateNewPlayer(player, new CharacterInitializerFactory(data).MakeInitializer());
             return scene.Entities.GetPlayerAccessor().GetCharacter();
-        }
-
-        private static Toggle Grouped(Toggle toggle, ToggleGroup group)
-        {
-            toggle.group = group;
-            return toggle;
         }
 
         /// <summary>The player's century, as part 014's CenturyCreator registers one.</summary>
@@ -455,7 +422,7 @@ namespace Cent.Tests.Combat
                     {
                         var group = g.gameObject.AddComponent<ToggleGroup>();
                         g.With("attitudesAvailable", scene.Attitudes.Select(a => Saved.Part<AttitudeToggle>(g.gameObject, a.AttitudeId, t => t
-                            .With("attitude", a).With("toggle", Grouped(t.gameObject.AddComponent<Toggle>(), group)))));
+                            .With("attitude", a).With("toggle", t.gameObject.AddComponent<Toggle>().With("m_Group", group)))));
                     }))))
                 .With("targetSelectionGroup", Saved.Part<TargetSelectionGroup>(m.gameObject, "targetSelectionGroup", g => g.With("targetSelectors", selectors)))));
             Saved.Fill(ui, root, "CombatUI");

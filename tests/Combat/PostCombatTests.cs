@@ -53,7 +53,7 @@ namespace Cent.Tests.Combat
             Assert.Equal(0, scene.Narration.Started);
             Assert.Empty(scene.Errors);
         }
-    
+
         [Fact]
         public void ACombatReachingItsRoundLimitEndsUndecidedAndGoesOnToTheEndNarration()
         {

@@ -187,7 +187,7 @@ namespace Cent.Tests.Combat
 
         private static object Generic(string method, Type type, object[] args) => typeof(Saved).GetMethod(method).MakeGenericMethod(type).Invoke(null, args);
 
-        /// <summary>What [RequireComponent] adds with a component (for an interface, its one implementer).</summary>
+        /// <summary>What [RequireComponent] of an interface adds with a component: its one implementer (the engine adds the rest).</summary>
         private static void Require(Type type, GameObject go)
         {
             foreach (var required in type.GetCustomAttributesData().Where(a => a.AttributeType == typeof(RequireComponent)).SelectMany(a => a.ConstructorArguments))
@@ -195,8 +195,7 @@ namespace Cent.Tests.Combat
                 var t = (Type)required.Value;
                 if (go.GetComponent(t) == null)
                 {
-                    Type made = t.IsAbstract ? t.Assembly.GetTypes().Union(type.Assembly.GetTypes()).Single(c => !c.IsAbstract && t.IsAssignableFrom(c)) : t;
-                    Fill(go.AddComponent(made), go, go.name);
+                    Fill(go.AddComponent(t.Assembly.GetTypes().Union(type.Assembly.GetTypes()).Single(c => !c.IsAbstract && t.IsAssignableFrom(c))), go, go.name);
                 }
             }
         }

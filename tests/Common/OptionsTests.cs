@@ -13,7 +13,7 @@ namespace Cent.Tests.Common
 {
     public class OptionsTests
     {
-        private static OptionOnOff Option(string id, bool startAsEnabled)
+        internal static OptionOnOff Option(string id, bool startAsEnabled)
         {
             var name = EngineHost.Asset<OptionName>(n => EngineHost.Set(n, "id", id));
             return EngineHost.Asset<OptionOnOff>(o => EngineHost.Set(EngineHost.Set(o, "optionName", name), "startAsEnabled", startAsEnabled));

@@ -8,13 +8,22 @@ namespace Cent.Tests.Common
 {
     public class TooltipTests
     {
+        /// <summary>What a scene gives a target whose strategy makes its tooltip: a canvas's tooltip container, the launcher and the hover trigger.</summary>
+        internal static void Hoverable(GameObject target, float delay)
+        {
+            var channel = EngineHost.Asset<TooltipContainerChannel>();
+            var canvas = new GameObject("Canvas").AddComponent<Canvas>();
+            EngineHost.Set(EngineHost.Set(canvas.gameObject.AddComponent<TooltipContainer>(), "tooltipChannel", channel), "canvas", canvas);
+            target.AddComponent<TooltipLauncher>();
+            var timing = EngineHost.Asset<TooltipTimingConfiguration>(t => EngineHost.Set(t, "delay", delay));
+            EngineHost.Set(EngineHost.Set(target.AddComponent<HoverTooltipTrigger>(), "timingSettings", timing), "tooltipCommunicator", channel);
+        }
+
         [Fact]
         public void HoverOpensTheTooltipAfterItsDelayAndLeavingClosesIt()
         {
             EngineHost.Reset();
             LocalizableTextRoot.Provide(new LocalizerNull());
-            var channel = EngineHost.Asset<TooltipContainerChannel>();
-            var timing = EngineHost.Asset<TooltipTimingConfiguration>(t => EngineHost.Set(t, "delay", 0.5f));
             var prefab = EngineHost.Prefab(() =>
             {
                 var tooltip = new GameObject("Tooltip").AddComponent<DescriptiveTooltip>();
@@ -24,13 +33,10 @@ namespace Cent.Tests.Common
             GameObject target = null;
             EngineHost.LoadObjects(() =>
             {
-                var canvas = new GameObject("Canvas").AddComponent<Canvas>();
-                EngineHost.Set(EngineHost.Set(canvas.gameObject.AddComponent<TooltipContainer>(), "tooltipChannel", channel), "canvas", canvas);
                 target = new GameObject("Shield");
                 var strategy = EngineHost.Set(target.AddComponent<TooltipStrategySimple>(), "tooltipPrefab", prefab.GetComponent<DescriptiveTooltip>());
                 EngineHost.Set(EngineHost.Set(strategy, "tooltipTitle", new LocalizableText("Scutum")), "tooltipContent", new LocalizableText("Blocks blows"));
-                target.AddComponent<TooltipLauncher>();
-                EngineHost.Set(EngineHost.Set(target.AddComponent<HoverTooltipTrigger>(), "timingSettings", timing), "tooltipCommunicator", channel);
+                Hoverable(target, 0.5f);
             });
 
             EngineHost.Hover(target);

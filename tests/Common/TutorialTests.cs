@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Cent.Common.Tutorial;
 using Vellezo.Cent.Common.UI;
-using Vellezo.Cent.Common.UI.Fading;
 using Vellezo.Cent.Common.UI.Tutorial;
 using Vellezo.Cent.Common.UnityExtentions;
 using Vellezo.Cent.Localization;
@@ -31,9 +30,7 @@ namespace Cent.Tests.Common
             return EngineHost.Prefab(() =>
             {
                 var view = new GameObject("TutorialView").AddComponent<TutorialView>();
-                var performer = EngineHost.Set(view.gameObject.AddComponent<FadingPerformer>(), "fader", view.gameObject.AddComponent<CanvasGroup>());
-                var fader = EngineHost.Set(view.gameObject.AddComponent<PlainFader>(), "performer", performer);
-                EngineHost.Set(view.gameObject.AddComponent<FadeOutDestroyer>(), "fader", fader);
+                Build.FadeOut(view);
                 var counter = Build.Child<CurrentMaxDisplay>(view, "Counter");
                 EngineHost.Set(EngineHost.Set(counter, "txtCurrentValue", Build.Child<TextMeshProUGUI>(counter, "Current")), "txtMaxValue", Build.Child<TextMeshProUGUI>(counter, "Max"));
                 EngineHost.Set(view, "pageCounter", counter);
@@ -63,8 +60,7 @@ namespace Cent.Tests.Common
             {
                 container = new GameObject("TutorialContainer").AddComponent<TutorialContainer>();
                 container.gameObject.SetActive(false);
-                help = new GameObject("Help").AddComponent<Button>();
-                help.gameObject.AddComponent<TutorialTriggerButton>();
+                help = new GameObject("Help").AddComponent<TutorialTriggerButton>().GetComponent<Button>();
                 var wrapper = help.gameObject.AddComponent<TutorialTriggerWrapper>();
                 var launcher = EngineHost.Set(new GameObject("Launcher").AddComponent<TutorialLauncher>(), "factory", factory);
                 EngineHost.Set(EngineHost.Set(launcher, "container", container), "triggerWrappers", new[] { wrapper });
@@ -73,12 +69,10 @@ namespace Cent.Tests.Common
             for (int launch = 0; launch < 2; launch++)
             {
                 EngineHost.Click(help);
-                EngineHost.Frame();
                 Assert.Contains("Form the line", EngineHost.Screen());
                 Assert.False(ViewButton("btnPrev").interactable);
 
                 EngineHost.Click(ViewButton("btnNext"));
-                EngineHost.Frame();
                 Assert.Contains("Throw the pila", EngineHost.Screen());
                 Assert.DoesNotContain("Form the line", EngineHost.Screen());
                 Assert.False(ViewButton("btnNext").interactable);

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using Cent.Tests.Common;
 using Cent.Tests.Items;
@@ -17,16 +16,14 @@ using Vellezo.Cent.DialogueSystemIntegration.Listeners;
 using Vellezo.Cent.DialogueSystemIntegration.LuaExtensions;
 using Vellezo.Cent.DialogueSystemIntegration.Options;
 using Vellezo.Cent.DialogueSystemIntegration.TextDisplay;
-using Vellezo.Cent.Localization;
 using Xunit;
 using static Cent.Tests.DialogueSystem.DialogueScene;
+using static Cent.Tests.Common.OptionsTests;
 
 namespace Cent.Tests.DialogueSystem
 {
     public class CheckTests
     {
-        private static LocalizableText Text(string key) => new LocalizableText(key);
-
         private static StatInterpreterSet Interpreters(int moraleModifier, int fatigueModifier)
         {
             StatTierSettings Tiers(int modifier) => EngineHost.Asset<StatTierSettings>(t => t.With("tiers", new[] { new StatTier().With("statMeasure", 0).With("modifier", modifier) }));

@@ -1,6 +1,5 @@
 using System.Linq;
 using Cent.Tests.Items;
-using PixelCrushers.DialogueSystem;
 using TMPro;
 using UnityEngine;
 using Vellezo.Cent.Common.UI.Fading;

@@ -7,7 +7,6 @@ using UnityEngine;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
 using Vellezo.Cent.Common.Broadcasters;
 using Vellezo.Cent.Common.General;
-using Vellezo.Cent.Common.Options;
 using Vellezo.Cent.DialogueSystemIntegration.Storage;
 using Vellezo.Cent.DialogueSystemIntegration.Listeners;
 using Vellezo.Cent.DialogueSystemIntegration.Localization;
@@ -122,8 +121,7 @@ namespace Cent.Tests.DialogueSystem
         /// <summary>Colors left out, so texts read plainly.</summary>
         public static TextColorConverter Plain() => EngineHost.Asset<TextColorConverter>(c => c.With("colorOpen", "").With("colorPlaceholder", "#").With("colorClose", ""));
 
-        public static OptionOnOff Option(string id, bool on) => EngineHost.Asset<OptionOnOff>(o => o
-            .With("optionName", EngineHost.Asset<OptionName>(n => n.With("id", id))).With("startAsEnabled", on));
+        public static LocalizableText Text(string key) => new LocalizableText(key);
 
         /// <summary>The main characters of the conversation; the player leads while it is empty.</summary>
         public static MainCharactersStorage Storage(EntityAccessor entities) => EngineHost.Asset<MainCharactersStorage>(m => m

@@ -1,4 +1,3 @@
-using System;
 using Cent.Tests.Items;
 using PixelCrushers;
 using PixelCrushers.DialogueSystem;

@@ -7,9 +7,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Cent.Camp.Training.Accessors;
-using Vellezo.Cent.Camp.Training.Plans;
-using Vellezo.Cent.Camp.Training.Progress;
-using Vellezo.Cent.Training;
 using Vellezo.Cent.Characters.Inventory;
 using Vellezo.Cent.Characters.Messages;
 using Vellezo.Cent.Characters.NonAbilities;
@@ -18,7 +15,6 @@ using Vellezo.Cent.CharacterSuperstructure.Creation.Surrogate;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Formation.Staff;
 using Vellezo.Cent.CharacterSuperstructure.UI.Entities;
-using Vellezo.Cent.Characters;
 using Vellezo.Cent.Characters.UI;
 using Vellezo.Cent.Characters.UI.NonAbilities;
 using Vellezo.Cent.DialogueSystemIntegration.StatsDisplay.UI;
@@ -28,7 +24,6 @@ using Vellezo.Cent.DialogueSystemIntegration.Checks;
 using Vellezo.Cent.DialogueSystemIntegration.LuaExtensions;
 using Vellezo.Cent.DialogueSystemIntegration.Management;
 using Vellezo.Cent.DialogueSystemIntegration.Storage;
-using Vellezo.Cent.Localization;
 using Xunit;
 using static Cent.Tests.DialogueSystem.DialogueScene;
 using Scene = Cent.Tests.CharacterSuperstructure.Scene;
@@ -39,8 +34,6 @@ namespace Cent.Tests.DialogueSystem
     public class EntityTests
     {
         private static readonly string NL = System.Environment.NewLine;
-
-        private static LocalizableText Text(string key) => new LocalizableText(key);
 
         /// <summary>The notice composer: a change of a named entity reads "NAME: change".</summary>
         private static AlterationOutputComposer Notices() => EngineHost.Asset<AlterationOutputComposer>(c => c
@@ -100,9 +93,7 @@ namespace Cent.Tests.DialogueSystem
         {
             EngineHost.Reset();
             var w = GameWorld.Make();
-            Wire.Asset<IntensityConfiguration>(c => c.With("intensities", Enumerable.Range(0, 4).Select(l => Wire.New<Intensity>(i => i.With("level", l)))));
-            var slots = Wire.New<TrainingSlotsConfiguration>(c => c.With("total", 6).With("optional", 1).With("extra", 1));
-            Wire.Asset<TrainingPlanFactory>(f => f.With("slotsLeader", slots).With("slotsTroop", slots));
+            Camp.CampScene.Plans();
             var training = Wire.Asset<TrainingAccessor>();
             training.Initialize();
             training.CreateNewTraining();
@@ -143,7 +134,7 @@ namespace Cent.Tests.DialogueSystem
             training.GetBuffersAccessor().GetBuffers().FlushAll();
             Assert.Equal(before + 4, player.NonAbilityStats.Morale.BasicMorale);
         }
-    
+
         [Fact]
         public void TheInDialogueStatsPanelShowsThePlayerTheCenturyAndAPerson()
         {

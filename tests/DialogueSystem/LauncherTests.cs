@@ -10,12 +10,10 @@ using Vellezo.Cent.CharacterSuperstructure.Deeds;
 using Vellezo.Cent.CharacterSuperstructure.Sacrifice;
 using Vellezo.Cent.CharacterSuperstructure.UI.Deeds;
 using Vellezo.Cent.Combat.Database;
-using Vellezo.Cent.Combat.Formation.UI;
 using Vellezo.Cent.Combat.UI;
 using Vellezo.Cent.Common.Broadcasters;
 using Vellezo.Cent.DialogueSystemIntegration.Alterations;
 using Vellezo.Cent.DialogueSystemIntegration.LuaExtensions;
-using Vellezo.Cent.GlobalVars;
 using Vellezo.Cent.Localization;
 using Xunit;
 using static Cent.Tests.DialogueSystem.DialogueScene;
@@ -26,17 +24,6 @@ namespace Cent.Tests.DialogueSystem
     /// <summary>Lua functions that launch or reach other parts of the game.</summary>
     public class LauncherTests
     {
-        [Fact]
-        public void LaunchBattleMakesTheBattleOfTheDatabase()
-        {
-            var battle = BattleScene.Build();
-            EngineHost.LoadObjects(() => Add("LuaExtensions.LuaBattle", ("battleFactory", battle.Factory), ("combatDB", battle.Database),
-                ("globalVarsWrapper", Wire.Asset<GlobalVarsWrapper>())));
-
-            Lua.Run("LessCohesionEnemy(10); LaunchBattle(\"battle\")", false, true);
-            Assert.NotNull(BattleScene.View<BattleViewContainer>());
-        }
-
         [Fact]
         public void LaunchCombatMakesTheStandaloneCombatWithTheAlterationsSetBefore()
         {

@@ -1,30 +1,13 @@
-using System;
 using UnityEngine;
-using Vellezo.Cent.Common.General;
 using Vellezo.Cent.Common.Management;
 using Vellezo.Cent.Common.UnityExtentions.CustomFields;
 using Xunit;
+using Cent.Tests.Shared;
 
 namespace Cent.Tests.Interlude
 {
     public class InterludeTests
     {
-        /// <summary>The scene's game context (the dialogue system's one lives in part 003).</summary>
-        public class Context : MonoBehaviour, IGameContext
-        {
-            public event EventHandler Resumed;
-            public void Resume() => Resumed?.Invoke(this, EventArgs.Empty);
-            public void Stop() { }
-        }
-
-        /// <summary>A narration asset that counts its starts.</summary>
-        public class Narration : NarrationAbstract
-        {
-            public int Started;
-            public override void StartNarration() => Started++;
-            public override string NarrationId => "interlude";
-        }
-
         [Fact]
         public void TheInterludeStartsItsNarrationAndGoesToItsNextSceneWhenTheContextResumes()
         {

@@ -2,19 +2,17 @@ using System.Linq;
 using TMPro;
 using UnityEngine;
 using Vellezo.Cent.Common.UI;
-using Vellezo.Cent.Common.UI.Tooltips;
 using Vellezo.Cent.Common.UnityExtentions;
 using Vellezo.Cent.Items;
 using Vellezo.Cent.Items.Armors;
 using Vellezo.Cent.Items.Database;
-using Vellezo.Cent.Items.Ornaments;
 using Vellezo.Cent.Items.Penalties;
-using Vellezo.Cent.Items.Shields;
 using Vellezo.Cent.Items.UI;
 using Vellezo.Cent.Items.UI.Tooltips;
 using Vellezo.Cent.Items.Weapons;
 using Vellezo.Cent.Localization;
 using Xunit;
+using static Cent.Tests.Common.Build;
 
 namespace Cent.Tests.Items
 {
@@ -30,8 +28,6 @@ namespace Cent.Tests.Items
         /// <summary>A text's tooltip on hover, as the tooltip prefab shows an item's details.</summary>
         internal static GameObject TooltipTarget(ItemCarrier carrier)
         {
-            var channel = EngineHost.Asset<TooltipContainerChannel>();
-            var timing = EngineHost.Asset<TooltipTimingConfiguration>();
             var rowPrefab = EngineHost.Prefab(() =>
             {
                 var pair = new GameObject("Row").AddComponent<TextPair>();
@@ -48,20 +44,10 @@ namespace Cent.Tests.Items
                 return details.With("txtName", Child<TextMeshProUGUI>(details, "Name")).With("detailsContainer", details.gameObject.AddComponent<ContainerTransform>())
                     .With("groupPrefab", groupPrefab.GetComponent<DetailRowGroup>()).gameObject;
             });
-            var canvas = new GameObject("Canvas").AddComponent<Canvas>();
-            canvas.gameObject.AddComponent<TooltipContainer>().With("tooltipChannel", channel).With("canvas", canvas);
             var target = carrier.gameObject;
             target.AddComponent<TooltipStrategyItemDetails>().With("currentItemCarrier", carrier).With("tooltipPrefab", tooltipPrefab.GetComponent<ItemDetailsDisplay>());
-            target.AddComponent<TooltipLauncher>();
-            target.AddComponent<HoverTooltipTrigger>().With("timingSettings", timing).With("tooltipCommunicator", channel);
+            Common.TooltipTests.Hoverable(target, 0);
             return target;
-        }
-
-        internal static T Child<T>(Component parent, string name) where T : Component
-        {
-            var go = new GameObject(name);
-            go.transform.SetParent(parent.transform, false);
-            return go.AddComponent<T>();
         }
 
         internal static string Lines(string screen) => string.Join("|", screen.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0));
@@ -72,8 +58,7 @@ namespace Cent.Tests.Items
             EngineHost.Reset();
             var factory = ItemAssets.Factory();
             var lorica = ItemAssets.Armor("lorica", ItemType.TorsoArmor, 3, quickness: 2, endurance: 1);
-            var database = EngineHost.Asset<ItemDatabase>(d => d.With("armors", new ArmorData[] { lorica, Variant(lorica, "lorica_fine", 2, -1) })
-                .With("weapons", new WeaponData[0]).With("shields", new ShieldData[0]).With("ornaments", new OrnamentData[0]));
+            var database = EngineHost.Asset<ItemDatabase>(d => d.With("armors", new ArmorData[] { lorica, Variant(lorica, "lorica_fine", 2, -1) }));
 
             IArmor armor = factory.MakeArmor(database.GetArmor("lorica_fine"));
             Assert.Equal((5, 10, 7, 1, 1), (armor.DamageProtection, armor.AntiArmorResistance, armor.MaterialQuality, armor.Penalties.Quickness, armor.Penalties.Endurance));

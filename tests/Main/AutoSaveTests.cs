@@ -19,10 +19,10 @@ namespace Cent.Tests.Main
             {
                 invoker.OnSaveAutoRequest();
             }
-            invoker.OnSaveAutoRequest(isCheckpoint: true);
+            invoker.OnSaveAutoRequest(isBattle: true);
             invoker.OnSaveQuickRequest();
 
-            Assert.True(s.Errors.Length == 0, s.Errors.ToString());
+            Assert.Empty(s.Errors);
             Assert.Equal(new[] { "0000001-quicksave", "0000002-autosave-1", "0000003-autosave-2", "0000004-autosave-3", "0000005-battle" }, MainScene.Files());
             Assert.Equal(1, PlayerPrefs.GetInt("nextAutoSaveSlot"));
             MainScene.Pause();

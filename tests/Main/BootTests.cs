@@ -25,7 +25,7 @@ namespace Cent.Tests.Main
 
             var s = MainScene.Make();
 
-            Assert.True(s.Errors.Length == 0, s.Errors.ToString());
+            Assert.Empty(s.Errors);
             Assert.Equal(BootScene.MainMenu, MainScene.Scene);
             Assert.Equal(2, SceneManager.sceneCount);
             Assert.Contains("[New game]", EngineHost.Screen());

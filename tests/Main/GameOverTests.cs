@@ -24,7 +24,7 @@ namespace Cent.Tests.Main
             Wire.Asset<GameLostBroadcaster>().OnGameLost();
             MainScene.Settle();
 
-            Assert.True(s.Errors.Length == 0, s.Errors.ToString());
+            Assert.Empty(s.Errors);
             Assert.Equal(BootScene.GameOver, MainScene.Scene);
             Assert.Single(s.World.Player.GetPastCenturies().Centuries);
             Assert.Equal(name, MainScene.Find<TMP_Text>("txtName").text);
@@ -36,7 +36,7 @@ namespace Cent.Tests.Main
             MainScene.Click("Archive");
             MainScene.Click("Gaius-Vellius-Rufus");
             MainScene.Click("Load");
-            Assert.True(s.Errors.Length == 0, s.Errors.ToString());
+            Assert.Empty(s.Errors);
             Assert.Equal(name, EngineHost.All<ArchivedGameView>().Single().transform.Find("txtName").GetComponent<TMP_Text>().text);
         }
     }

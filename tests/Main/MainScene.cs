@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text;
 using Cent.Host;
 using Cent.Tests.Battle;
 using Cent.Tests.Items;
@@ -17,16 +15,13 @@ using Vellezo.Cent.Camp.Trading;
 using Vellezo.Cent.Camp.Trading.Misc;
 using Vellezo.Cent.Camp.Trading.Shop;
 using Vellezo.Cent.Camp.Training.Accessors;
-using Vellezo.Cent.Camp.Training.Plans;
-using Vellezo.Cent.Camp.Training.Progress;
-using Vellezo.Cent.Training;
 using Vellezo.Cent.Camp.Turns;
 using Vellezo.Cent.Common.Input;
 using Vellezo.Cent.Common.Management;
 using Vellezo.Cent.Common.Persistence;
 using Vellezo.Cent.Menus.Overlay;
-using Vellezo.Cent.Modal.Alerts;
 using Vellezo.Cent.Menus.Overlay.Commands;
+using System.Collections.Generic;
 
 namespace Cent.Tests.Main
 {
@@ -37,7 +32,7 @@ namespace Cent.Tests.Main
     internal class MainScene : BootScene
     {
         public GameWorld World;
-        public readonly StringBuilder Errors = new StringBuilder();
+        public readonly List<string> Errors = Common.Build.LoggedErrors();
 
         protected override T Shared<T>(Action<T> fill = null) => Wire.Asset(fill);
 
@@ -47,18 +42,9 @@ namespace Cent.Tests.Main
         public static MainScene Make()
         {
             var s = new MainScene();
-            // The alert views of earlier tests, gone without their OnDestroy, leave the dispatcher's static event.
-            typeof(AlertDispatcher).GetField(nameof(AlertDispatcher.MessageDispatched), BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             s.World = GameWorld.Make();
             // The battle's assets take the plain combat type, as the game's battle persistence does.
             Wire.Prefer<Vellezo.Cent.Combat.CombatType, Vellezo.Cent.Combat.CombatTypeNormal>();
-            Application.logMessageReceived += (m, st, t) =>
-            {
-                if (t == LogType.Error || t == LogType.Exception)
-                {
-                    s.Errors.AppendLine(m).AppendLine(st);
-                }
-            };
             s.Start();
             return s;
         }
@@ -83,9 +69,7 @@ namespace Cent.Tests.Main
         /// <summary>Moves to a camp scene whose pause key opens the overlay allowing saves and loads, the training being made first as the game does.</summary>
         public void ToCamp()
         {
-            Wire.Asset<IntensityConfiguration>(c => c.With("intensities", Enumerable.Range(0, 4).Select(l => Wire.New<Intensity>(i => i.With("level", l)))));
-            var slots = Wire.New<TrainingSlotsConfiguration>(c => c.With("total", 6).With("optional", 1).With("extra", 1));
-            Wire.Asset<TrainingPlanFactory>(f => f.With("slotsLeader", slots).With("slotsTroop", slots));
+            Tests.Camp.CampScene.Plans();
             Wire.Asset<TrainingAccessor>().CreateNewTraining();
             var permissions = Wire.New<OverlayPermissionSet>(p => p.With("allowLoad", true).With("allowSave", true));
             EngineHost.RegisterScene("Camp", () => new GameObject("Camp").AddComponent<Camp>().gameObject.AddComponent<CommandMenuOverlayOpen>()

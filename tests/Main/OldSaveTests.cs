@@ -35,7 +35,7 @@ namespace Cent.Tests.Main
             MainScene.Click("Gallia");
             MainScene.Click("Load");
 
-            Assert.True(s.Errors.Length == 0, s.Errors.ToString());
+            Assert.Empty(s.Errors);
             const string alert = "This save comes from an older version: sword or shield training at 2 or more now adds stress.";
             Assert.Equal(old, EngineHost.Screen().Contains(alert + "\n    [Continue]"));
             if (old)

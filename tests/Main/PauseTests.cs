@@ -42,7 +42,7 @@ namespace Cent.Tests.Main
             MainScene.Click("OK");
             Assert.Equal(BootScene.MainMenu, MainScene.Scene);
             Assert.Null(Wire.Asset<CampPersistenceHandler>().GetData());
-            Assert.True(s.Errors.Length == 0, s.Errors.ToString());
+            Assert.Empty(s.Errors);
         }
 
         [Fact]

@@ -21,7 +21,7 @@ namespace Cent.Tests.Main
             MainScene.Click("New save");
             EngineHost.Type(MainScene.Find<TMP_InputField>("Name"), "Before the battle");
             MainScene.Click("OK");
-            Assert.True(s.Errors.Length == 0, s.Errors.ToString());
+            Assert.Empty(s.Errors);
             Assert.Equal(new[] { "0000010-Before the battle" }, MainScene.Files());
             Assert.DoesNotContain("Save game", EngineHost.Screen());
 
@@ -42,7 +42,7 @@ namespace Cent.Tests.Main
             MainScene.Click("OK");
             Assert.Empty(MainScene.Files());
             Assert.DoesNotContain("Ready", EngineHost.Screen());
-            Assert.True(s.Errors.Length == 0, s.Errors.ToString());
+            Assert.Empty(s.Errors);
         }
 
         [Fact]
@@ -72,7 +72,7 @@ namespace Cent.Tests.Main
             MainScene.Click("Winter");
             MainScene.Click("Load");
 
-            Assert.True(s.Errors.Length == 0, s.Errors.ToString());
+            Assert.Empty(s.Errors);
             Assert.Equal("Camp", MainScene.Scene);
             Assert.Equal(7, s.World.Player.GetCharacter().NonAbilityStats.Morale.BasicMorale);
             Assert.Contains("Gaius", s.World.Player.GetName());

@@ -14,6 +14,8 @@ using Vellezo.Cent.Common.UI;
 using Vellezo.Cent.Localization;
 using Xunit;
 using static Cent.Tests.Missions.MissionScene;
+using Vellezo.Cent.DialogueSystemIntegration.LuaExtensions;
+using PixelCrushers.DialogueSystem;
 
 namespace Cent.Tests.Missions
 {
@@ -22,7 +24,8 @@ namespace Cent.Tests.Missions
         /// <summary>
         /// 4 turns for a target of 100 with a base production per turn and no stat part (the century's stats sit near
         /// 50); the engineering roll always fails, so each turn gives its minimum. Quality costs all generic
-        /// production at engineering 0; the first push gives discipline and endurance's average (40) in full.
+        /// production at engineering 0; the first push gives discipline and endurance's average (40) in full. A dialogue's Lua
+        /// LaunchBuilding launches the work "wall".
         /// </summary>
         private static BuildingView Launch(GameWorld w, int baseProduction)
         {
@@ -37,7 +40,7 @@ namespace Cent.Tests.Missions
             var wall = EngineHost.Asset<BuildingWork>(b => b.With("id", "wall").With("description", new LocalizableText("Raise the wall"))
                 .With("difficulty", EngineHost.Asset<BuildingDifficulty>(d => d.With("productionTarget", 100).With("description", new LocalizableText("hard"))
                     .With("improvementLimit", 50).With("qualityRequirement", 10))));
-            var database = EngineHost.Asset<BuildingDatabase>(d => d.With("buildingWorks", new List<BuildingWork> { wall }));
+            Wire.Asset<BuildingDatabase>(d => d.With("buildingWorks", new List<BuildingWork> { wall }));
             ItemAssets.Keys(Wire.Asset<BuildingMessageSet>()).With("xpChangeTemplate", new LocalizableText("VAL xp"));
             var view = View<BuildingView>(v =>
             {
@@ -55,16 +58,10 @@ namespace Cent.Tests.Missions
                 }
             });
             Wire.Asset<AudioEvent>(e => e.With("clip", new AudioClip { name = "hammer" }));
-            Wire.Asset<BuildingFactory>(f => f.With("viewPrefab", view).With("mainSettings", settings).With("globalVarsWrapper", w.Vars))
-                .MakeController(database.GetBuildingWork("wall"));
+            Wire.Asset<BuildingFactory>(f => f.With("viewPrefab", view).With("mainSettings", settings).With("globalVarsWrapper", w.Vars));
+            EngineHost.LoadObjects(() => Wire.SceneObject<LuaBuilding>());
+            Lua.Run("LaunchBuilding(\"wall\")", allowExceptions: true);
             return EngineHost.All<BuildingView>().Single();
-        }
-
-        /// <summary>Clicks the next turn and lets its production play until the player can act again.</summary>
-        private static void NextTurn(BuildingView view)
-        {
-            EngineHost.Click(Button(view, "btnNextTurn"));
-            Assert.True(EngineHost.RunUntil(() => Part<CanvasGroup>(view, "cgMain").interactable, 600));
         }
 
         private static AudioSource Sfx()
@@ -78,9 +75,7 @@ namespace Cent.Tests.Missions
         [Fact]
         public void ABuildingBuiltWithQualityThenPushedEndsEarlyWithItsRewardsAndLastResultInTheGlobalVars()
         {
-            EngineHost.Reset();
-            var w = GameWorld.Make();
-            Setup();
+            var w = Make();
             var sfx = Sfx();
             w.Player.GetOpinions().Troop.ModifyXp(300);
             int troop = Xp(w.Player.GetOpinions().Troop);
@@ -108,9 +103,7 @@ namespace Cent.Tests.Missions
         [Fact]
         public void ABuildingLeftUnfinishedWarnsOnItsLastTurnAndCostsCaesarsOpinionByWhatIsMissing()
         {
-            EngineHost.Reset();
-            var w = GameWorld.Make();
-            Setup();
+            var w = Make();
             Sfx();
             w.Player.GetOpinions().Caesar.ModifyXp(300);
             int caesar = Xp(w.Player.GetOpinions().Caesar);

@@ -13,6 +13,8 @@ using Vellezo.Cent.Common.UI;
 using Vellezo.Cent.Localization;
 using Xunit;
 using static Cent.Tests.Missions.MissionScene;
+using Vellezo.Cent.DialogueSystemIntegration.LuaExtensions;
+using PixelCrushers.DialogueSystem;
 
 namespace Cent.Tests.Missions
 {
@@ -54,13 +56,13 @@ namespace Cent.Tests.Missions
 
         private static MissionCoefficient Coefficient(string text) => EngineHost.Asset<MissionCoefficient>(m => m.With("coefficient", 1f).With("description", new LocalizableText(text)));
 
-        /// <summary>The world, the mission "river" in the foraging database and the factory that Lua's LaunchForaging calls; returns the view.</summary>
+        /// <summary>The mission "river" in the foraging database, launched by a dialogue's Lua LaunchForaging; returns the view.</summary>
         private static ForagingView Launch(GameWorld w, ForagingConfiguration settings, params SelectableAmbush[] ambushes)
         {
             var mission = EngineHost.Asset<ForagingMission>(m => m.With("id", "river").With("description", new LocalizableText("Forage by the river"))
                 .With("coefficientSupplies", Coefficient("plain fields")).With("coefficientAmbush", Coefficient("watchful locals"))
                 .With("ambushes", EngineHost.Asset<AmbushSet>(s => s.With("ambushes", ambushes))));
-            var database = EngineHost.Asset<ForagingDatabase>(d => d.With("foragingMissions", new List<ForagingMission> { mission }));
+            Wire.Asset<ForagingDatabase>(d => d.With("foragingMissions", new List<ForagingMission> { mission }));
             Wire.Asset<ForagingMessageSet>(s => s.With("individualFind", new LocalizableText("Found by PAR1")).With("humanitasChange", new LocalizableText("Humanitas PAR1"))
                 .With("conflictedMoraleLoss", new LocalizableText("Conflicted")).With("discontentPenalty", new LocalizableText("Discontent"))
                 .With("genericAlteration", new LocalizableText("NAME VAL")).With("genericAlterationXp", new LocalizableText("NAME VAL xp")));
@@ -72,23 +74,16 @@ namespace Cent.Tests.Missions
                 v.With("fctCenturionPresence", presence.gameObject.AddComponent<FlagControlToggle>().With("toggle", presence));
                 Part<ForagingResultDisplay>(v, "resultDisplay").With("opinionChangeMessage", new LocalizableText("Caesar VAL"));
             });
-            Wire.Asset<ForagingFactory>(f => f.With("viewPrefab", view).With("settings", settings)).MakeController(database.GetForagingMission("river"));
+            Wire.Asset<ForagingFactory>(f => f.With("viewPrefab", view).With("settings", settings));
+            EngineHost.LoadObjects(() => Wire.SceneObject<LuaForaging>());
+            Lua.Run("LaunchForaging(\"river\")", allowExceptions: true);
             return EngineHost.All<ForagingView>().Single();
-        }
-
-        /// <summary>Clicks the next turn and lets it play until the player can act again.</summary>
-        private static void NextTurn(ForagingView view)
-        {
-            EngineHost.Click(Button(view, "btnNextTurn"));
-            Assert.True(EngineHost.RunUntil(() => Part<CanvasGroup>(view, "cgMain").interactable || Button(view, "btnAmbushLauncher").gameObject.activeSelf, 600));
         }
 
         [Fact]
         public void AForagingMissionRunsTurnByTurnWithFindsDiscontentAndAnAmbushToItsEnd()
         {
-            EngineHost.Reset();
-            var w = GameWorld.Make();
-            Setup();
+            var w = Make();
             var player = w.Player;
             // A humane centurion (humanitas 3) with troop opinion to lose.
             player.GetTraits().Humanitas.ModifyXp(300);
@@ -136,9 +131,7 @@ namespace Cent.Tests.Missions
         [Fact]
         public void FallingShortOfTheSufficientSuppliesLowersCaesarsOpinionByTheShortfall()
         {
-            EngineHost.Reset();
-            var w = GameWorld.Make();
-            Setup();
+            var w = Make();
             w.Player.GetOpinions().Caesar.ModifyXp(300);
             int caesar = Xp(w.Player.GetOpinions().Caesar);
             var view = Launch(w, Settings(200));

@@ -2,55 +2,34 @@ using System;
 using System.Linq;
 using Cent.Tests.Battle;
 using Cent.Tests.Items;
+using Cent.Tests.Shared;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Cent.CharacterSuperstructure.UI.Entities.Summaries;
 using Vellezo.Cent.Characters.NonAbilities;
 using Vellezo.Cent.Common.General;
-using Vellezo.Cent.Common.Management;
 using Vellezo.Cent.Common.UI;
 using Vellezo.Cent.Levelable;
 using Vellezo.Cent.Localization;
+using Xunit;
 
 namespace Cent.Tests.Missions
 {
-    /// <summary>What the mission screens stand on: their prefabs, the scene's game context and the shared assets.</summary>
+    /// <summary>What the mission screens stand on: their prefabs and the shared assets.</summary>
     internal static class MissionScene
     {
-        /// <summary>The scene's game context (the dialogue system's one lives in part 003).</summary>
-        public class Context : MonoBehaviour, IGameContext
+        /// <summary>A fresh world of GameWorld.Make (whose localizer fills parameters) with stat tiers of no modifier and 0.1 s depictions.</summary>
+        public static GameWorld Make()
         {
-            public event EventHandler Resumed;
-            public void Resume() => Resumed?.Invoke(this, EventArgs.Empty);
-            public void Stop() { }
-        }
-
-        /// <summary>A narration asset that counts its starts (the dialogue system's one lives in part 003).</summary>
-        public class Narration : NarrationAbstract
-        {
-            public int Started;
-            public override void StartNarration() => Started++;
-            public override string NarrationId => name;
-        }
-
-        /// <summary>Fills NAME-style parameters as the dialogue system's localizer does; keys are shown as they are.</summary>
-        private class Localizer : LocalizerNull, ILocalizer
-        {
-            string ILocalizer.SetParam(string text, string paramName, string value) => text.Replace(paramName, value);
-            string ILocalizer.SetParam(string text, string paramName, int value) => text.Replace(paramName, value.ToString());
-        }
-
-        /// <summary>After GameWorld.Make: a localizer that fills parameters, stat tiers with no modifier, 0.1 s depictions, colour tags.</summary>
-        public static void Setup()
-        {
-            LocalizableTextRoot.Provide(new Localizer());
+            EngineHost.Reset();
+            var world = GameWorld.Make();
             var tiers = EngineHost.Asset<StatTierSettings>(s => s.With("tiers", new[] { new StatTier().With("description", new LocalizableText("steady")) }));
             Wire.Use(EngineHost.Asset<MoraleDecipherer>(d => d.With("settings", tiers)));
             Wire.Use(EngineHost.Asset<FatigueDecipherer>(d => d.With("settings", tiers)));
             Wire.Asset<SharedFloat>(f => f.With("value", 0.1f));
-            Wire.Asset<TextColorConverter>(c => c.With("colorOpen", "<color=#>").With("colorPlaceholder", "#").With("colorClose", "</color>"));
             ItemAssets.Keys(Wire.Asset<Vellezo.Cent.Characters.Opinions.OpinionNameTable>());
             ItemAssets.Keys(Wire.Asset<NonAbilityNameTable>());
+            return world;
         }
 
         /// <summary>
@@ -74,6 +53,14 @@ namespace Cent.Tests.Missions
         public static Button Button(Component view, string name) => Part<Button>(view, name);
 
         public static Toggle Toggle(Component view, string name) => Part<Toggle>(view, name);
+
+        /// <summary>Clicks the next turn and lets it play until the player can act again, or an ambush waits.</summary>
+        public static void NextTurn(Component view)
+        {
+            EngineHost.Click(Button(view, "btnNextTurn"));
+            Assert.True(EngineHost.RunUntil(() => Part<CanvasGroup>(view, "cgMain").interactable
+                || view.GetComponentsInChildren<Button>().Any(b => b.name == "btnAmbushLauncher"), 600));
+        }
 
         /// <summary>Total xp of a levelable whose levels all take the same xp.</summary>
         public static int Xp(ILevelableWrapper levelable) => levelable.GetLevel() * levelable.GetXpToNextLevel() + levelable.GetCurrentXp();

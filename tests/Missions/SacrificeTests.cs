@@ -70,9 +70,7 @@ namespace Cent.Tests.Missions
         [Fact]
         public void AVowIsTakenWithAnAltarToTwoDeitiesChosenAtTheAltarAndKeptLater()
         {
-            EngineHost.Reset();
-            var w = GameWorld.Make();
-            Setup();
+            var w = Make();
             var player = w.Player;
             player.GetInventory().Money.ChangeMoney(200);
             var morale = player.GetCharacter().NonAbilityStats.Morale;
@@ -95,7 +93,6 @@ namespace Cent.Tests.Missions
             EngineHost.Frame(30);
             Assert.Contains("Price 85", Lines());
             EngineHost.Click(Button(view, "btnDone"));
-            EngineHost.Frame();
 
             Assert.Empty(EngineHost.All<VowSacrificeView>());
             Assert.Equal((impetus + 10, 200), (morale.Impetus, player.GetInventory().Money.Cash));
@@ -110,9 +107,7 @@ namespace Cent.Tests.Missions
         [Fact]
         public void ARefusedVowCostsReligionAndImpetusAndAnUnaffordableSacrificeCannotBeConfirmed()
         {
-            EngineHost.Reset();
-            var w = GameWorld.Make();
-            Setup();
+            var w = Make();
             var player = w.Player;
             player.GetTraits().Religion.ModifyXp(500);
             var morale = player.GetCharacter().NonAbilityStats.Morale;

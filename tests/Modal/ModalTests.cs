@@ -70,7 +70,6 @@ namespace Cent.Tests.Modal
             Assert.DoesNotContain("Arm the men", EngineHost.Screen());
 
             EngineHost.Click(Named("Continue"));
-            EngineHost.Frame();
             Assert.DoesNotContain("Supplies are low", EngineHost.Screen());
         }
 
@@ -83,14 +82,12 @@ namespace Cent.Tests.Modal
             OptionName stopName = OptionName("stopConfirmBuy");
             ConfirmData buy = Confirm("Buy the gladius?", stopName);
             int ok = 0, cancel = 0;
-            EngineHost.LoadObjects(() => { });
 
             foreach (string answer in new[] { "Cancel", "Ok" })
             {
                 factory.MakeModalConfirm(new ConfirmInitializer(buy) { OkAction = () => ok++, CancelAction = () => cancel++ });
                 Assert.Contains("Buy the gladius?", EngineHost.Screen());
                 EngineHost.Click(Named(answer));
-                EngineHost.Frame();
                 Assert.DoesNotContain("Buy the gladius?", EngineHost.Screen());
             }
             Assert.Equal((1, 1), (ok, cancel));
@@ -127,7 +124,6 @@ namespace Cent.Tests.Modal
                 return EngineHost.Set(popup, "confirmFactory", factory).gameObject;
             });
             string saved = null;
-            EngineHost.LoadObjects(() => { });
             var input = Object.Instantiate(prefab.GetComponent<InputTextConfirm>());
             input.InputConfirmed += (sender, name) => saved = name;
             input.SetText("Legio X");
@@ -139,7 +135,6 @@ namespace Cent.Tests.Modal
             Assert.Contains("Overwrite the save?", EngineHost.Screen());
             Assert.Empty(EngineHost.All<Toggle>().Where(t => t.gameObject.activeInHierarchy));
             EngineHost.Click(Named("Ok"));
-            EngineHost.Frame();
             Assert.Equal("Legio XIII", saved);
             Assert.Empty(EngineHost.All<InputTextConfirm>());
         }
@@ -150,7 +145,7 @@ namespace Cent.Tests.Modal
             EngineHost.Reset();
             LocalizableTextRoot.Provide(new LocalizerNull());
             AlertScreen();
-            var enabled = EngineHost.Asset<OptionOnOff>(o => EngineHost.Set(EngineHost.Set(o, "optionName", OptionName("counselCamp")), "startAsEnabled", true));
+            var enabled = Common.OptionsTests.Option("counselCamp", true);
             var publisher = EngineHost.Asset<CounselAlertPublisher>(p =>
             {
                 EngineHost.Set(p, "counselContent", new[] { new LocalizableText("Mind the morale") });

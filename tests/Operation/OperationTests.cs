@@ -16,8 +16,8 @@ namespace Cent.Tests.Operation
         {
             EngineHost.Reset();
             var scene = new OperationScene(demoEnd);
-            scene.Entities.Appoint(scene.Entities.Ranks.Signifer);
-            scene.Entities.Appoint(scene.Entities.Ranks.Tesserarius);
+            scene.World.Appoint(scene.World.Ranks.Signifer);
+            scene.World.Appoint(scene.World.Ranks.Tesserarius);
             EngineHost.Frame();
             return scene;
         }
@@ -26,8 +26,7 @@ namespace Cent.Tests.Operation
         {
             for (int i = 0; i < times; i++)
             {
-                EngineHost.Click(OperationScene.Button("Continue"));
-                EngineHost.Frame();
+                EngineHost.Click(OperationScene.Button("btnNextStep"));
             }
         }
 
@@ -36,27 +35,27 @@ namespace Cent.Tests.Operation
         {
             EngineHost.Reset();
             var scene = new OperationScene();
-            var people = scene.Entities.Accessor.GetCenturyAccessor().GetCenturyPeople();
+            var people = scene.World.Entities.GetCenturyAccessor().GetCenturyPeople();
             EngineHost.Frame();
             Assert.Contains("Siege of the oppidum", EngineHost.Screen());
             // The century has its optio alone: the vacant posts hold the plan.
-            Assert.Contains("[Continue] (off)", EngineHost.Screen());
-            Assert.Contains("[Appoint]", EngineHost.Screen());
+            Assert.Contains("[btnNextStep] (off)", EngineHost.Screen());
+            Assert.Contains("[btnGoToAppoint]", EngineHost.Screen());
             Continue();
             Assert.Equal(0, scene.Narrations[0].Started);
 
-            scene.Entities.Appoint(scene.Entities.Ranks.Signifer);
-            scene.Entities.Appoint(scene.Entities.Ranks.Tesserarius);
-            Assert.DoesNotContain("[Continue] (off)", EngineHost.Screen());
-            Assert.DoesNotContain("[Appoint]", EngineHost.Screen());
+            scene.World.Appoint(scene.World.Ranks.Signifer);
+            scene.World.Appoint(scene.World.Ranks.Tesserarius);
+            Assert.DoesNotContain("[btnNextStep] (off)", EngineHost.Screen());
+            Assert.DoesNotContain("[btnGoToAppoint]", EngineHost.Screen());
             Continue();
             Assert.Equal((1, 0), (scene.Narrations[0].Started, scene.Narrations[1].Started));
-            EngineHost.All<Interlude.InterludeTests.Context>().Single().Resume();
+            EngineHost.All<Shared.Context>().Single().Resume();
             scene.BattleGoal.OnSignal();
 
             people.PendingNotableIndividuals = 1;
-            Assert.Contains("[Continue] (off)", EngineHost.Screen());
-            Assert.Contains("[New notable]", EngineHost.Screen());
+            Assert.Contains("[btnNextStep] (off)", EngineHost.Screen());
+            Assert.Contains("[btnGoToNewNotable]", EngineHost.Screen());
             Continue();
             Assert.Equal(0, scene.Narrations[1].Started);
             people.PendingNotableIndividuals = 0;
@@ -70,26 +69,26 @@ namespace Cent.Tests.Operation
         public void TheEndOfThePlanPromotesThenAssignsPlayerAndTroopExpertiseThenGoesOnToTheNextScene()
         {
             var scene = Start();
-            var player = scene.Entities.Accessor.GetPlayerAccessor();
-            var century = scene.Entities.Accessor.GetCenturyAccessor();
+            var player = scene.World.Entities.GetPlayerAccessor();
+            var century = scene.World.Entities.GetCenturyAccessor();
             scene.BattleGoal.OnSignal();
             Continue(3);
             Assert.DoesNotContain("Siege of the oppidum", EngineHost.Screen());
             Assert.Same(scene.Princeps, player.GetRank());
-            Assert.Contains("rankName", EngineHost.Screen());
-            EngineHost.Click(OperationScene.Button("Close"));
-            EngineHost.Frame(5);
+            Assert.Contains("princeps", EngineHost.Screen());
+            EngineHost.Click(OperationScene.Button("btnClose"));
+            EngineHost.Frame(90);
 
             // The goal target is reached: base and bonus points for the player.
             Assert.Contains("Bonus 2", EngineHost.Screen());
             Assert.Equal(5, player.GetExpertiseTracker().Unspent);
             OperationScene.Assign("Charisma");
-            Assert.Equal((11, 1, 4), (player.GetAttributesLevelable().LevelableCharisma.BaseValue, player.GetExpertiseTracker().Charisma, player.GetExpertiseTracker().Unspent));
+            Assert.Equal((41, 1, 4), (player.GetAttributesLevelable().LevelableCharisma.BaseValue, player.GetExpertiseTracker().Charisma, player.GetExpertiseTracker().Unspent));
             Assert.Null(scene.SceneRequested);
 
             Assert.Equal(4, century.GetExpertiseTracker().Unspent);
             OperationScene.Assign("Sword");
-            Assert.Equal((21, 1, 3), (century.GetSkillsLevelable().LevelableShortSword.PotentialValue, century.GetExpertiseTracker().Sword, century.GetExpertiseTracker().Unspent));
+            Assert.Equal((41, 1, 3), (century.GetSkillsLevelable().LevelableShortSword.PotentialValue, century.GetExpertiseTracker().Sword, century.GetExpertiseTracker().Unspent));
             Assert.Equal(("Camp", 1), (scene.SceneRequested, century.GetCenturyPeople().PendingNotableIndividuals));
             Assert.Null(scene.Persistence.GetData());
         }
@@ -102,19 +101,17 @@ namespace Cent.Tests.Operation
             scene.GameAbandoned.Signalling += (s, e) => abandoned++;
             Continue(3);
             Assert.Contains("The demo is over", EngineHost.Screen());
-            EngineHost.Click(OperationScene.Button("Cancel"));
-            EngineHost.Frame();
+            EngineHost.Click(OperationScene.Button("btnCancel"));
             Assert.DoesNotContain("The demo is over", EngineHost.Screen());
             Assert.Contains("Siege of the oppidum", EngineHost.Screen());
             Assert.Null(scene.SceneRequested);
 
             Continue();
-            EngineHost.Click(OperationScene.Button("Ok"));
-            EngineHost.Frame();
+            EngineHost.Click(OperationScene.Button("btnOk"));
             Assert.Equal((1, "MainMenu"), (abandoned, scene.SceneRequested));
             // No promotion nor expertise: the phase that would follow is never reached.
-            var player = scene.Entities.Accessor.GetPlayerAccessor();
-            Assert.Equal(("hastatus", 0), (player.GetRank().Id, player.GetExpertiseTracker().Unspent));
+            var player = scene.World.Entities.GetPlayerAccessor();
+            Assert.Equal(("centurion", 0), (player.GetRank().Id, player.GetExpertiseTracker().Unspent));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 // Usage: EngineHost.Reset(); var w = GameWorld.Make();  // player and century made as the program's surrogate makers make them
 // w.Entities.GetPlayerAccessor() / GetCenturyAccessor(); w.Items holds gladius, pilum, scutum, parma, galea, lorica, hamata, signum;
-// the audio service is started; every other asset the makers took is Wire.Asset<T>() (Make starts a fresh Wire registry: pass fill to change assets first).
+// the audio service is started; every other asset the makers took is Wire.Asset<T>() (Make starts a fresh Wire registry: pass fill to change assets first);
+// a post left vacant by fill (CenturyData signiferData or tesserariusData null) is filled later by w.Appoint(w.Ranks.Signifer).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +14,9 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 using Vellezo.Cent;
 using Vellezo.Cent.Audio;
+using Vellezo.Cent.CharacterSuperstructure.Creation;
 using Vellezo.Cent.CharacterSuperstructure.Creation.Century.People;
+using Vellezo.Cent.CharacterSuperstructure.Creation.Finalization;
 using Vellezo.Cent.CharacterSuperstructure.Creation.Surrogate;
 using Vellezo.Cent.CharacterSuperstructure.Entities;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Accessors;
@@ -56,6 +59,7 @@ namespace Cent.Tests.Shared
 
         public PlayerAccessor Player => Entities.GetPlayerAccessor();
         public CenturyAccessor Century => Entities.GetCenturyAccessor();
+        public PrincipalesRankTable Ranks => Wire.Asset<PrincipalesRankTable>();
 
         /// <summary>A fresh world (after EngineHost.Reset): seed, ranks and items; <paramref name="fill"/> may Wire.Use other assets before the makers run.</summary>
         public static GameWorld Make(int seed = 1, int size = 80, Action<GameWorld> fill = null)
@@ -118,7 +122,7 @@ namespace Cent.Tests.Shared
             w.Vars.SetGlobalVarAccessor(System.Reflection.DispatchProxy.Create<IGlobalVarsAccessor, GlobalVarsTests.Accessor>());
             Wire.Asset<NameListAccessor>().AvailableNames = new Names("Gaius", "Marcus", "Lucius", "Quintus", "Aulus", "Titus", "Sextus", "Decimus");
             Wire.Asset<CenturySurrogateMaker>(m => m.With("accessorNomina", Wire.New<NameListAccessor>(a => a.AvailableNames = new Names("Iulius", "Cornelius", "Valerius", "Fabius", "Claudius", "Aemilius"))));
-            Wire.Asset<PrincipalesRankTable>(t => t.With("optio", Rank("optio", 3)).With("signifer", Rank("signifer", 2)).With("tesserarius", Rank("tesserarius", 1)));
+            Wire.Asset<PrincipalesRankTable>(t => t.With("optio", Principalis("optio", 3)).With("signifer", Principalis("signifer", 2)).With("tesserarius", Principalis("tesserarius", 1)));
             var centurion = Wire.New<CenturionRank>(r => r.With("id", "centurion").With("rankName", new LocalizableText("centurion")).With("status", 1).With("basicWageMultiplier", 1));
             Wire.Asset<CenturionRankTable>(t => t.With("ranks", new[] { centurion }));
             Wire.Asset<PlayerInitData>(d => d.With("defaultInitialRank", centurion));
@@ -145,6 +149,14 @@ namespace Cent.Tests.Shared
             }
         }
 
-        private static PrincipalisRank Rank(string id, int status) => Wire.New<PrincipalisRank>(r => r.With("id", id).With("rankName", new LocalizableText(id)).With("status", status));
+        private static PrincipalisRank Principalis(string id, int status) => Wire.New<PrincipalisRank>(r => r.With("id", id).With("rankName", new LocalizableText(id)).With("status", status));
+
+        /// <summary>A centurion's rank, named by its id.</summary>
+        public static CenturionRank Rank(string id, int status, bool cohortCommander = false, bool primi = false) => Wire.New<CenturionRank>(r => r.With("id", id)
+            .With("rankName", new LocalizableText(id)).With("status", status).With("isCohortCommander", cohortCommander).With("isPrimiOrdines", primi));
+
+        /// <summary>Fills a vacant post with a new man, as the person generation does.</summary>
+        public void Appoint(IPrincipalisRank rank) => Wire.Asset<PrincipalisAssigner>().AssignNewPrincipalis(Wire.Asset<LegionaryCreator>().CreateLegionary(new LegionaryRawData(
+            new LegionaryName(new LocalizableText("Lucius"), new LocalizableText("Vorenus")), CharacterAssets.Attributes(10), CharacterAssets.Skills(10), CharacterAssets.Skills(20))), rank);
     }
 }

@@ -57,19 +57,19 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
         {
             // The lambdas only select the method to register and are never run, so their
             // placeholder arguments have no effect. The Lua names are what dialogue scripts call.
-            Lua.RegisterFunction("Tag", this, SymbolExtensions.GetMethodInfo(() => CreateTag(string.Empty)));
-            Lua.RegisterFunction("TagMulti", this, SymbolExtensions.GetMethodInfo(() => CreateTagMulti(string.Empty)));
-            Lua.RegisterFunction("TagFailed", this, SymbolExtensions.GetMethodInfo(() => CreateTagFailed(string.Empty)));
-            Lua.RegisterFunction("TagMultiFailed", this, SymbolExtensions.GetMethodInfo(() => CreateTagMultiFailed(string.Empty)));
-            Lua.RegisterFunction("TagConditional", this, SymbolExtensions.GetMethodInfo(() => CreateTagConditional(string.Empty, false)));
-            Lua.RegisterFunction("AbilityName", this, SymbolExtensions.GetMethodInfo(() => GetAbilityName(string.Empty)));
-            Lua.RegisterFunction("ValorName", this, SymbolExtensions.GetMethodInfo(() => GetValorName()));
-            Lua.RegisterFunction("HumanitasName", this, SymbolExtensions.GetMethodInfo(() => GetHumanitasName()));
-            Lua.RegisterFunction("IntegrityName", this, SymbolExtensions.GetMethodInfo(() => GetIntegrityName()));
-            Lua.RegisterFunction("ReligionName", this, SymbolExtensions.GetMethodInfo(() => GetReligionName()));
-            Lua.RegisterFunction("OpinionCaesarName", this, SymbolExtensions.GetMethodInfo(() => GetOpinionCaesarName()));
-            Lua.RegisterFunction("OpinionTroopName", this, SymbolExtensions.GetMethodInfo(() => GetOpinionTroopName()));
-            Lua.RegisterFunction("RankTitle", this, SymbolExtensions.GetMethodInfo(() => GetRankTitle()));
+            Lua.RegisterFunction(name: "Tag", this, SymbolExtensions.GetMethodInfo(() => CreateTag(string.Empty)));
+            Lua.RegisterFunction(name: "TagMulti", this, SymbolExtensions.GetMethodInfo(() => CreateTagMulti(string.Empty)));
+            Lua.RegisterFunction(name: "TagFailed", this, SymbolExtensions.GetMethodInfo(() => CreateTagFailed(string.Empty)));
+            Lua.RegisterFunction(name: "TagMultiFailed", this, SymbolExtensions.GetMethodInfo(() => CreateTagMultiFailed(string.Empty)));
+            Lua.RegisterFunction(name: "TagConditional", this, SymbolExtensions.GetMethodInfo(() => CreateTagConditional(string.Empty, false)));
+            Lua.RegisterFunction(name: "AbilityName", this, SymbolExtensions.GetMethodInfo(() => GetAbilityName(string.Empty)));
+            Lua.RegisterFunction(name: "ValorName", this, SymbolExtensions.GetMethodInfo(() => GetValorName()));
+            Lua.RegisterFunction(name: "HumanitasName", this, SymbolExtensions.GetMethodInfo(() => GetHumanitasName()));
+            Lua.RegisterFunction(name: "IntegrityName", this, SymbolExtensions.GetMethodInfo(() => GetIntegrityName()));
+            Lua.RegisterFunction(name: "ReligionName", this, SymbolExtensions.GetMethodInfo(() => GetReligionName()));
+            Lua.RegisterFunction(name: "OpinionCaesarName", this, SymbolExtensions.GetMethodInfo(() => GetOpinionCaesarName()));
+            Lua.RegisterFunction(name: "OpinionTroopName", this, SymbolExtensions.GetMethodInfo(() => GetOpinionTroopName()));
+            Lua.RegisterFunction(name: "RankTitle", this, SymbolExtensions.GetMethodInfo(() => GetRankTitle()));
         }
 
         private void OnDisable()

@@ -22,11 +22,11 @@ namespace Vellezo.Cent.Common.Persistence
         }
 
         /// <summary>
-        /// isCheckpoint is forwarded as the event argument.
+        /// isBattle is forwarded as the event argument.
         /// </summary>
-        public void OnSaveAutoRequest(bool isCheckpoint = false)
+        public void OnSaveAutoRequest(bool isBattle = false)
         {
-            SaveAutoRequested?.Invoke(this, isCheckpoint);
+            SaveAutoRequested?.Invoke(this, isBattle);
         }
 
         public void OnSaveManualRequest()

@@ -1,7 +1,7 @@
 namespace Vellezo.Cent.CharacterSuperstructure.Finance
 {
     /// <summary>
-    /// The additional cost types, also searchable by id.
+    /// The additional cost types.
     /// </summary>
     public interface IAdditionalCostSet
     {
@@ -9,10 +9,5 @@ namespace Vellezo.Cent.CharacterSuperstructure.Finance
         /// Gets the additional costs for maintaining slaves
         /// </summary>
         AdditionalCostType Slaves { get; }
-
-        /// <summary>
-        /// Gets the cost type with this id, or null when there is none
-        /// </summary>
-        AdditionalCostType GetById(string id);
     }
 }

@@ -194,7 +194,7 @@ namespace Vellezo.Cent.Combat.Formation.Lull
 			// On save lulls, closing also writes an automatic checkpoint.
 			if (CanSave)
 			{
-				persistenceInvoker.OnSaveAutoRequest(isCheckpoint: true);
+				persistenceInvoker.OnSaveAutoRequest(isBattle: true);
 			}
 		}
 

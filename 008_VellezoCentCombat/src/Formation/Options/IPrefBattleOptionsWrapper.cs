@@ -8,7 +8,6 @@ namespace Vellezo.Cent.Combat.Formation.Options
     public interface IPrefBattleOptionsWrapper
     {
         IOptionOnOff TutorialEngagementOption { get; }
-        IOptionOnOff TutorialIndividualConflictsOption { get; }
         IOptionOnOff TutorialOpeningHailOption { get; }
     }
 }

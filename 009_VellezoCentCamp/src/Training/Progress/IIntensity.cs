@@ -6,7 +6,5 @@ namespace Vellezo.Cent.Camp.Training.Progress {
         int Level { get; }
 
         int Cost { get; }
-
-        string Description { get; }
     }
 }
