@@ -256,7 +256,7 @@ namespace Cent.Host
         private CreditsView Credits() => Prefab<CreditsView>("Credits", (root, view) =>
         {
             Text(root, "Credits");
-            Text(root, "Design, code, art and music: the Cent team");
+            Text(root, ""); // the credits text, content the scene holds: a blank placeholder
             Set(view, "btnClose", Button(root, "Close"));
         }, true);
 

@@ -1,8 +1,10 @@
-// The program's start: the engine's part only. It loads the boot scene (whose GameInitializer moves on to the main
+// The program's start: the engine's part only. It keeps the game's data (PlayerPrefs, saves) in the folder CENT_DATA
+// names, else in the user's local application data, loads the boot scene (whose GameInitializer moves on to the main
 // menu), prints what is on screen, and for each line typed clicks the visible button (or tab) of that label, or drags
 // the slider named by "label value"; then it runs frames and prints the scene change and the screen that follow.
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using Cent.Host;
 using UnityEngine;
@@ -10,6 +12,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Vellezo.Cent.Common.Input;
 
+string data = Environment.GetEnvironmentVariable("CENT_DATA");
+EngineHost.KeepDataIn(string.IsNullOrEmpty(data) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Cent") : data);
 var boot = new BootScene();
 boot.Start();
 string scene = SceneManager.GetActiveScene().name;

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public static class Application
     {
-        private static string dataPath;
+        internal static string dataPath;
 
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
@@ -15,7 +15,7 @@ namespace UnityEngine
 
         public static event Action quitting;
 
-        /// <summary>A fresh empty temporary folder for each EngineHost.Reset.</summary>
+        /// <summary>The folder EngineHost.KeepDataIn names, else a fresh empty temporary folder for each EngineHost.Reset.</summary>
         public static string persistentDataPath
         {
             get

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
 using UnityEngine.SceneManagement;
 
@@ -43,6 +44,13 @@ namespace UnityEngine
             QuitRequested = false;
             prefabDepth = 0;
             OnReset();
+        }
+
+        /// <summary>Makes the folder, kept between runs, Application.persistentDataPath until the next Reset.</summary>
+        public static void KeepDataIn(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            Application.dataPath = folder;
         }
 
         /// <summary>The rest of the stand-in's reset, for the other EngineHost files.</summary>

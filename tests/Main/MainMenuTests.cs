@@ -42,10 +42,10 @@ namespace Cent.Tests.Main
             MainScene.Make();
 
             MainScene.Click("Credits");
-            Assert.Contains("Design, code, art and music", EngineHost.Screen());
+            Assert.Contains("[Close]", EngineHost.Screen());
             MainScene.Click("Close");
 
-            Assert.DoesNotContain("Design", EngineHost.Screen());
+            Assert.DoesNotContain("[Close]", EngineHost.Screen());
             Assert.Contains("[New game]", EngineHost.Screen());
         }
     }
