@@ -5,6 +5,8 @@ using PixelCrushers.DialogueSystem;
 
 using UnityEngine;
 
+using System.Text.RegularExpressions;
+
 namespace Vellezo.Cent.DialogueSystemIntegration.Conditions
 {
     [CreateAssetMenu(fileName = "Condition", menuName = "Cent/Dialogue/Lua Condition")]
@@ -15,7 +17,8 @@ namespace Vellezo.Cent.DialogueSystemIntegration.Conditions
 
         public override bool IsSatisfied()
         {
-            return Lua.Run(luaCondition).AsBool;
+            var code = Regex.IsMatch(luaCondition ?? string.Empty, @"\breturn\b") ? luaCondition : "return " + luaCondition;
+            return Lua.Run(code).AsBool;
         }
 
         private void OnValidate()
