@@ -22,6 +22,11 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
             Lua.RegisterFunction("PrizeWeaponCandidate", this, SymbolExtensions.GetMethodInfo(() => GetWeaponCandidateId(string.Empty, 0, false)));
         }
 
+        private void OnDisable()
+        {
+            RegisterFunction();
+        }
+
         private void RegisterFunction()
         {
             Lua.UnregisterFunction("PrizeWeaponCandidate");
