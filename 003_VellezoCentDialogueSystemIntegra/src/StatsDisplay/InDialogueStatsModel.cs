@@ -26,8 +26,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.StatsDisplay
         {
             this.entityAccessor = entityAccessor;
             this.eqSuspensionTracker = eqSuspensionTracker;
-            // This handler is added here but Dispose never removes it, so the century broadcaster
-            // keeps a reference to the model after disposal.
+            // This handler is added here and removed in Dispose.
             this.entityAccessor.GetCenturyAccessor().Broadcaster.CenturyTransferred += Broadcaster_CenturyTransferred;
             this.eqSuspensionTracker.EqSuspensionChanged += EqSuspensionTracker_EqSuspensionChanged;
             personOverviewFactory = new CenturyPersonOverviewFactory(entityAccessor.GetCenturyAccessor().GetCenturyPeople());
@@ -84,6 +83,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.StatsDisplay
             {
                 disposed = true;
                 eqSuspensionTracker.EqSuspensionChanged -= EqSuspensionTracker_EqSuspensionChanged;
+                entityAccessor.GetCenturyAccessor().Broadcaster.CenturyTransferred -= Broadcaster_CenturyTransferred;
             }
         }
     }
