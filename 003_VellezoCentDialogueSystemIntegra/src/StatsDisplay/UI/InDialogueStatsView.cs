@@ -185,6 +185,9 @@ namespace Vellezo.Cent.DialogueSystemIntegration.StatsDisplay.UI
             fatigueDisplay.UnloadFatigue();
             healthDisplay.UnloadHealth();
             reputationDisplay.UnloadAll();
+            attributesListener.Unload();
+            skillsListener.Unload();
+            centurySkillsListener.Unload();
         }
         #endregion
 
