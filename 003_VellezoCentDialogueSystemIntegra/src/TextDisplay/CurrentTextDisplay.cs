@@ -17,6 +17,11 @@ namespace Vellezo.Cent.DialogueSystemIntegration.TextDisplay
             conversationBroadcaster.ConversationLinePrepared += ConversationBroadcaster_ConversationLinePrepared;
         }
 
+        private void OnDestroy()
+        {
+            conversationBroadcaster.ConversationLinePrepared -= ConversationBroadcaster_ConversationLinePrepared;
+        }
+
         private void ConversationBroadcaster_ConversationLinePrepared(object sender, PixelCrushers.DialogueSystem.Subtitle e)
         {
             // Hiding at once first makes every line replay the fade from fully hidden, even if the
