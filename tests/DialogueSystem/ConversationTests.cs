@@ -67,6 +67,10 @@ namespace Cent.Tests.DialogueSystem
             scene.Manager.OnContinue();
             Assert.False(scene.Manager.isConversationActive);
             Assert.Equal("", history.text);
+
+            // The next conversation's history does not begin with the last line of this one.
+            EngineHost.Asset<NarrationDS>(n => n.With("conversationPath", "Morning report")).StartNarration();
+            Assert.Equal("", history.text);
         }
     }
 }

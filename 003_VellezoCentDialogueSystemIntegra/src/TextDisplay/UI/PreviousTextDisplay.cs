@@ -90,13 +90,14 @@ namespace Vellezo.Cent.DialogueSystemIntegration.TextDisplay.UI
         }
 
         /// <summary>
-        /// Clears the history on conversation start and end, but lastLinePrepared is kept.
+        /// Clears the history and lastLinePrepared on conversation start and end.
         /// </summary>
         private void ResetPreviousLines()
         {
             sbPreviousText.Clear();
             txtPreviousLines.text = string.Empty;
             numAccumulatedLines = 0;
+            lastLinePrepared = null;
         }
 
         private void OnValidate()
