@@ -37,6 +37,12 @@ namespace Cent.Tests.Main
             Assert.Equal(new[] { "0000001-quicksave", "0000002-autosave-1", "0000003-autosave-2", "0000004-autosave-3" }, MainScene.Files());
             Assert.Contains("[ ] autosave-3", EngineHost.Screen());
             Assert.Contains("[Load] (off)", EngineHost.Screen());
+
+            // With the confirm stopped, delete goes ahead without asking.
+            PlayerPrefs.SetInt("stopConfirmDelete", 1);
+            MainScene.Click("autosave-3");
+            MainScene.Click("Delete");
+            Assert.Equal(new[] { "0000001-quicksave", "0000002-autosave-1", "0000003-autosave-2" }, MainScene.Files());
         }
     }
 }

@@ -94,8 +94,13 @@ namespace Vellezo.Cent.UI.Persistence.Selection
         private void Delete()
         {
             // Also guards against a click arriving after deselection; when the confirm is stopped,
-            // delete does nothing at all instead of deleting without asking.
-            if (currentlySelected == null || confirmFactory.IsConfirmStopped(deleteConfirmData)) return;
+            // delete goes ahead without asking.
+            if (currentlySelected == null) return;
+            if (confirmFactory.IsConfirmStopped(deleteConfirmData))
+            {
+                OnDeleteRequest();
+                return;
+            }
 
             var confirmInit = new ConfirmInitializer(deleteConfirmData)
             {
