@@ -33,12 +33,14 @@ namespace Cent.Tests.Characters
 
             var modifiers = EngineHost.Asset<StabilityModifierSet>(m => m.With("slaves", new StabilityModifierType().With("id", "slaves").With("isComfort", true))
                 .With("shareHardships", new StabilityModifierType().With("id", "hardships").With("isComfortDenier", true).With("description", new LocalizableText("hardships"))));
-            var stability = new Stability(EngineHost.Asset<StabilityConfiguration>(c => c.With("normalStability", 50).With("turnIncrement", 2).With("turnDecrement", -2)
+            var stability = new Stability(EngineHost.Asset<StabilityConfiguration>(c => c.With("normalStability", 50).With("turnIncrement", 2).With("turnDecrement", 2)
                 .With("doubleRateDistance", 10).With("tripleRateDistance", 20).With("modifiers", modifiers)));
             stability.Modify("slaves", 3);
             Assert.Equal(53, stability.Value);
             stability.Modify("hardships", -5);
             Assert.Equal((45, 2), (stability.Value, stability.EffectOnMorale(stats.Morale)));
+            stability.Modify("hardships", -10);
+            Assert.Equal((35, -2), (stability.Value, stability.EffectOnMorale(stats.Morale)));
 
             var invariant = data.InitDataInvariant;
             var restored = new NonAbilityStatFactory(new MoraleFactoryRecord(Reload(new MoraleRecord(stats.Morale))),

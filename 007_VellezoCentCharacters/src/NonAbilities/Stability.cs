@@ -69,7 +69,7 @@ namespace Vellezo.Cent.Characters.NonAbilities
             }
             else if (moraleDifference < 0)
             {
-                return settings.TurnDecrement * rateMultiplier;
+                return -Mathf.Abs(settings.TurnDecrement) * rateMultiplier;
             }
             else
             {
