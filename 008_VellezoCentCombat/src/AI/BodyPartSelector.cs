@@ -108,7 +108,8 @@ namespace Vellezo.Cent.Combat.AI
                 // ChooseByRandom can be shorter than the candidate list.
                 var normalized = new ProportionNormalizer<IBodyPart>(bpConduct.NormalizeTo, bpConduct.DiscardThreshold)
                     .Normalize(elements).ToList();
-                return ProportionValue.ChooseByRandom(normalized).Value;
+                if (normalized.Count > 0)
+                    return ProportionValue.ChooseByRandom(normalized).Value;
             }
 
             if (!IsSoftSpotStrike)
