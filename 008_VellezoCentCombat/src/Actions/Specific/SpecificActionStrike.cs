@@ -90,9 +90,9 @@ namespace Vellezo.Cent.Combat.Actions.Specific
                         armorBypass,
                         reducedDamage,
                         fatigueDamage);
-                    // This tests the damage after grazing but before armor; a hit whose damage is
-                    // fully absorbed by armor still counts as inflicted damage here.
-                    if (healthDamage > 0)
+                    // This tests the damage left after grazing and armor; a hit whose damage is
+                    // fully absorbed by armor does not count as inflicted damage here.
+                    if (reducedDamage.EffectiveDamage > 0)
                     {
                         data.ExpectationsSatisfaction = support.InflictedDamageExpectationsSatisfaction();
                         data.ExpectationsSatisfactionTarget = support.SufferedDamageExpectationSatisfaction();
