@@ -34,15 +34,17 @@ namespace Vellezo.Cent.Combat.Database
         {
             standaloneCombats.Clear();
             standaloneCombats.AddRange(combats);
+            MakeStandaloneCombatDictionary();
         }
 
         /// <summary>
-        /// Like SetStandaloneCombats, this does not rebuild battlesById.
+        /// Like SetStandaloneCombats, this also rebuilds battlesById.
         /// </summary>
         public void SetBattles(IEnumerable<BattleConfiguration> battles)
         {
             this.battles.Clear();
             this.battles.AddRange(battles);
+            MakeBattleDictionary();
         }
 
         /// <summary>
