@@ -22,9 +22,8 @@ namespace Vellezo.Cent.Combat.Formation.Battalions.Effects
 
             // Check state of Hesitation
             CheckHesitation();
-            // The order matters. If hesitation is already suppressed, this call swaps the
-            // hesitation effect for the suppressed one that CheckHesitation may just have turned
-            // on.
+            // If hesitation is already suppressed, this call turns on the suppressed effect,
+            // which stands in for the hesitation effect that CheckHesitation left off.
             CheckHesitationSuppressed();
 
             // Subscriptions
@@ -51,12 +50,12 @@ namespace Vellezo.Cent.Combat.Formation.Battalions.Effects
         }
 
         /// <summary>
-        /// This check does not look at suppression. It may turn hesitation on even while the
-        /// suppressed effect is active.
+        /// This check leaves hesitation off while suppression is active, since the suppressed
+        /// effect stands in for it.
         /// </summary>
         void CheckHesitation()
         {
-            if (hesitationStatus.IsHesitation)
+            if (hesitationStatus.IsHesitation && !hesitationStatus.IsHesitationSuppressed)
             {
                 ActivateEffect(effectRepository.Hesitation.EffectId);
             }
