@@ -22,8 +22,8 @@ namespace Vellezo.Cent.Combat.Formation.Engagement
         public void Continue()
         {
             IEngagementState nextState = state.Continue(engagement);
-            // A null next state keeps the current state without re-entering it.
-            if(nextState != null)
+            // A null next state, or the current state itself, keeps the current state without re-entering it.
+            if(nextState != null && nextState != state)
             {
                 state = nextState;
                 state.Enter(engagement);

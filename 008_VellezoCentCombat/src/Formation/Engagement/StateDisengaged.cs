@@ -1,7 +1,7 @@
 namespace Vellezo.Cent.Combat.Formation.Engagement
 {
     /// <summary>
-    /// Terminal state: Continue returns itself, so each further call re-enters it and raises the
+    /// Terminal state: Continue returns itself, so the flow stays in it without raising the
     /// disengage notice again.
     /// </summary>
     public class StateDisengaged : IEngagementState
