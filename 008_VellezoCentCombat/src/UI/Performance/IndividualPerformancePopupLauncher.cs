@@ -99,6 +99,19 @@ namespace Vellezo.Cent.Combat.UI.Performance
             popup.InitText(readableScore, readableVariation);
         }
 
+        private void OnEnable()
+        {
+            if (performanceChangesInFrame.Count > 0)
+            {
+                StartCoroutine(ProcessPopupLaunch());
+            }
+        }
+
+        private void OnDisable()
+        {
+            isProcessing = false;
+        }
+
         private void OnValidate()
         {
         }
