@@ -23,8 +23,7 @@ namespace Vellezo.Cent.Common.Input.Triggers.UI
 
         /// <summary>
         /// Lets code build the trigger at runtime; ignored after Start because the key is already
-        /// registered by then. Awake has already copied the inspector hotkey into boundKey, so a
-        /// hotkey passed here is not the one registered.
+        /// registered by then. A hotkey passed here replaces the one Awake copied into boundKey.
         /// </summary>
         public void InitBeforeStart(InputListenerBase listener, Hotkey hotkey, Button button)
         {
@@ -35,6 +34,7 @@ namespace Vellezo.Cent.Common.Input.Triggers.UI
 
             this.listener = listener;
             this.hotkey = hotkey;
+            this.boundKey = hotkey;
             this.button = button;
         }
 
