@@ -15,6 +15,8 @@ namespace Vellezo.Cent.Common.UI.Fading
 
         private Coroutine lastCoroutine = null;
 
+        private Coroutine fadingCoroutine = null;
+
         public event EventHandler Hidden;
 
         public void InstantHide()
@@ -41,9 +43,10 @@ namespace Vellezo.Cent.Common.UI.Fading
         {
             StopRunningCoroutine();
 
-            // After Show finishes, Fade has already turned click blocking off, even though the
+            // Fade turns click blocking off when it ends, so it is turned back on here while the
             // screen is opaque.
             yield return this.lastCoroutine = StartCoroutine(Fade(1.000f));
+            this.performer.SetFaderBlocksRaycasts(true);
         }
 
         public IEnumerator Hide()
@@ -65,7 +68,7 @@ namespace Vellezo.Cent.Common.UI.Fading
             StopRunningCoroutine();
 
             this.performer.SetFaderBlocksRaycasts(true);
-            yield return this.lastCoroutine = StartCoroutine(this.performer.PerformFading(finalAlpha));
+            yield return this.fadingCoroutine = StartCoroutine(this.performer.PerformFading(finalAlpha));
             this.performer.SetFaderBlocksRaycasts(false);
         }
 
@@ -74,6 +77,11 @@ namespace Vellezo.Cent.Common.UI.Fading
             if (this.lastCoroutine != null)
             {
                 StopCoroutine(this.lastCoroutine);
+            }
+
+            if (this.fadingCoroutine != null)
+            {
+                StopCoroutine(this.fadingCoroutine);
             }
         }
 
