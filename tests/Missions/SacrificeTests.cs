@@ -87,20 +87,21 @@ namespace Cent.Tests.Missions
             // Jupiter: the altar's 6 impetus and 50 denarii plus his 2 and 10; Mars: 6/3 + 1 and 50/2 + 5; two at most.
             Assert.Equal(("+11", "90"), (Part<TMPro.TMP_Text>(altarView, "txtMoraleBonus").text, Part<TMPro.TMP_Text>(altarView, "txtPrice").text));
             EngineHost.Toggle(Part<Toggle>(Part<DeitySelectionToggle>(altarView, "Minerva"), "tglSelect"), true);
-            Assert.False(Part<Toggle>(Part<DeitySelectionToggle>(altarView, "Mars"), "tglSelect").isOn);
-            Assert.Equal(("+10", "85"), (Part<TMPro.TMP_Text>(altarView, "txtMoraleBonus").text, Part<TMPro.TMP_Text>(altarView, "txtPrice").text));
+            // The oldest choice, Jupiter, makes room: Mars now brings the altar's values plus his own.
+            Assert.False(Part<Toggle>(Part<DeitySelectionToggle>(altarView, "Jupiter"), "tglSelect").isOn);
+            Assert.Equal(("+9", "80"), (Part<TMPro.TMP_Text>(altarView, "txtMoraleBonus").text, Part<TMPro.TMP_Text>(altarView, "txtPrice").text));
             EngineHost.Click(Button(altarView, "btnAccept"));
             EngineHost.Frame(30);
-            Assert.Contains("Price 85", Lines());
+            Assert.Contains("Price 80", Lines());
             EngineHost.Click(Button(view, "btnDone"));
 
             Assert.Empty(EngineHost.All<VowSacrificeView>());
-            Assert.Equal((impetus + 10, 200), (morale.Impetus, player.GetInventory().Money.Cash));
-            Assert.Equal(85, player.GetPendingSacrifice().Price);
+            Assert.Equal((impetus + 9, 200), (morale.Impetus, player.GetInventory().Money.Cash));
+            Assert.Equal(80, player.GetPendingSacrifice().Price);
 
             Wire.Asset<VowKeeper>().KeepVowIfPresent();
-            Assert.Equal((115, religion + 30 + 10), (player.GetInventory().Money.Cash, Xp(player.GetTraits().Religion)));
-            Assert.Equal(new[] { "Jupiter", "Minerva" }, player.GetPreviousAltars().Altars.Single().DeityIds);
+            Assert.Equal((120, religion + 30 + 10), (player.GetInventory().Money.Cash, Xp(player.GetTraits().Religion)));
+            Assert.Equal(new[] { "Mars", "Minerva" }, player.GetPreviousAltars().Altars.Single().DeityIds);
             Assert.Null(player.GetPendingSacrifice());
         }
 

@@ -90,10 +90,10 @@ namespace Vellezo.Cent.Common.UI
             }
             while (selectedToggles.Count > enforcedLimt)
             {
-                // Turning the last toggle off calls ToggleChanged, which removes it from the list
+                // Turning the oldest toggle off calls ToggleChanged, which removes it from the list
                 // and ends the loop. A toggle whose change does not reach that handler would never
                 // leave the list.
-                selectedToggles.Last.Value.isOn = false;
+                selectedToggles.First.Value.isOn = false;
             }
         }
 
