@@ -45,9 +45,10 @@ namespace Vellezo.Cent.Common.UI
         /// </summary>
         public void SetOnWithoutNotify()
         {
-            // SetValueWithoutNotify skips onValueChanged, so the label is not refreshed either and
-            // may show the previous state.
+            // SetValueWithoutNotify skips onValueChanged, so the label is refreshed here directly
+            // to show the new state.
             sldSwitch.SetValueWithoutNotify(sldSwitch.maxValue);
+            label.SwitchChange(IsOn);
         }
         /// <summary>
         /// Set the switch in the off state without firing the Switched event
@@ -55,6 +56,7 @@ namespace Vellezo.Cent.Common.UI
         public void SetOffWithoutNotify()
         {
             sldSwitch.SetValueWithoutNotify(sldSwitch.minValue);
+            label.SwitchChange(IsOn);
         }
         /// <summary>
         /// Set whether the switch is interactable
