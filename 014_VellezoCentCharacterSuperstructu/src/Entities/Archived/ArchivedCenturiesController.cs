@@ -41,13 +41,17 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Archived
             this.view.DisplaySkills(century.Skills, century.CenturySkills);
 
             IArchivedCenturyPeopleView peopleView = this.view.PeopleView;
-            // Each principalis slot is only set when the rank is found, so a century without an
-            // optio keeps whatever the view showed before.
+            // Each principalis slot is set to the man found for the rank, or cleared when the
+            // century has no man of that rank.
             ArchivedLegionary optio;
             this.model.TryGetPrincipalis(model.PrincipalesRanks.Optio, out optio);
             if (optio != null)
             {
                 peopleView.SetOptio(optio);
+            }
+            else
+            {
+                peopleView.SetOptio(null);
             }
             ArchivedLegionary signifer;
             this.model.TryGetPrincipalis(model.PrincipalesRanks.Signifer, out signifer);
@@ -55,11 +59,19 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Archived
             {
                 peopleView.SetSignifer(signifer);
             }
+            else
+            {
+                peopleView.SetSignifer(null);
+            }
             ArchivedLegionary tesserarius;
             this.model.TryGetPrincipalis(model.PrincipalesRanks.Tesserarius, out tesserarius);
             if (tesserarius != null)
             {
                 peopleView.SetTesserarius(tesserarius);
+            }
+            else
+            {
+                peopleView.SetTesserarius(null);
             }
             // Notable individuals are the survivors without a principalis rank, so optio, signifer
             // and tesserarius are never listed twice.

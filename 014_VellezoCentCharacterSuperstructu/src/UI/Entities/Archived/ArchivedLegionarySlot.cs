@@ -35,12 +35,18 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Entities.Archived
         public event EventHandler<long> DetailsRequested;
 
         /// <summary>
-        /// Keeps the character id for detail requests and shows the data container.
+        /// Keeps the character id for detail requests and shows the data container. A null
+        /// legionary empties the slot.
         /// </summary>
         public void SetLegionary(ArchivedLegionary legionary)
         {
-            containsLegionary = true;
-            characterId = legionary.CharacterId;
+            containsLegionary = legionary != null;
+            characterId = legionary?.CharacterId ?? default;
+            if (!containsLegionary)
+            {
+                CanvasGroupManipulator.Hide(cgDataContainer);
+                return;
+            }
             txtName.SetText(legionary.LegionaryName.GetCharacterName());
             txtValor.SetText(ReadableValue.NumberToString(legionary.Valor));
             // A legionary without a principalis rank shows an empty rank text.
