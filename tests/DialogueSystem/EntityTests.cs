@@ -111,7 +111,8 @@ namespace Cent.Tests.DialogueSystem
                     ("eqSuspensionTracker", Wire.Asset<EqSuspensionTracker>()), ("koHandler", Add<InDialogueKoHandler>()),
                     ("mainCharactersClearer", Add<DelayedMainCharactersClearer>(("mainCharactersStorage", storage))));
                 Add<LuaNonDialogueChanges>(("trainingAccessor", training), ("entityAccessor", w.Entities), ("outputComposer", Notices()),
-                    ("outputRepeater", repeater));
+                    ("outputRepeater", repeater), ("grievingSettings", EngineHost.Asset<GrievingConfiguration>(g => g.With("baseMoraleLoss", 10)
+                        .With("casualtiesToDouble", 4).With("remainingMenToDouble", 40).With("personLossCoefficients", new MinMaxFloat(1, 1)))));
                 Add<LuaTrainingQuery>(("trainingAccessor", training), ("historyTurns", 3));
             });
             var player = w.Player.GetCharacter();
@@ -133,6 +134,16 @@ namespace Cent.Tests.DialogueSystem
             Assert.Equal(w.Player.GetSimplifiedName() + ": Morale +4", repeated);
             training.GetBuffersAccessor().GetBuffers().FlushAll();
             Assert.Equal(before + 4, player.NonAbilityStats.Morale.BasicMorale);
+
+            // The two men lost are grieved once; with no one left to grieve there is no further loss.
+            w.Entities.GetCenturyAccessor().GetSize().ApplyEnqueuedKo();
+            int unitBefore = unit.Morale.BasicMorale;
+            Lua.Run("NdGrieving()");
+            training.GetBuffersAccessor().GetBuffers().FlushAll();
+            int grieved = unit.Morale.BasicMorale;
+            Lua.Run("NdGrieving()");
+            training.GetBuffersAccessor().GetBuffers().FlushAll();
+            Assert.Equal((unitBefore - 15, unitBefore - 15), (grieved, unit.Morale.BasicMorale));
         }
 
         [Fact]

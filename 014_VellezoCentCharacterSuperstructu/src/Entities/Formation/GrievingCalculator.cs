@@ -26,7 +26,9 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Formation
 		public GrievingLoss Calculate(CenturySize centurySize)
 		{
 			int centuryAsBase = settings.BaseMoraleLoss;
-			// Zero casualties to be grieved gives a log of negative infinity.
+			// Zero casualties to be grieved would give a log of negative infinity, so there is no loss.
+			if (centurySize.ToBeGrievedKo <= 0)
+				return new GrievingLoss(0, 0);
 			float logarithmic = 1 + Mathf.Log(centurySize.ToBeGrievedKo, settings.CasualtiesToDouble);
 			int noCostLoss = MathHelper.AccurateFloor(centuryAsBase * logarithmic); // it's better to lose too little than to lose too much
 			int multiplier = GetMultiplierByRemainingMen(centurySize.RemainingMen);
