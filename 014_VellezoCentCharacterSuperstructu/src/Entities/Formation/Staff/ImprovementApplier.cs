@@ -21,8 +21,10 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Formation.Staff
         protected void ApplyImprovement(int currentProgression, int previousProgression, ILevelableAttribute attribute, IPrincipalisImprovementRate attrImprovementRate)
         {
             // Gains stop past MaxProgression, and progression of zero or less never improves.
-            if (currentProgression <= 0 || currentProgression > attrImprovementRate.MaxProgression)
+            if (currentProgression <= 0)
                 return;
+            if (currentProgression > attrImprovementRate.MaxProgression)
+                currentProgression = attrImprovementRate.MaxProgression;
             
             if (previousProgression >= attrImprovementRate.MaxProgression)
                 return;
