@@ -144,8 +144,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation.Backstory
         /// <inheritdoc />
         public void AskConfirmClose(Action closeAction)
         {
-            // When the confirm is stopped nothing is shown and closeAction is not invoked, so the
-            // view stays open.
+            // When the confirm is stopped nothing is shown and closeAction is invoked directly.
             if (!confirmFactory.IsConfirmStopped(closeConfirmData))
             {
                 var okEvent = new ConfirmInitializer(closeConfirmData)
@@ -153,6 +152,10 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation.Backstory
                     OkAction = () => closeAction(),
                 };
                 confirmFactory.MakeModalConfirm(okEvent);
+            }
+            else
+            {
+                closeAction();
             }
         }
 
