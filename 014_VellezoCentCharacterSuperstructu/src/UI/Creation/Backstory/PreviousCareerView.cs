@@ -154,7 +154,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation.Backstory
         /// <inheritdoc />
         public void AskConfirmClose(Action closeAction)
         {
-            // If the confirm is stopped, closeAction is not called and the view stays open.
+            // If the confirm is stopped, closeAction is called directly without asking.
             if (!confirmFactory.IsConfirmStopped(closeConfirmData))
             {
                 var okEvent = new ConfirmInitializer(closeConfirmData)
@@ -163,6 +163,10 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation.Backstory
                 };
 
                 confirmFactory.MakeModalConfirm(okEvent);
+            }
+            else
+            {
+                closeAction();
             }
         }
 
