@@ -130,12 +130,13 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation.Century
 
         }
         /// <summary>
-        /// As in the other views, a stopped confirm means closeAction is never run.
+        /// A stopped confirm means closeAction is run straight away, without asking.
         /// </summary>
         public void AskConfirmClose(Action closeAction)
         {
             if (confirmFactory.IsConfirmStopped(closeConfirmData))
             {
+                closeAction();
                 return;
             }
 
