@@ -318,10 +318,11 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation.Century.People {
 		}
 		
 		/// <summary>
-		/// When the cancel confirm is suppressed, nothing happens: no revert and no close.
+		/// When the cancel confirm is suppressed, the cancel is carried out directly.
 		/// </summary>
 		private void CancelRequest() {
 			if (confirmFactory.IsConfirmStopped(cancelConfirmData)) {
+				OnCancelConfirm();
 				return;
 			}
 			
