@@ -163,13 +163,13 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation.Features
 
 
         /// <summary>
-        /// When the confirm for this data is stopped, the method returns without running
-        /// closeAction, so the view stays open.
+        /// When the confirm for this data is stopped, closeAction runs at once without a prompt.
         /// </summary>
         public void AskConfirmClose(Action closeAction)
         {
             if (confirmFactory.IsConfirmStopped(closeConfirmData))
             {
+                closeAction();
                 return;
             }
 
