@@ -47,14 +47,15 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation.Name
 			}
 
 			string key = string.Empty;
+			bool anyFresh = allKeys.Any(k => !lastPickedKeys.Contains(k));
 			// Rerolls until a key outside the recent list comes up; if the interval is at least
-			// the number of names, every key is recent and this never ends.
+			// the number of names, every key is recent and the first roll is kept.
 			do
 			{
 				// Both ends look inclusive: with 5 names, indices 0 to 4.
 				int index = Vellezo.Cent.Common.Rng.RandomLocator.RandomGenerator.RollInterval(0, count - 1);
 				key = allKeys.ElementAt(index);
-			} while(lastPickedKeys.Contains(key));
+			} while(anyFresh && lastPickedKeys.Contains(key));
 			
 			lastPickedKeys.Add(key);
 
