@@ -121,7 +121,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Entities.Archived
         public void SaveControlActivation(bool activate) => btnSave.gameObject.SetActive(activate);
         /// <summary>
         /// When the confirmation is stopped for this data, nothing is shown and CloseConfirmed is
-        /// never raised, so the screen stays open.
+        /// raised at once.
         /// </summary>
         public void AskCloseConfirm()
         {
@@ -131,6 +131,10 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Entities.Archived
                 confirmation.OkAction = () => OnCloseConfirm();
 
                 confirmFactory.MakeModalConfirm(confirmation);
+            }
+            else
+            {
+                OnCloseConfirm();
             }
         }
 
