@@ -94,6 +94,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Entities.Summaries
 		{
 			warningSystem.WarningRequired -= WarningSystem_WarningRequired;
 			warningSystem.DangerRequired -= WarningSystem_DangerRequired;
+			UnloadCenturySize();
 		}
 
 		private void RefreshSize()
