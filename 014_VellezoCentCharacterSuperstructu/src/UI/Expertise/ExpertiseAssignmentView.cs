@@ -111,13 +111,15 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Expertise
 
 
         /// <summary>
-        /// If the unspent-points confirm has been stopped, this returns without closing. The view
-        /// then stays open until ConfirmClose is called.
+        /// If the unspent-points confirm has been stopped, this closes without asking.
         /// </summary>
         public void AskConfirmClose()
         {
             if(confirmFactory.IsConfirmStopped(unspentConfirmData))
+            {
+                Close();
                 return;
+            }
             
             ConfirmInitializer confirmInit = new ConfirmInitializer(unspentConfirmData);
 
