@@ -235,13 +235,14 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Creation.Century.People
             DetailsRequested?.Invoke(this, personId);
         }
         /// <summary>
-        /// Appointment is raised only after confirmation; if the confirm is stopped, the request is
-        /// dropped and no event fires.
+        /// Appointment is raised after confirmation; if the confirm is stopped, it is raised at once
+        /// without asking.
         /// </summary>
         private void Slot_AppointRequested(object sender, long personId)
         {
             if (confirmFactory.IsConfirmStopped(appointConfirmData))
             {
+                OnAppointConfirm(personId);
                 return;
             }
 
