@@ -179,6 +179,13 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
             Lua.UnregisterFunction("GetBestByAbilityNotable");
             Lua.UnregisterFunction("GetWorstByAbilityNotable");
 
+            Lua.UnregisterFunction(nameof(GetPersonById));
+
+            Lua.UnregisterFunction("IdOptio");
+            Lua.UnregisterFunction("IdSignifer");
+            Lua.UnregisterFunction("IdTesserarius");
+            Lua.UnregisterFunction("IdNotable");
+
             Lua.UnregisterFunction(nameof(HasOptio));
             Lua.UnregisterFunction(nameof(HasSignifer));
             Lua.UnregisterFunction(nameof(HasTesserarius));

@@ -181,6 +181,9 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
             Lua.UnregisterFunction("PotentialIncrDisciplineCentury");
             Lua.UnregisterFunction("PotentialIncrEngineering");
             Lua.UnregisterFunction("PotentialIncrArtillery");
+            Lua.UnregisterFunction("Endurance");
+            Lua.UnregisterFunction("EnduranceCentury");
+            Lua.UnregisterFunction("EnduranceCenturyOnly");
             Lua.UnregisterFunction("BaseIncrCharisma");
             Lua.UnregisterFunction("Valor");
             Lua.UnregisterFunction("ValorByJavelin");
