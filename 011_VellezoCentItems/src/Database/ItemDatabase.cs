@@ -26,27 +26,30 @@ namespace Vellezo.Cent.Items.Database {
         [NonSerialized] private Dictionary<string, OrnamentData> ornamentsById;
 
         /// <summary>
-        /// The Set methods replace only the serialized lists; lookups stay stale until OnEnable
-        /// runs again.
+        /// The Set methods replace the serialized lists and rebuild their lookups.
         /// </summary>
         public void SetWeapons(IEnumerable<WeaponData> weapons) {
             this.weapons.Clear();
             this.weapons.AddRange(weapons);
+            MakeWeaponDictionary();
         }
 
         public void SetShields(IEnumerable<ShieldData> shields) {
             this.shields.Clear();
             this.shields.AddRange(shields);
+            MakeShieldDictionary();
         }
 
         public void SetArmors(IEnumerable<ArmorData> armors) {
             this.armors.Clear();
             this.armors.AddRange(armors);
+            MakeArmorDictionary();
         }
 
         public void SetOrnaments(IEnumerable<OrnamentData> ornaments) {
             this.ornaments.Clear();
             this.ornaments.AddRange(ornaments);
+            MakeOrnamentDictionary();
         }
 
         /// <summary>

@@ -14,13 +14,13 @@ namespace Vellezo.Cent.CharacterSuperstructure.Building.Database
         private Dictionary<string, BuildingWork> buildingWorksById;
 
         /// <summary>
-        /// This does not rebuild the lookup, so GetBuildingWork only sees these jobs after the next
-        /// OnEnable.
+        /// This also rebuilds the lookup, so GetBuildingWork sees these jobs at once.
         /// </summary>
         public void SetBuildingWorks(IEnumerable<BuildingWork> works)
         {
             buildingWorks.Clear();
             buildingWorks.AddRange(works);
+            MakeBuildingWorkDictionary();
         }
 
         public IBuildingWork GetBuildingWork(string id)

@@ -15,12 +15,12 @@ namespace Vellezo.Cent.CharacterSuperstructure.Foraging.Database {
         
         
         /// <summary>
-        /// Replaces the list but not the lookup, so GetForagingMission sees new missions only after
-        /// the next OnEnable.
+        /// Replaces the list and rebuilds the lookup, so GetForagingMission sees the new missions.
         /// </summary>
         public void SetForagingMissions(IEnumerable<ForagingMission> missions) {
             foragingMissions.Clear();
             foragingMissions.AddRange(missions);
+            MakeForagingMissionDictionary();
         }
 
         public IForagingMission GetForagingMission(string id) {
