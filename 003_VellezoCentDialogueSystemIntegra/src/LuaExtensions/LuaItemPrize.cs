@@ -24,10 +24,10 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
 
         private void OnDisable()
         {
-            RegisterFunction();
+            UnregisterFunction();
         }
 
-        private void RegisterFunction()
+        private void UnregisterFunction()
         {
             Lua.UnregisterFunction("PrizeWeaponCandidate");
         }
