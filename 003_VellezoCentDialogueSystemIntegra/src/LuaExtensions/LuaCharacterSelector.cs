@@ -434,10 +434,10 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
 
         public bool HasCenturyPeople()
         {
-            var centurionCohort = RetrieveCenturyPeople();
+            var centuryPeople = RetrieveCenturyPeople();
             // Counts legionaries, while the random and best or worst selections draw from
             // GetAllCharacters.
-            return centurionCohort.GetAllLegionaries().Any();
+            return centuryPeople.GetAllLegionaries().Any();
         }
 
         public bool HasNotableIndividuals()
@@ -449,9 +449,9 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
 
         public double GetNotableCount()
         {
-            var centurionCohort = RetrieveCenturyPeople();
+            var centuryPeople = RetrieveCenturyPeople();
             // Returned as double for Lua; valid notable indexes run from 0 to this count minus 1.
-            return centurionCohort.NotableIndividuals.Count();
+            return centuryPeople.NotableIndividuals.Count();
         }
 
         private bool GetRandomPerson()

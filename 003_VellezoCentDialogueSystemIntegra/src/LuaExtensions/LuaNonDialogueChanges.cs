@@ -320,7 +320,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
         {
             // The specialization of each legionary is read from the troop manager, not from the
             // legionary itself.
-            var buffers = trainingAccessor.GetTroopAccessor().GetManager();
+            var troopManager = trainingAccessor.GetTroopAccessor().GetManager();
             // Weigh legionaries and apply roll
             var wlist = new List<ProportionValue<Legionary>>();
             // Every legionary in the century gets a weight, so anyone can be chosen, but some are
@@ -329,9 +329,9 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
             {
                 float weight = 0;
                 // Specialization: Favors default/no specialization, or one from melee pratice
-                Specialization spec = buffers.GetSpecialization(legionary.ContainedCharacter.Id);
+                Specialization spec = troopManager.GetSpecialization(legionary.ContainedCharacter.Id);
                 // No specialization and ignored specializations share the base weight.
-                if (spec == null || buffers.IsIgnoredSpecialization(spec))
+                if (spec == null || troopManager.IsIgnoredSpecialization(spec))
                 {
                     weight = accidentSettings.PersonAccidentBaseWeight;
                 }

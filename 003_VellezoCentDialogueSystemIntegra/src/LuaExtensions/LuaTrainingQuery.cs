@@ -427,13 +427,12 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
 		}
 		
 		/// <summary>
-		/// The parameter is named minTarget, but here it is an upper bound: the check passes when
-		/// the average is at or below it, so an average of 2.0 against 2.0 passes both IsMin and
-		/// IsMax.
+		/// The check passes when the average is at or below maxTarget, so an average of 2.0
+		/// against 2.0 passes both IsMin and IsMax.
 		/// </summary>
-		private bool IsMax( ValidatedAverage<double> average, double minTarget )
+		private bool IsMax( ValidatedAverage<double> average, double maxTarget )
 		{
-			return average.IsValid && average.Average <= minTarget;
+			return average.IsValid && average.Average <= maxTarget;
 		}
 		
 		private double ExtractAverage( ValidatedAverage<double> average )

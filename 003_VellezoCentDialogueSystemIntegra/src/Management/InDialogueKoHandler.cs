@@ -36,8 +36,8 @@ namespace Vellezo.Cent.DialogueSystemIntegration.Management
             }
 
             var centuryAccessor = entityAccessor.GetCenturyAccessor();
-            var accesor = new Cent.CharacterSuperstructure.Entities.CenturyKoApplier(centuryAccessor.GetCenturyPeople(), centuryAccessor.GetFallenPeople(), centuryAccessor.GetSize());
-            accesor.ApplyKoIfInCentury(koCharacter);
+            var koApplier = new Cent.CharacterSuperstructure.Entities.CenturyKoApplier(centuryAccessor.GetCenturyPeople(), centuryAccessor.GetFallenPeople(), centuryAccessor.GetSize());
+            koApplier.ApplyKoIfInCentury(koCharacter);
         }
 
         private void KoCurtain_BlockLaunched(object sender, EventArgs e)
