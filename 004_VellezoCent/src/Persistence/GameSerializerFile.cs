@@ -36,9 +36,8 @@ namespace Vellezo.Cent.Persistence
             var fileName = SaveNameComposer.ComposeFullName(serial, textName);
             if (HasSaveFile(fileName))
             {
-                var savedGame = new SerializerConverter<T>(fileReaderFactory.MakeLowLevesSerializer());
-                var read = savedGame.Read(SaveGameFullPath(fileName));
-                return read;
+                var converter = new SerializerConverter<T>(fileReaderFactory.MakeLowLevesSerializer());
+                return converter.Read(SaveGameFullPath(fileName));
             }
             return default(T);
         }
@@ -50,9 +49,9 @@ namespace Vellezo.Cent.Persistence
         {
             CreateSaveStructureIfNotExists();
 
-            var savedGame = new SerializerConverter<T>(fileWriterFactory.MakeLowLevesSerializer());
+            var converter = new SerializerConverter<T>(fileWriterFactory.MakeLowLevesSerializer());
             var fileName = SaveNameComposer.ComposeFullName(serial, textName);
-            savedGame.Write(SaveGameFullPath(fileName), gameData);
+            converter.Write(SaveGameFullPath(fileName), gameData);
         }
 
         /// <summary>

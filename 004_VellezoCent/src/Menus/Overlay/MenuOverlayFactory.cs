@@ -24,7 +24,7 @@ namespace Vellezo.Cent.Menus.Overlay
         public MenuOverlayController MakeMenuOverlay(OverlayPermissionSet permissions)
         {
             UI.Menus.Overlay.MenuOverlayView view = Instantiate(viewPrefab);
-            ((IMenuOverlayView)view).SetPermissions(permissions);
+            view.SetPermissions(permissions);
 
             MenuOverlayModel model = new MenuOverlayModel(persistenceInvoker, gameAbandonedBroadcaster, toMainMenu);
             return new MenuOverlayController(view, model, optionsMainFactory);

@@ -94,13 +94,13 @@ namespace Vellezo.Cent.Persistence.ArchivedGames
 
             // The file name is the praenomen and nomen, with the cognomen added only when it has
             // visible text, for example "Gaius-Julius-Caesar".
-            string role = record.Name.Praenomen + "-" + record.Name.Nomen;
+            string saveName = record.Name.Praenomen + "-" + record.Name.Nomen;
             if (!string.IsNullOrWhiteSpace(record.Name.Cognomen))
             {
-                role += "-" + record.Name.Cognomen;
+                saveName += "-" + record.Name.Cognomen;
             }
 
-            serializer.Write(record, nextSerial, role);
+            serializer.Write(record, nextSerial, saveName);
         }
 
         private void OnValidate()

@@ -13,7 +13,7 @@ namespace Vellezo.Cent.Persistence.Cleanup
 
             // Clamped to zero, so a century with four or fewer notables is left untouched. Six
             // notables give two removals.
-            int excessCount = (int)UnityEngine.Mathf.Max(0, centuryData.CenturyPeople.NotableIndividuals.Count - maxNotables);
+            int excessCount = UnityEngine.Mathf.Max(0, centuryData.CenturyPeople.NotableIndividuals.Count - maxNotables);
             for (int i = 0; i < excessCount; i++)
             {
                 // Re-sorted on every pass because the list shrinks. The lowest valor level goes
