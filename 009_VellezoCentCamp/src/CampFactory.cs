@@ -40,7 +40,7 @@ namespace Vellezo.Cent.Camp
             var trainingAccessor = initSupport.TrainingAccessor;
             // Training is driven through both the player's and the troops' training managers.
             TrainingCaller trainingCaller = new TrainingCaller(trainingAccessor.GetPlayerAccessor().GetManager(), trainingAccessor.GetTroopAccessor().GetManager());
-            var noc = initSupport.TraitInfluenceFactory.MakeCalculator();
+            var traitInfluenceCalculator = initSupport.TraitInfluenceFactory.MakeCalculator();
             TurnRester resting = new TurnRester(initSupport.EntityAccessor);
             TurnHealer healing = new TurnHealer(initSupport.EntityAccessor);
             TurnEntityCountApplier alterAllocation = new TurnEntityCountApplier(initSupport.EntityAccessor.GetCenturyAccessor());
@@ -49,7 +49,7 @@ namespace Vellezo.Cent.Camp
             ProcessMiniHappenings doMiniHappenings = new ProcessMiniHappenings(initSupport.AvailableMiniHappenings, initSupport.HappeningAccessor, latestMiniHappeningRegister, initSupport.MiniHappeningSettings);
             // The stability applier is passed in rather than made here, so one instance can be
             // shared with other turn logic.
-            return new TurnEntityModification(stabilityApplier, resting, healing, alterAllocation, trainingCaller, noc, doMiniHappenings);
+            return new TurnEntityModification(stabilityApplier, resting, healing, alterAllocation, trainingCaller, traitInfluenceCalculator, doMiniHappenings);
         }
 
         /// <summary>

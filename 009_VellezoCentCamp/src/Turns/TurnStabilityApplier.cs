@@ -60,7 +60,7 @@ namespace Vellezo.Cent.Camp.Turns
         /// </summary>
         private void ApplyCenturyPeople(IReadOnlyDictionary<long, TurnChangeBuffer> peopleChangeBuffers)
         {
-            var forest = entityAccessor.GetCenturyAccessor();
+            var centuryAccessor = entityAccessor.GetCenturyAccessor();
 
             foreach (KeyValuePair<long, TurnChangeBuffer> person in peopleChangeBuffers)
             {
@@ -69,7 +69,7 @@ namespace Vellezo.Cent.Camp.Turns
 
                 // If a buffered id is missing, an exception is thrown that halts the step, and
                 // buffers after it stay unprocessed.
-                if(!forest.GetCenturyPeople().TryGetById(id, out var cp) )
+                if(!centuryAccessor.GetCenturyPeople().TryGetById(id, out var cp) )
                 {
                     throw new Exception(string.Format("Couldn't find character with id \"{0}\" among the troops", id));
                 }

@@ -70,17 +70,16 @@ namespace Vellezo.Cent.Common.Utils
 
         public static int MultiplyAndAccurateFloor(int factor1, float factor2)
         {
-            float multiply = factor1 * factor2;
-            // Despite the variable name, this is a ceiling. When the product is within float
-            // tolerance of the next integer, that integer is used. For example, 3 * 0.3333333f
-            // becomes 1, not 0.
-            float floored = Mathf.Ceil(multiply);
-            if (!Mathf.Approximately(multiply, floored))
+            float product = factor1 * factor2;
+            // When the product is within float tolerance of the next integer, that integer is
+            // used. For example, 3 * 0.3333333f becomes 1, not 0.
+            float ceiled = Mathf.Ceil(product);
+            if (!Mathf.Approximately(product, ceiled))
             {
-                return AccurateFloor(multiply);
+                return AccurateFloor(product);
             }
 
-            return AccurateFloor(floored);
+            return AccurateFloor(ceiled);
         }
 
         public static float PercentageToUnitInterval(int value) => value / 100.0f;

@@ -42,11 +42,11 @@ namespace Vellezo.Cent.Camp.Happenings.Mini
 			}
 
 
-			IEnumerable<MiniHappening> hMovable = deterministicMiniHappenings.Where(mh => mh.Condition.IsSatisfied());
+			IEnumerable<MiniHappening> satisfiedDeterministic = deterministicMiniHappenings.Where(mh => mh.Condition.IsSatisfied());
 			bool isDeterministicFound = false;
 			// All satisfied deterministic mini-events run, not just the first, and they bypass the
 			// skip rules.
-			foreach (MiniHappening mHappening in hMovable )
+			foreach (MiniHappening mHappening in satisfiedDeterministic )
 			{
 				isDeterministicFound = true;
 				ExecuteMiniHappening(mHappening, true);

@@ -49,9 +49,8 @@ namespace Vellezo.Cent.Camp.Persistence.Training
       // null.
       IEnumerable<(long, Specialization)> specializationMemento = troopAccessor.GetManager().MakeSpecializationMemento();
       List<CharacterSpecializationRecord> specializations = new List<CharacterSpecializationRecord>();
-      foreach ((long key, Specialization value) in specializationMemento)
+      foreach ((long characterId, Specialization value) in specializationMemento)
       {
-        long characterId = key;
         // A character without a specialization is stored with an empty id, so the saved list still
         // has one entry per character.
         string specializationName = value?.SpecializationId ?? string.Empty;
