@@ -103,8 +103,8 @@ namespace Vellezo.Cent.Operation
 		/// </summary>
 		public void NextStep()
 		{
-			bool planCompleted = stepLauncher.LaunchStep(stepCount.Step);
-			if (planCompleted)
+			bool stepLaunched = stepLauncher.LaunchStep(stepCount.Step);
+			if (stepLaunched)
 			{
 				stepCount.Step++;
 			}

@@ -26,7 +26,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Expertise
         /// Shared unspent-point pool and per-ability increase counts; every allocation spends from
         /// this one tracker.
         /// </summary>
-        protected ExpertiseTracker ey;
+        protected ExpertiseTracker expertiseTracker;
         private IExpertiseReward lastReward;
 
         /// <summary>
@@ -46,12 +46,12 @@ namespace Vellezo.Cent.CharacterSuperstructure.Expertise
         {
             this.attributes = attributes;
             this.skills = skills;
-            ey = expertiseAvailableTracker;
+            expertiseTracker = expertiseAvailableTracker;
             lastReward = reward;
 
             // The reward is added on construction, so building a model twice for one reward grants
             // it twice.
-            ey.Unspent += reward.Total; //Apply points to spend
+            expertiseTracker.Unspent += reward.Total; //Apply points to spend
             //apply all elements: levelable, unspent tracker, tracker and calculator
             allocationSword = new ExpertiseAbilityAllocation(skills.LevelableShortSword.PotentialValue, expertiseAvailableTracker.Sword, expertiseAvailableTracker, costCalculator);
             // Skills start from PotentialValue, while Bravery below starts from the attribute's
@@ -103,7 +103,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Expertise
         /// <summary>
         /// Gets the total points remaining to distribute
         /// </summary>
-        public int RemainingPoints => ey.Unspent;
+        public int RemainingPoints => expertiseTracker.Unspent;
 
         /// <summary>
         /// Final assignments are defined here
@@ -114,20 +114,20 @@ namespace Vellezo.Cent.CharacterSuperstructure.Expertise
             FinalizeSkillAssignment(allocationSword, skills.LevelableShortSword);
             // Saved counts become the next session's floor, so points from this session cannot be
             // refunded later.
-            ey.Sword = allocationSword.AbilityIncreasesCurrent;
+            expertiseTracker.Sword = allocationSword.AbilityIncreasesCurrent;
 
             //same for all
             FinalizeSkillAssignment(allocationShield, skills.LevelableShield);
-            ey.Shield = allocationShield.AbilityIncreasesCurrent;
+            expertiseTracker.Shield = allocationShield.AbilityIncreasesCurrent;
 
             FinalizeSkillAssignment(allocationJavelin, skills.LevelableJavelin);
-            ey.Javelin = allocationJavelin.AbilityIncreasesCurrent;
+            expertiseTracker.Javelin = allocationJavelin.AbilityIncreasesCurrent;
 
             FinalizeSkillAssignment(allocationDiscipline, skills.LevelableDiscipline);
-            ey.Discipline = allocationDiscipline.AbilityIncreasesCurrent;
+            expertiseTracker.Discipline = allocationDiscipline.AbilityIncreasesCurrent;
 
             FinalizeAttributeAssignment(allocationBravery, attributes.LevelableBravery);
-            ey.Bravery = allocationBravery.AbilityIncreasesCurrent;
+            expertiseTracker.Bravery = allocationBravery.AbilityIncreasesCurrent;
         }
 
         /// <summary>

@@ -57,8 +57,8 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Backstory
         private void View_DetailsRequested(object sender, string id)
         {
             var rank = SelectRankById(id);
-            var backstory = AdaptRankForDisplay(rank);
-            view.ShowRankDetails(backstory);
+            var rankForDisplay = AdaptRankForDisplay(rank);
+            view.ShowRankDetails(rankForDisplay);
         }
 
         private void View_DetailsCancelled(object sender, EventArgs e)

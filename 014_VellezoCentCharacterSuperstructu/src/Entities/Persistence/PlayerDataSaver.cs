@@ -39,7 +39,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Persistence
             var statsData = StatsRecordFactory.MakePlayerRecord(accessor);
             var expertiseTrackerData = new ExpertiseTrackerPlayerRecord(accessor.GetExpertiseTracker());
             var inventoryData = new InventoryRecord(accessor.GetInventory());
-            var wepPersonalPropertyData = new Acquisitions.PersonalPropertyRecord(accessor.GetPersonalProperty());
+            var personalPropertyData = new Acquisitions.PersonalPropertyRecord(accessor.GetPersonalProperty());
 
             // Only the deity ids of each altar are saved, which is all the loader needs to rebuild
             // an ErectedAltar.
@@ -67,7 +67,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Persistence
 
             //save file - this is the object that gets serialized.
             var saveData = new SavedPlayer(nameData, statsData, expertiseTrackerData, inventoryData,
-                wepPersonalPropertyData, altarData, rankId, backstoryRecord, woundedEnemiesRegisterData, decorationCaseData, archivedCenturyData);
+                personalPropertyData, altarData, rankId, backstoryRecord, woundedEnemiesRegisterData, decorationCaseData, archivedCenturyData);
 
             
             

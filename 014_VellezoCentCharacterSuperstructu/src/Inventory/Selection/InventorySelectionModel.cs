@@ -133,10 +133,10 @@ namespace Vellezo.Cent.CharacterSuperstructure.Inventory.Selection
 
         public int GetThrowDefense()
         {
-            IShield indoorOrOutdoorShield = character.Inventory.Shield.HeldShield;
-            int defenseSkill = SkillByEquipmentRetriever.GetDefenseSkill(character.Skills, indoorOrOutdoorShield, character.Inventory.Weapon.HeldWeapon);
-            int evasionSkill = SkillByEquipmentRetriever.GetThrowSkill(character.Skills);
-            return SkillByEquipmentRetriever.GetThrowDefense(defenseSkill, evasionSkill, indoorOrOutdoorShield);
+            IShield heldShield = character.Inventory.Shield.HeldShield;
+            int defenseSkill = SkillByEquipmentRetriever.GetDefenseSkill(character.Skills, heldShield, character.Inventory.Weapon.HeldWeapon);
+            int throwSkill = SkillByEquipmentRetriever.GetThrowSkill(character.Skills);
+            return SkillByEquipmentRetriever.GetThrowDefense(defenseSkill, throwSkill, heldShield);
         }
 
         public IReadOnlyCollection<IItem> GetCurrentlySelectedStash()

@@ -123,19 +123,19 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Century.Transfer
 
             var personMaker = new PersonFromCenturyMaker(this.subComponentFactories.PersonGenerationHelpersFactory, this.entityAccessor);
 
-            foreach (var helper in this.transferData.ExistingLegionaries)
+            foreach (var existingLegionary in this.transferData.ExistingLegionaries)
             {
-                var attributes = incrementApplier.IncrementAttributes(helper.BaseAttributes);
-                var skills = incrementApplier.IncrementPotentialSkills(helper.SkillsPotential);
+                var attributes = incrementApplier.IncrementAttributes(existingLegionary.BaseAttributes);
+                var skills = incrementApplier.IncrementPotentialSkills(existingLegionary.SkillsPotential);
                 var legionary = personMaker.CreateLegionary(attributes, skills);
 
                 // A veteran with a principalis rank is assigned to that post; one without is added
                 // as a notable individual instead.
-                if (helper.PrincipalisRank != null)
+                if (existingLegionary.PrincipalisRank != null)
                 {
                     this.subComponentFactories.PersonGenerationHelpersFactory.GetPrincipalisAssigner().AssignNewPrincipalis(
                         legionary,
-                        helper.PrincipalisRank);
+                        existingLegionary.PrincipalisRank);
                 }
                 else
                 {

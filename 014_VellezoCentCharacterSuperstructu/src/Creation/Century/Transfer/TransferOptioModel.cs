@@ -140,11 +140,11 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.Century.Transfer
 		private LegionaryRawData InitEvocatus(OptioCandidateData candidateEvocatus)
 		{
 			var legNamePicker = helpersFactory.MakeNamePicker();
-			var centuriaComparer = helpersFactory.MakePlayerNameComparer();
+			var playerNameComparer = helpersFactory.MakePlayerNameComparer();
 			var existingLegionariesComparer = helpersFactory.MakeLegionaryNameComparer();
 			// The name is checked against the player's name and existing legionaries through the
 			// comparers.
-			return new LegionaryRawData(legNamePicker.PickName(centuriaComparer, existingLegionariesComparer),
+			return new LegionaryRawData(legNamePicker.PickName(playerNameComparer, existingLegionariesComparer),
 				candidateEvocatus.Attributes,
 				candidateEvocatus.SkillsCurrent,
 				candidateEvocatus.SkillsPotential);

@@ -47,19 +47,19 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Persistence.Formation
 		}
 
 		/// <summary>
-		/// Used for both survivors and the fallen despite the local names; the returned list keeps
-		/// the record's order, and an empty collection gives an empty list.
+		/// Used for both survivors and the fallen; the returned list keeps the record's order, and
+		/// an empty collection gives an empty list.
 		/// </summary>
 		private List<ArchivedLegionary> MakeLegionariesList(IReadOnlyCollection<ArchivedLegionaryRecord> 
 			legionariesRecord)
 		{
-			var fallenList = new List<ArchivedLegionary>();
-			foreach (var fallenRecord in legionariesRecord)
+			var legionaries = new List<ArchivedLegionary>();
+			foreach (var legionaryRecord in legionariesRecord)
 			{
-				var fallen = archivedLegionaryLoader.LoadArchived(fallenRecord);
-				fallenList.Add(fallen);
+				var legionary = archivedLegionaryLoader.LoadArchived(legionaryRecord);
+				legionaries.Add(legionary);
 			}
-			return fallenList;
+			return legionaries;
 		}
 	}
 }

@@ -212,8 +212,8 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Persistence.Formation
 		{
 			var statsRecord = legionaryDataToLoad.Stats;
 
-			var nameROK = legionaryDataToLoad.Name;
-			var name = LegionaryNameLoader.LoadName(nameROK);
+			var nameRecord = legionaryDataToLoad.Name;
+			var name = LegionaryNameLoader.LoadName(nameRecord);
 
 			var statsRecordAttr = legionaryDataToLoad.Stats.Attributes;
 			var statsRecordSkills = legionaryDataToLoad.Stats.Skills;

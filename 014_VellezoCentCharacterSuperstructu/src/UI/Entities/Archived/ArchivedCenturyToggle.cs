@@ -43,7 +43,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Entities.Archived
         public void SetToggleGroup(ToggleGroup tgCenturies)
         {
             tglCentury.group = tgCenturies;
-            tglCentury.onValueChanged.AddListener(isIsActive => OnSelection(isIsActive));
+            tglCentury.onValueChanged.AddListener(isActive => OnSelection(isActive));
         }
 
         /// <summary>
