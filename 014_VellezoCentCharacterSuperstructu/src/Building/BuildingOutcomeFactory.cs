@@ -37,10 +37,10 @@ namespace Vellezo.Cent.CharacterSuperstructure.Building {
                     // The Lerp result is clamped to the range 0 to 1, so a quality ratio above 1
                     // still gives only the maximum reward.
                     outcome.CaesarOpinionChange += 
-                        (int)(Mathf.Lerp (
+                        Mathf.Lerp (
                             settings.QualityReward.Min, settings.QualityReward.Max,
                             outcome.QualityRatio
-                            ).AccurateFloor ());
+                            ).AccurateFloor ();
                 }
                 // In real math it is: + rate * bonus / 100 = + rate * (100% + bonus) / 100% = rate * x
                 outcome.CaesarOpinionChange = Mathf.FloorToInt(outcome.CaesarOpinionChange * specificWork.SuccessBonusMultiplier);
@@ -52,11 +52,11 @@ namespace Vellezo.Cent.CharacterSuperstructure.Building {
             } else {
                 // The penalty is floored before it is negated. For example, a range of 4 to 12
                 // with a missing ratio of 0.5 gives -8.
-                outcome.CaesarOpinionChange = -(int)(Mathf.Lerp (
+                outcome.CaesarOpinionChange = -Mathf.Lerp (
                     settings.UnfinishedPenalty.Min,
                     settings.UnfinishedPenalty.Max,
                     outcome.MissingProductionRatio
-                    ).AccurateFloor ());
+                    ).AccurateFloor ();
                 // In real math it is: - rate * bonus / 100 = -rate * (100% + bonus) / 100% = rate * x
                 outcome.CaesarOpinionChange = Mathf.CeilToInt (outcome.CaesarOpinionChange * specificWork.FailurePenaltyMultiplier);
             }

@@ -34,8 +34,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities
 			set
 			{
 				// Every stored nickname passes through FirstCharToUpper before it is saved.
-				string capitalized = TextComposer.FirstCharToUpper(value);
-				nickname = capitalized;
+				nickname = TextComposer.FirstCharToUpper(value);
 			}
 		}
 

@@ -481,10 +481,9 @@ namespace Vellezo.Cent.CharacterSuperstructure.Creation.AbilitiesAssignment
       if (LowerLimitReached (attributeForModel.ReadAttributeValue ()))
         return;
 
-      int basicDecrementCost = basicCost;
       // Uses a strict greater-than while GetIncrementCost uses greater-or-equal, because the
       // refund is for the step that led to the current value, which was priced at value minus one.
-      int cost = (attributeForModel.ReadAttributeValue () > initData.AttributeIncreasedCostThreshold) ? basicDecrementCost * initData.AttributeIncreasedCostMultiplier : basicDecrementCost;
+      int cost = (attributeForModel.ReadAttributeValue () > initData.AttributeIncreasedCostThreshold) ? basicCost * initData.AttributeIncreasedCostMultiplier : basicCost;
       assignmentModel.RegainPoints (cost);
       attributeForModel.AttributeDecrement();
 

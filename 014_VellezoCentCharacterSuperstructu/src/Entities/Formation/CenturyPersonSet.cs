@@ -55,7 +55,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Formation
 			PendingNotableIndividuals = pending;
 			// The cap is checked after the add, so a bad list throws only once it is already
 			// copied in.
-			if (this.notableIndividuals.Count > 4)
+			if (this.notableIndividuals.Count > NotableIndividualConstants.MAX_NOTABLE_INDIVIDUALS)
 			{
 				throw new ArgumentException("Illegal number of notable individuals");
 			}
@@ -85,7 +85,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Formation
 			set
 			{
 				// Pending plus held notables never passes four; a negative value becomes zero.
-				pendingNotableIndividuals = Mathf.Clamp(value, 0, 4 - notableIndividuals.Count);
+				pendingNotableIndividuals = Mathf.Clamp(value, 0, NotableIndividualConstants.MAX_NOTABLE_INDIVIDUALS - notableIndividuals.Count);
 				PendingNotableIndividualsChanged?.Invoke(this, null);
 			}
 		}

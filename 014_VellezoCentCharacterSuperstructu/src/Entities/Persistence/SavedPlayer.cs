@@ -84,7 +84,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Persistence
             pendingSacrifice = (PendingSacrificeRecord)info.GetValue(PENDING_SACRIFICE_KEY, typeof(PendingSacrificeRecord));
             // The rank is read as a string with GetString, matching the string added under
             // RANK_KEY.
-            rankId = (string)info.GetString(RANK_KEY);
+            rankId = info.GetString(RANK_KEY);
             backstory = (PlayerBackstoryRecord)info.GetValue(BACKSTORY_KEY, typeof(PlayerBackstoryRecord));
             woundedEnemiesRegister = (WoundedEnemiesRegisterRecord)info.GetValue(ENEMY_REGISTER_KEY, typeof(WoundedEnemiesRegisterRecord));
             decorationCase = (DecorationCaseRecord)info.GetValue(DECORATIONS_KEY, typeof(DecorationCaseRecord));

@@ -1,3 +1,4 @@
+using Vellezo.Cent.CharacterSuperstructure.Entities.Formation;
 using Vellezo.Cent.Common.Placeholders;
 using Vellezo.Cent.Common.UI.Tooltips;
 using Vellezo.Cent.Common.Utils;
@@ -22,7 +23,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Entities.Summaries.Tooltips
 
             tooltip.SetTitle(string.Empty);
 
-            var content = PlaceholderComposer.SingleParamSet(contentTemplate, ReadableValue.NumberToString(10));
+            var content = PlaceholderComposer.SingleParamSet(contentTemplate, ReadableValue.NumberToString(NotableIndividualConstants.REMAINING_MEN_DIVISOR));
             tooltip.SetText(content);
 
             return tooltip.gameObject;
