@@ -1,4 +1,5 @@
 using UnityEngine;
+using Vellezo.Cent.Characters.Abilities;
 using Vellezo.Cent.Levelable;
 using Vellezo.Cent.Levelable.Records;
 
@@ -23,7 +24,7 @@ namespace Vellezo.Cent.Characters.Attributes {
         /// changes, so calls at the cap do nothing.
         /// </summary>
         public void IncreaseBase() {
-            if(BaseValue < 99) {
+            if(BaseValue < ConstantsAbility.MAX_ABILITY) {
                 ++BaseValue;
                 PrimaryLevelableController.IncreaseLevelDirectly();
             }
@@ -34,7 +35,7 @@ namespace Vellezo.Cent.Characters.Attributes {
         /// changes.
         /// </summary>
         public void DecreaseBase() {
-            if (BaseValue > 1) {
+            if (BaseValue > ConstantsAbility.MIN_ABILITY) {
                 --BaseValue;
                 PrimaryLevelableController.DecreaseLevelDirectly();
             }

@@ -1,4 +1,5 @@
 using Vellezo.Cent.Characters.Attributes;
+using Vellezo.Cent.Characters.NonAbilities.Constants;
 using Vellezo.Cent.Characters.NonAbilities.Info;
 using Vellezo.Cent.Common.Utils;
 using System;
@@ -98,7 +99,7 @@ namespace Vellezo.Cent.Characters.NonAbilities
         /// </summary>
         public void ConstitutionChange(int newConstitution)
         {
-            var newHealth = newConstitution * 2;
+            var newHealth = newConstitution * ConstantsHealth.CONSTITUTION_MULTIPLIER;
             var healthChange = newHealth - maxHealth;
 
             maxHealth = newHealth;
@@ -125,7 +126,7 @@ namespace Vellezo.Cent.Characters.NonAbilities
 
         void Init(int constitution)
         {
-            maxHealth = constitution * 2;
+            maxHealth = constitution * ConstantsHealth.CONSTITUTION_MULTIPLIER;
             currentHealth = MaxHealth;
         }
     }

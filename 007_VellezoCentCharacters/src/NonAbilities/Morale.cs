@@ -1,3 +1,4 @@
+using Vellezo.Cent.Characters.NonAbilities.Constants;
 using Vellezo.Cent.Common.General;
 using System;
 using UnityEngine;
@@ -26,7 +27,7 @@ namespace Vellezo.Cent.Characters.NonAbilities
             this.impetus = impetus;
         }
 
-        public int CurrentMorale { get => Mathf.Clamp(basicMorale + impetus, 0, 100); }
+        public int CurrentMorale { get => Mathf.Clamp(basicMorale + impetus, ConstantsMorale.MORALE_MIN, ConstantsMorale.MORALE_MAX); }
         public int BasicMorale
         {
             get => basicMorale;
@@ -35,7 +36,7 @@ namespace Vellezo.Cent.Characters.NonAbilities
                 if (value != basicMorale)
                 {
                     int oldValue = basicMorale;
-                    basicMorale = Mathf.Clamp(value, 0, 100);
+                    basicMorale = Mathf.Clamp(value, ConstantsMorale.MORALE_MIN, ConstantsMorale.MORALE_MAX);
                     // Event arguments: requested change, actual change after clamping, new value.
                     MoraleChanged?.Invoke(this, new ValueChangeEventArgs<int>(value - oldValue, basicMorale - oldValue, basicMorale));
                 }
@@ -48,7 +49,7 @@ namespace Vellezo.Cent.Characters.NonAbilities
             set
             {
                 int oldValue = impetus;
-                impetus = Mathf.Clamp(value, -100, 100);
+                impetus = Mathf.Clamp(value, ConstantsMorale.IMPETUS_MIN, ConstantsMorale.IMPETUS_MAX);
                 ImpetusChanged?.Invoke(this, new ValueChangeEventArgs<int>(value - oldValue, impetus - oldValue, impetus));
             }
         }
@@ -73,7 +74,7 @@ namespace Vellezo.Cent.Characters.NonAbilities
         {
             // A quarter of impetus becomes permanent, truncated toward zero: 10 gives 2 and -10
             // gives -2.
-            BasicMorale += Impetus / 4;
+            BasicMorale += Impetus / ConstantsMorale.IMPETUS_MORALE_RATE;
             Impetus = 0;
         }
     }

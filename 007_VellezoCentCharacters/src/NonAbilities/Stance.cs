@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Vellezo.Cent.Characters.NonAbilities.Constants;
 
 namespace Vellezo.Cent.Characters.NonAbilities
 {
@@ -25,9 +26,9 @@ namespace Vellezo.Cent.Characters.NonAbilities
         /// <summary>
         /// Values are clamped to 0 and the cap, but the event reports the requested difference.
         /// </summary>
-        public int CurrentStance { get => currentStance; set { int stanceDif = value - currentStance; currentStance = Mathf.Clamp(value, 0, stanceCap); StanceChanged?.Invoke(this, stanceDif); } }
+        public int CurrentStance { get => currentStance; set { int stanceDif = value - currentStance; currentStance = Mathf.Clamp(value, ConstantsStance.MIN_STANCE, stanceCap); StanceChanged?.Invoke(this, stanceDif); } }
         public int StanceCap { get => stanceCap; }
-        public int MissingStanceToMax { get => 100 - currentStance; }
+        public int MissingStanceToMax { get => ConstantsStance.MAX_STANCE - currentStance; }
         public int MissingStanceToCap { get => stanceCap - currentStance; }
 
         public int GetStanceModifier()
@@ -41,7 +42,7 @@ namespace Vellezo.Cent.Characters.NonAbilities
         public void Restore()
         {
             ResetStanceCap();
-            CurrentStance = 100;
+            CurrentStance = ConstantsStance.MAX_STANCE;
         }
 
         /// <summary>
@@ -64,7 +65,7 @@ namespace Vellezo.Cent.Characters.NonAbilities
 
         public void ResetStanceCap()
         {
-            stanceCap = 100;
+            stanceCap = ConstantsStance.MAX_STANCE;
         }
     }
 }

@@ -1,3 +1,5 @@
+using Vellezo.Cent.Characters.NonAbilities.Constants;
+
 namespace Vellezo.Cent.Characters.NonAbilities 
 {
 	public static class StanceModifierCalculator 
@@ -10,19 +12,19 @@ namespace Vellezo.Cent.Characters.NonAbilities
 		{
 			int weighDown = 0;
 
-			if (stance < 100) 
+			if (stance < ConstantsStance.MAX_STANCE) 
 			{
 				weighDown -= stanceConfData.NotFullPenalty;
 				// Integer division drops partial steps. A zero ratio throws DivideByZeroException
 				// whenever stance is below 100.
-				weighDown -= (100 - stance) / stanceConfData.PointsPenaltyRatio;
-				if (stance < 50)
+				weighDown -= (ConstantsStance.MAX_STANCE - stance) / stanceConfData.PointsPenaltyRatio;
+				if (stance < ConstantsStance.HALF_STANCE)
 				{
 					weighDown -= stanceConfData.BelowHalfPenalty;
 				}
 
 				// The empty penalty stacks on top of the not-full, ratio and below-half penalties.
-				if (stance == 0)
+				if (stance == ConstantsStance.MIN_STANCE)
 					weighDown -= stanceConfData.EmptyPenalty;
 			}
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Vellezo.Cent.Characters.NonAbilities.Constants;
 
 namespace Vellezo.Cent.Characters.NonAbilities
 {
@@ -29,9 +30,9 @@ namespace Vellezo.Cent.Characters.NonAbilities
 		/// <summary>
 		/// True only at exactly 100, which clamping makes the ceiling.
 		/// </summary>
-		public bool IsMaxedOut => CurrentStress == 100;
+		public bool IsMaxedOut => CurrentStress == ConstantsStress.STRESS_MAX;
 
-		private int ClampStress(int value) => Mathf.Clamp(value, 0, 100);
+		private int ClampStress(int value) => Mathf.Clamp(value, ConstantsStress.STRESS_MIN, ConstantsStress.STRESS_MAX);
 
 	}
 }

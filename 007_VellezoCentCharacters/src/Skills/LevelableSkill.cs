@@ -1,3 +1,4 @@
+using Vellezo.Cent.Characters.Abilities;
 using Vellezo.Cent.Levelable;
 using UnityEngine;
 
@@ -23,12 +24,12 @@ namespace Vellezo.Cent.Characters.Skills
         /// </summary>
         public void IncreasePotential()
         {
-            if (PotentialValue < 99)
+            if (PotentialValue < ConstantsAbility.MAX_ABILITY)
                 PotentialValue++;
         }
         public void DecreasePotential()
         {
-            if (PotentialValue > 1)
+            if (PotentialValue > ConstantsAbility.MIN_ABILITY)
                 PotentialValue--;
         }
         /// <summary>
@@ -36,7 +37,7 @@ namespace Vellezo.Cent.Characters.Skills
         /// </summary>
         public void AlterPotential(int alteration)
         {
-            PotentialValue = Mathf.Clamp(PotentialValue + alteration, 1, 99);
+            PotentialValue = Mathf.Clamp(PotentialValue + alteration, ConstantsAbility.MIN_ABILITY, ConstantsAbility.MAX_ABILITY);
         }
     }
 }

@@ -1,5 +1,6 @@
 namespace Vellezo.Cent.Characters.Skills.Tooltips
 {
+	using Vellezo.Cent.Characters.Skills.Constants;
 	using Vellezo.Cent.Common.Placeholders;
 	using Vellezo.Cent.Common.Utils;
 	using Vellezo.Cent.Localization;
@@ -18,20 +19,20 @@ namespace Vellezo.Cent.Characters.Skills.Tooltips
 		{
 			// 2 and 4 mirror the denominator used in GetThrowDefense with a shield and without
 			// one.
-			return GetFormula(this.formula, 2);
+			return GetFormula(this.formula, ConstantsSkill.THROW_DEFENSE_DIVISOR_SHIELD);
 		}
 
 		public string GetFormulaShieldless()
 		{
-			return GetFormula(this.formulaShieldless, 4);
+			return GetFormula(this.formulaShieldless, ConstantsSkill.THROW_DEFENSE_DIVISOR_SHIELDLESS);
 		}
 
 		private string GetFormula(LocalizableText formula, int defenseDivisor)
 		{
 			string divisorStr = ReadableValue.NumberToString(defenseDivisor, false);
-			string weaponSkillDivisorStr = ReadableValue.NumberToString(2, false);
+			string weaponSkillDivisorStr = ReadableValue.NumberToString(ConstantsSkill.THROW_DEFENSE_DIVISOR_THROW, false);
 			// This is the same -10 that GetThrowDefense adds.
-			string constantStr = ReadableValue.NumberToString(-10, false);
+			string constantStr = ReadableValue.NumberToString(ConstantsSkill.THROW_DEFENSE_PENALTY_FIXED, false);
 			return PlaceholderComposer.MultipleParamSet(formula, new[] { divisorStr, weaponSkillDivisorStr, constantStr });
 		}
 

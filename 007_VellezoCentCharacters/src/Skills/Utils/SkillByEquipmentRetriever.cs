@@ -1,5 +1,6 @@
 namespace Vellezo.Cent.Characters.Skills.Utils
 {
+	using Vellezo.Cent.Characters.Skills.Constants;
 	using Vellezo.Cent.Items.Shields;
 	using Vellezo.Cent.Items.Weapons;
 
@@ -29,7 +30,7 @@ namespace Vellezo.Cent.Characters.Skills.Utils
 		{
 			// Uses integer division before the penalty. For example, weapon 45 and shield 30 give
 			// 75/2 = 37, and 37 - 12 = 25.
-			return ((weaponSkill + shieldSkill) / 2) - 12;
+			return ((weaponSkill + shieldSkill) / 2) - ConstantsSkill.SHIELDLESS_DEFENSE_REDUCTION;
 		}
 
 		public static int GetThrowSkill(ISkillSet skills)
@@ -42,8 +43,8 @@ namespace Vellezo.Cent.Characters.Skills.Utils
 			// For example, defense 40, throw 30 and guard 5 with a shield give 20 + 15 + 5 - 10 =
 			// 30. Without a shield they give 10 + 15 + 0 - 10 = 15.
 			int shieldGuard = shield != null ? shield.Guard : 0;
-			int denominator = shield == null ? 4 : 2;
-			return (defenseSkill / denominator) + (throwSkill / 2) + shieldGuard + -10;
+			int denominator = shield == null ? ConstantsSkill.THROW_DEFENSE_DIVISOR_SHIELDLESS : ConstantsSkill.THROW_DEFENSE_DIVISOR_SHIELD;
+			return (defenseSkill / denominator) + (throwSkill / ConstantsSkill.THROW_DEFENSE_DIVISOR_THROW) + shieldGuard + ConstantsSkill.THROW_DEFENSE_PENALTY_FIXED;
 		}
 	}
 }
