@@ -252,10 +252,10 @@ namespace Vellezo.Cent.Combat
 
             foreach (var character in existingCharacters.NonControlledAllies)
             {
-                var enemyFighter = this.fighterFactory.WrapExistingPlayerTeam(character);
+                var allyFighter = this.fighterFactory.WrapExistingPlayerTeam(character);
                 // Non-controlled allies are wrapped as player-side fighters; they all go into the
                 // list so each is registered like the rest.
-                initialFighters.Add(enemyFighter); // They are composite ptcs, but must be all added to enableInit calls
+                initialFighters.Add(allyFighter); // They are composite ptcs, but must be all added to enableInit calls
             }
 
             foreach (var character in existingCharacters.Enemies)

@@ -12,7 +12,7 @@ namespace Vellezo.Cent.Characters.NonAbilities
 		{
 			// For example, a template size of 40 and a receiver size of 10 give sqrt(4) = 2, so
 			// long-term is doubled.
-			float copyCoefficient = (float)Mathf.Sqrt((float)template.FatigueLevelSize() / (float)receiver.FatigueLevelSize());
+			float copyCoefficient = Mathf.Sqrt((float)template.FatigueLevelSize() / (float)receiver.FatigueLevelSize());
 
 			int longTerm = MathHelper.AccurateFloor(template.LongTerm * copyCoefficient);
 			// Kept no higher than the template's current fatigue, so long-term never exceeds

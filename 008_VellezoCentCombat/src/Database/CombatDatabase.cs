@@ -84,11 +84,11 @@ namespace Vellezo.Cent.Combat.Database
                 saCombatsById.Clear();
             }
 
-            foreach (StandaloneCombatConfiguration stint in standaloneCombats)
+            foreach (StandaloneCombatConfiguration standaloneCombat in standaloneCombats)
             {
                 // The indexer overwrites, so with duplicate Ids the later list entry wins instead
                 // of throwing.
-                saCombatsById[stint.Id] = stint;
+                saCombatsById[standaloneCombat.Id] = standaloneCombat;
             }
         }
 
@@ -103,10 +103,10 @@ namespace Vellezo.Cent.Combat.Database
                 battlesById.Clear();
             }
 
-            foreach (BattleConfiguration cifg in battles)
+            foreach (BattleConfiguration battle in battles)
             {
                 // With duplicate Ids the last battle in the list wins.
-                battlesById[cifg.Id] = cifg;
+                battlesById[battle.Id] = battle;
             }
         }
     }

@@ -170,7 +170,7 @@ public class FightingLines
         {
             var current = this.soldierDistribution[i];
             int newLine = current.lineOn - FIRST_LINE;
-            if (newLine < 1)
+            if (newLine < FIRST_LINE)
             {
                 newLine = this.size;
             }

@@ -23,7 +23,7 @@ namespace Vellezo.Cent.Combat.Formation.Lull
 		/// </summary>
 		public MinMaxInt MassRestoreInterval(IAttributeSet leaderAttrs, int troopOpinion)
 		{
-			int upper = (int)Mathf.Max((leaderAttrs.Charisma + troopOpinion * settings.MultiplierOpinion) / settings.RestoreDivisor, 0);
+			int upper = Mathf.Max((leaderAttrs.Charisma + troopOpinion * settings.MultiplierOpinion) / settings.RestoreDivisor, 0);
 			return new MinMaxInt(upper / settings.LowerBoundDivisor, upper);
 		}
 

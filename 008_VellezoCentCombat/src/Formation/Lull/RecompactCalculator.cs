@@ -28,7 +28,7 @@ namespace Vellezo.Cent.Combat.Formation.Lull
 			WeightedValue awarenessPart = new WeightedValue(primaryAttrs.Awareness, settings.MultiplierAwareness);
 			int upper = MathHelper.WeightedSum(new WeightedValue[] { charismaPart, awarenessPart }) / settings.PrimaryAbilitiesDivisor;
 			upper += troopOpinion * settings.MultiplierOpinion;
-			upper = (int)Mathf.Max(upper, 0);
+			upper = Mathf.Max(upper, 0);
 
 			return new MinMaxInt(MathHelper.AccurateFloor(upper * settings.LowerBoundMultiplier / settings.LowerBoundDivisor * MathHelper.PercentageToUnitInterval(primaryAttrs.Intellect)), upper);
 		}

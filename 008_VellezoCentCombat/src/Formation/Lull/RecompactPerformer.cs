@@ -57,14 +57,14 @@ namespace Vellezo.Cent.Combat.Formation.Lull
             // then reports HasSecondary as false.
             if (rearOfficer.IsPresent)
             {
-                var rearOffer = calculator.RestoreSecondaryComponents(rearOfficer);
+                var secondaryPart = calculator.RestoreSecondaryComponents(rearOfficer);
 
                 var rolledPoints =
-                    calculator.RollRestoredQuantity(baseInterval, rearOffer.SecondaryLimitAddition, rearOffer.SecondaryBoost);
+                    calculator.RollRestoredQuantity(baseInterval, secondaryPart.SecondaryLimitAddition, secondaryPart.SecondaryBoost);
 
                 var result = new RecompactResult(
                     baseInterval.Max, baseInterval.Min, rolledPoints);
-                result.AddSecondary(rearOffer);
+                result.AddSecondary(secondaryPart);
                 return result;
             }
             else

@@ -62,11 +62,11 @@ namespace Vellezo.Cent.Combat.Formation.Persistence
             var enemyLines = enemyFormation.CreateEnemyLinesMemento();
 
             //Columns of enemy lines
-            List<EnemyLinesForOpponentRecord> enemyForErecords = new List<EnemyLinesForOpponentRecord>();
+            List<EnemyLinesForOpponentRecord> enemyLinesRecords = new List<EnemyLinesForOpponentRecord>();
             foreach (var kvp in enemyLines.EnemyColumns)
             {
                 EnemyLinesForOpponentRecord recordLine = new EnemyLinesForOpponentRecord(kvp.Key, kvp.Value);
-                enemyForErecords.Add(recordLine);
+                enemyLinesRecords.Add(recordLine);
             }
 
             //Records of the reserves in enemy lines
@@ -98,7 +98,7 @@ namespace Vellezo.Cent.Combat.Formation.Persistence
             // Stores the lull count rather than a time value; the loader passes it back as
             // BattleTimeCount.
             return new SavedBattle(battleId, battleTime.LullCount, doubleLullList, ourDataRecord, enemyDataRecord,
-                enemyMoraleRecord, enemyFatigueRecord, enemyInventoryRecord, leaderRecord, enemyForErecords,
+                enemyMoraleRecord, enemyFatigueRecord, enemyInventoryRecord, leaderRecord, enemyLinesRecords,
                 enemyReserveRecords, alreadyEncouragedCharacters, fightingLinesForInitCond.LinePeopleDistribution, valorOfBattleParts);
         }
 

@@ -39,25 +39,25 @@ namespace Vellezo.Cent.Combat.Formation.Throws
 
             if (currentResult.Roll.IsSuccessful)
             {
-                int httDef;
+                int rollDifficulty;
                 // Both the skill requirement and the roll difficulty start from the enemy
                 // battalion's throw defense before the hit-type addenda are added.
-                int minimum = httDef = BattleValuesRetriever.GetThrowDefense(enemyFormation
+                int minimum = rollDifficulty = BattleValuesRetriever.GetThrowDefense(enemyFormation
                     .Battalion.Unit);
                 // A successful throw with reduced damage is a partial hit and uses the hard
                 // addenda; a full hit uses the easy ones.
                 if (currentResult.IsReducedDamage)
                 {
                     minimum += settings.RequirementAddHard;
-                    httDef += settings.DifficultyAddHard;
+                    rollDifficulty += settings.DifficultyAddHard;
                 }
                 else
                 {
                     minimum += settings.RequirementAddEasy;
-                    httDef += settings.DifficultyAddEasy;
+                    rollDifficulty += settings.DifficultyAddEasy;
                 }
 
-                FormidableThrows(throwers, minimum, httDef, ref currentResult);
+                FormidableThrows(throwers, minimum, rollDifficulty, ref currentResult);
             }
             else
             {

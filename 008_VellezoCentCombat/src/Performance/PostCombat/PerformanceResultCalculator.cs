@@ -129,12 +129,12 @@ namespace Vellezo.Cent.Combat.Performance.PostCombat
                 valor = attAvr - irreleRange.Min;
             }
 
-            var greater = attMath.CountAtLeast(valConf.HighBonusThreshold);
-            var valorBon = valConf.HighBonus * greater;
+            var highCount = attMath.CountAtLeast(valConf.HighBonusThreshold);
+            var valorBon = valConf.HighBonus * highCount;
             // Attributes at the highest threshold usually also count at the high threshold, so
             // each one earns HighBonus twice.
-            var great = attMath.CountAtLeast(valConf.HighestBonusThreshold);
-            valorBon += valConf.HighBonus * great;
+            var highestCount = attMath.CountAtLeast(valConf.HighestBonusThreshold);
+            valorBon += valConf.HighBonus * highestCount;
 
             return valor + valorBon;
         }

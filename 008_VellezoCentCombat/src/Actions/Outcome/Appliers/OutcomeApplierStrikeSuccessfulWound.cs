@@ -25,10 +25,10 @@ namespace Vellezo.Cent.Combat.Actions.Outcome.Appliers
 
             // The health loss cause is built from the attacker's character name container on each
             // call.
-            IHealthLossCause windCause = new HealthLossCauseCharacter(data.Attacker.Character.CharacterNameContainer);
+            IHealthLossCause woundCause = new HealthLossCauseCharacter(data.Attacker.Character.CharacterNameContainer);
             // EffectiveDamage is the damage after it has been worked out in the damage data,
             // passed with the attacker who dealt it.
-            data.Target.InflictHealthLoss(data.DamageData.EffectiveDamage, windCause, data.Attacker);
+            data.Target.InflictHealthLoss(data.DamageData.EffectiveDamage, woundCause, data.Attacker);
 
             // Fatigue from the struck body part is added only when positive; zero or negative
             // values leave the target's fatigue untouched.

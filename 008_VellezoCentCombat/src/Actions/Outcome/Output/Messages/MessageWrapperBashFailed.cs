@@ -15,10 +15,10 @@ namespace Vellezo.Cent.Combat.Actions.Outcome.Output.Messages
     {
         public MessageWrapperBashFailed(IBashMessageContainer msgContainer, AttackFailed data)
         {
-            ActionRollOutput roleOutput = new ActionRollOutput(msgContainer.PrimaryRollTitle, data.RollData);
+            ActionRollOutput rollOutput = new ActionRollOutput(msgContainer.PrimaryRollTitle, data.RollData);
             ActionPhaseOutput actionPhase = new ActionPhaseOutput(msgContainer.Failure.QuickMessage, OutcomeMessageType.Failure)
             {
-                Roll = roleOutput
+                Roll = rollOutput
             };
             string logFailureTpl = msgContainer.Failure.LogMessage;
             string logFailureFinal = ComposeLogFailure(logFailureTpl, data);

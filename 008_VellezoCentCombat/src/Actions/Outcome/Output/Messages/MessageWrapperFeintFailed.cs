@@ -15,10 +15,10 @@ namespace Vellezo.Cent.Combat.Actions.Outcome.Output.Messages
     {
         public MessageWrapperFeintFailed(IFeintMessageContainer msgContainer, AttackFailed data)
         {
-            ActionRollOutput roleOutput = new ActionRollOutput(msgContainer.PrimaryRollTitle, data.RollData);
+            ActionRollOutput rollOutput = new ActionRollOutput(msgContainer.PrimaryRollTitle, data.RollData);
             ActionPhaseOutput actionPhase = new ActionPhaseOutput(msgContainer.Failure.QuickMessage, OutcomeMessageType.Failure)
             {
-                Roll = roleOutput
+                Roll = rollOutput
             };
             // With a stance loss of zero or less the no-loss template is used, so it needs no
             // STANCE value.
