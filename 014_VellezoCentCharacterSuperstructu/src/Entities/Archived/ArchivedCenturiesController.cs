@@ -41,38 +41,17 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Archived
             this.view.DisplaySkills(century.Skills, century.CenturySkills);
 
             IArchivedCenturyPeopleView peopleView = this.view.PeopleView;
-            // Each principalis slot is set to the man found for the rank, or cleared when the
-            // century has no man of that rank.
+            // Each principalis slot is set to the man found for the rank; TryGetPrincipalis gives
+            // null when the century has none, which empties the slot.
             ArchivedLegionary optio;
             this.model.TryGetPrincipalis(model.PrincipalesRanks.Optio, out optio);
-            if (optio != null)
-            {
-                peopleView.SetOptio(optio);
-            }
-            else
-            {
-                peopleView.SetOptio(null);
-            }
+            peopleView.SetOptio(optio);
             ArchivedLegionary signifer;
             this.model.TryGetPrincipalis(model.PrincipalesRanks.Signifer, out signifer);
-            if (signifer != null)
-            {
-                peopleView.SetSignifer(signifer);
-            }
-            else
-            {
-                peopleView.SetSignifer(null);
-            }
+            peopleView.SetSignifer(signifer);
             ArchivedLegionary tesserarius;
             this.model.TryGetPrincipalis(model.PrincipalesRanks.Tesserarius, out tesserarius);
-            if (tesserarius != null)
-            {
-                peopleView.SetTesserarius(tesserarius);
-            }
-            else
-            {
-                peopleView.SetTesserarius(null);
-            }
+            peopleView.SetTesserarius(tesserarius);
             // Notable individuals are the survivors without a principalis rank, so optio, signifer
             // and tesserarius are never listed twice.
             peopleView.SetNotableIndividuals(this.model.GetSurvivingNotableIndividuals());

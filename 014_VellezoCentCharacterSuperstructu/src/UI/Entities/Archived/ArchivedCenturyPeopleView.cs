@@ -55,7 +55,6 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Entities.Archived
                 {
                     // Indexing a List past its end throws ArgumentOutOfRangeException, which the
                     // catch below turns into a warning.
-                    notableIndividualSlots[counter].gameObject.SetActive(true);
                     notableIndividualSlots[counter].SetLegionary(individual);
                 }
                 catch(ArgumentOutOfRangeException)
@@ -66,7 +65,7 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Entities.Archived
                 counter++;
             }
             for (var i = counter; i < notableIndividualSlots.Count; i++)
-                notableIndividualSlots[i].gameObject.SetActive(false);
+                notableIndividualSlots[i].SetLegionary(null);
         }
 
         /// <summary>
