@@ -7,6 +7,7 @@ using UnityEngine.UI;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Archived;
 using Vellezo.Cent.CharacterSuperstructure.UI.Entities.Archived;
 using Vellezo.Cent.Common.Broadcasters;
+using Vellezo.Cent.Common.General;
 using Xunit;
 
 namespace Cent.Tests.CharacterSuperstructure
@@ -17,14 +18,18 @@ namespace Cent.Tests.CharacterSuperstructure
         public void AnEndedGameIsBrowsedWithItsCenturiesSavedOnceAndClosedToTheMainMenu()
         {
             EngineHost.Reset();
-            var w = GameWorld.Make();
+            var w = GameWorld.Make(size: 3);
             var asked = Scene.Requested();
             ArchivedPlayerRecord saved = null;
             Wire.Asset<ArchivedGameInvoker>().SaveRequested += (s, record) => saved = record;
             int abandoned = 0;
             Wire.Asset<SignalBroadcaster>().Signalling += (s, e) => abandoned++;
-            // What the game-over screen does: the century is archived, then the player.
+            ValueChangeEventArgs<int> change = null;
+            w.Century.GetSize().RemainingMenChanged += (s, e) => change = e;
+            // The last fight's losses outnumber the men left; the game-over screen archives the century, then the player.
+            w.Century.GetSize().EnqueueNonCharacterKo(5);
             w.Century.Archive(new CenturyArchiver(w.Player.GetPastCenturies()));
+            Assert.Equal((-5, -3, 0), (change.AllottedChange, change.EffectiveChange, change.UpdatedValue));
             var player = new ArchivedPlayerFactory(w.Player).MakeArchivedPlayer();
             Wire.Asset<ArchivedGameBrowsingFactory>(f => f.With("viewPrefab", Scene.Prefab<ArchivedGameView>()).With("toMainMenu", Scene.Changer("MainMenu")))
                 .MakeController(player, true);
@@ -32,7 +37,7 @@ namespace Cent.Tests.CharacterSuperstructure
             Assert.Contains("|Gaius Vellius Rufus|", Scene.Shown());
 
             EngineHost.Click(Scene.Find<Button>(Scene.Get<SubViewOpenerArchivedCenturies>(view), "btnOpener"));
-            Assert.Contains("|[x] tglCentury|templateLegion|templateCohort|[btnClose]|80|", Scene.Shown());
+            Assert.Contains("|[x] tglCentury|templateLegion|templateCohort|[btnClose]|0|", Scene.Shown());
             Assert.Contains("|Marcus Petronius|0|optio|", Scene.Shown());
             var save = Scene.Find<Button>(view, "btnSave");
             EngineHost.Click(save);

@@ -47,11 +47,11 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Formation
 				int previousValue = remainingMen;
 				
 				remainingMen = value;
-				// Only the event's first change value is clamped: remainingMen itself can go
-				// negative. From 3 to -2, the args carry -3, -5 and -2.
+				// Strength is clamped at 0; the args carry the requested change, the applied change
+				// and the new value. From 3 to -2, they carry -5, -3 and 0.
 				if (value < 0)
 				{
-					value = 0;
+					remainingMen = 0;
 				}
 				
 				RemainingMenChanged?.Invoke(this, new ValueChangeEventArgs<int>(value - previousValue, remainingMen - previousValue, remainingMen));
