@@ -10,6 +10,7 @@ using Vellezo.Cent.CharacterSuperstructure.UI.Creation.Century.People;
 using Vellezo.Cent.Characters.Inventory;
 using Vellezo.Cent.Common.UI;
 using Vellezo.Cent.Items.Shields;
+using Vellezo.Cent.Localization.Names;
 using Vellezo.Cent.Modal.UI.Confirms;
 using Xunit;
 
@@ -21,7 +22,10 @@ namespace Cent.Tests.CharacterSuperstructure
         public void ANotableGeneratedFromTheChosenTierJoinsTheCenturyWithinItsRange()
         {
             EngineHost.Reset();
-            var w = GameWorld.Make();
+            var w = GameWorld.Make(fill: g => g.CenturyData.With("signiferData", null).With("tesserariusData", null));
+            // The optio Marcus Petronius already holds the only praenomen and nomen the lists offer.
+            Wire.Asset<PersonGenerationHelpersFactory>(f => f.With("accessorPraenomina", Wire.New<NameListAccessor>(a => a.AvailableNames = new GameWorld.Names("Marcus")))
+                .With("accessorNomina", Wire.New<NameListAccessor>(a => a.AvailableNames = new GameWorld.Names("Petronius"))));
             var prefab = Scene.Prefab<PersonGenerationView>();
             Scene.Get<MultiToggleGroup>(prefab).With("containedToggles", prefab.GetComponentsInChildren<AbilityToTierSelector>(true).Select(s => Scene.Find<Toggle>(s, "tglSelection")));
             var opener = Scene.Make<PeopleCreationViewOpener>(o => o.With("viewPersonGenerationPrefab", prefab));
@@ -38,6 +42,7 @@ namespace Cent.Tests.CharacterSuperstructure
             EngineHost.Click(generate);
 
             var notable = w.Century.GetCenturyPeople().NotableIndividuals.Single();
+            Assert.Equal("Marcus Petronius", notable.LegionaryName.GetCharacterName());
             Assert.InRange(notable.TrainablePerson.Attributes.Strength, 40 + 5, 40 + 10);
             Assert.InRange(notable.TrainablePerson.Attributes.Charisma, 40 - 5, 40 + 5);
             Assert.False(strength.interactable);

@@ -50,7 +50,7 @@ namespace Cent.Tests.Shared
         public PlayerSurrogateData PlayerData;
         public CenturySurrogateData CenturyData;
 
-        private class Names : INameContainer
+        public class Names : INameContainer
         {
             private readonly string[] keys;
             public Names(params string[] keys) { this.keys = keys; }

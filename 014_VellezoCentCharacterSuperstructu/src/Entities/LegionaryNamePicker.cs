@@ -31,25 +31,26 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities
 
 
             // Rerolls while the comparer rejects the praenomen; if every available key is rejected
-            // this loop never ends.
+            // the first roll is kept.
+            bool anyUsablePraenomen = _accessorPraenomina.AvailableNames.GetNameKeys().Any(k => !legionaryNameComparer.IsUnusablePraenomen(k));
             string pickedPraenomenKey;
             do
             {
                 pickedPraenomenKey = GetNameKey(_accessorPraenomina, random);
-            } while (legionaryNameComparer.IsUnusablePraenomen(pickedPraenomenKey));
+            } while (anyUsablePraenomen && legionaryNameComparer.IsUnusablePraenomen(pickedPraenomenKey));
 
 
             string pickedNomenKey;
-            bool sameAsPlayerNomen = false;
             // The nomen is checked against the player's nomen in its localized form, since the
-            // player's name is plain text and not a localization key.
+            // player's name is plain text and not a localization key. If every available key is
+            // rejected the first roll is kept.
+            bool IsUnusableNomen(string nomenKey) => _playerAccessor.IsSameAsPlayerNomen(playerNameComparer, new LocalizableText(nomenKey).GetLocalizedText())
+                || legionaryNameComparer.IsAlreadyUsedNomen(nomenKey);
+            bool anyUsableNomen = _accessorNomina.AvailableNames.GetNameKeys().Any(k => !IsUnusableNomen(k));
             do
             {
                 pickedNomenKey = GetNameKey(_accessorNomina, random);
-
-                var locText = new LocalizableText(pickedNomenKey);
-                sameAsPlayerNomen = _playerAccessor.IsSameAsPlayerNomen(playerNameComparer, locText.GetLocalizedText());
-            } while (sameAsPlayerNomen || legionaryNameComparer.IsAlreadyUsedNomen(pickedNomenKey));
+            } while (anyUsableNomen && IsUnusableNomen(pickedNomenKey));
 
 
             return new LegionaryName(new LocalizableText(pickedPraenomenKey), new LocalizableText(pickedNomenKey));
