@@ -60,5 +60,20 @@ namespace Cent.Tests.Camp
             Assert.Equal((3, 7), (s.World.Century.GetSkillsLevelable().LevelableDiscipline.GetCurrentXp(), legionary.Skills.LevelableDiscipline.GetCurrentXp()));
             Assert.Empty(s.Errors);
         }
+
+        [Fact]
+        public void ALeaderWhoseExtraSlotCostsMoreThanTheDrillDrillsTheTroopNotAtAll()
+        {
+            EngineHost.Reset();
+            var s = CampScene.Make(configure: c => Wire.Asset<LeaderDrillPenaltyConfiguration>().With("penaltyPerExtraSlot", 1.5f));
+            // An intellect of 41 adjusts nothing.
+            s.World.Player.GetAttributesLevelable().LevelableIntellect.IncreaseBase();
+            s.OpenTraining();
+            var player = EngineHost.All<TrainingSelectionViewPlayer>().Single();
+            CampScene.Regulate(player, "regulatorSword", 2);
+            CampScene.Regulate(player, "regulatorStrength", 2);
+            CampScene.Regulate(player, "regulatorJavelin", 2);
+            Assert.Equal("0%", player.transform.Find("troopDrillEfficiencyDisplay/txtEfficiency").GetComponent<TMPro.TMP_Text>().text);
+        }
     }
 }

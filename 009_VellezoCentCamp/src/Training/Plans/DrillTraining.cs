@@ -98,10 +98,8 @@ namespace Vellezo.Cent.Camp.Training.Plans
                 if (intImpact != 0)
                 {
                     efficiency += MathHelper.PercentageToUnitInterval(intImpact);
-                    // The clamp is applied only when an adjustment is made. Without one, a large
-                    // penalty can leave the efficiency below 0.
-                    efficiency = Mathf.Clamp01(efficiency);
                 }
+                efficiency = Mathf.Clamp01(efficiency);
             }
             return efficiency;
         }
