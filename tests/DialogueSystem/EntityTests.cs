@@ -182,6 +182,11 @@ namespace Cent.Tests.DialogueSystem
             EngineHost.Toggle(toggles.Single(t => t.GetComponentInChildren<TMP_Text>().text == person.ContainedCharacter.Name).GetComponentInChildren<Toggle>(), true);
             Assert.Equal(person.ContainedCharacter.NonAbilityStats.Health.CurrentHealth.ToString(), Shown("txtCurrentValue", 1));
             Assert.Equal(1f, health.alpha);
+
+            // His constitution rises while he is shown: 41 makes his maximum 82, with the 2 gained.
+            person.TrainablePerson.Attributes.LevelableConstitution.IncreaseBase();
+            var slider = Scene.Find<Slider>(panel, "sldHealth");
+            Assert.Equal(("67", "82", 67f, 82f), (Shown("txtCurrentValue", 1), Shown("txtMaxValue", 1), slider.value, slider.maxValue));
         }
     }
 }

@@ -22,14 +22,6 @@ namespace Vellezo.Cent.Characters.UI.NonAbilities
         public void LoadHealth(IHealth health)
         {
             currentHealth = health;
-            // The maximum is read only on load; later changes to MaxHealth are not shown until the
-            // health is loaded again.
-            currentMaxDisplay.SetMaxValue(currentHealth.MaxHealth);
-            
-            if(sldHealth != null)
-            {
-                sldHealth.maxValue = currentHealth.MaxHealth;
-            }
             RefreshHealth();            
 
             currentHealth.HealthChanged += CurrentHealth_HealthChanged;
@@ -53,11 +45,13 @@ namespace Vellezo.Cent.Characters.UI.NonAbilities
 
         private void RefreshHealth()
         {
+            // The maximum is read again on each refresh, so a change of MaxHealth is shown.
+            currentMaxDisplay.SetMaxValue(currentHealth.MaxHealth);
             currentMaxDisplay.SetCurrentValue(currentHealth.CurrentHealth);
             if(sldHealth != null)
             {
-                // The slider's maxValue was set to MaxHealth on load, so the fill is the share of
-                // health left.
+                // The slider's maxValue is MaxHealth, so the fill is the share of health left.
+                sldHealth.maxValue = currentHealth.MaxHealth;
                 sldHealth.value = currentHealth.CurrentHealth;
             }
         }
