@@ -1,7 +1,11 @@
 using UnityEngine;
+using UnityEngine.UI;
+using Cent.Tests.CharacterSuperstructure;
+using Cent.Tests.Items;
 using Vellezo.Cent.Common.Commands;
 using Vellezo.Cent.Common.Input;
 using Vellezo.Cent.Common.Input.Triggers;
+using Vellezo.Cent.Common.Input.Triggers.UI;
 using Vellezo.Cent.Common.Management;
 using Xunit;
 
@@ -59,6 +63,25 @@ namespace Cent.Tests.Common
             signaller.SignalLoadingFinished();
             Stroke(KeyCode.Escape);
             Assert.Equal(2, command.Runs);
+        }
+
+        [Fact]
+        public void EscapeClicksTheBackButtonOnlyWhileItIsInteractable()
+        {
+            EngineHost.Reset();
+            Scene.Input();
+            var button = Scene.Make<KeyTriggerBackButton>(t => t.With("listener", t.gameObject.AddComponent<InputListenerExclusive>())).GetComponentInChildren<Button>();
+            int clicks = 0;
+            button.onClick.AddListener(() => clicks++);
+            EngineHost.Frame(3);
+
+            // Disabled, as a view disables its close button until its animations end.
+            button.interactable = false;
+            Stroke(KeyCode.Escape);
+            Assert.Equal(0, clicks);
+            button.interactable = true;
+            Stroke(KeyCode.Escape);
+            Assert.Equal(1, clicks);
         }
     }
 }

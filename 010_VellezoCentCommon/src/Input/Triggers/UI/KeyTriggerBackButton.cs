@@ -4,8 +4,8 @@ using UnityEngine.UI;
 namespace Vellezo.Cent.Common.Input.Triggers.UI
 {
     /// <summary>
-    /// Binds Escape to the assigned back button and shows it as ESC; the button is invoked even
-    /// when it is not interactable.
+    /// Binds Escape to the assigned back button and shows it as ESC; the button is invoked only
+    /// while it is interactable.
     /// </summary>
     public class KeyTriggerBackButton : KeyTrigger
     {
@@ -14,7 +14,10 @@ namespace Vellezo.Cent.Common.Input.Triggers.UI
 
         public override void Trigger()
         {
-            this.escButton.onClick.Invoke();
+            if (escButton.IsInteractable())
+            {
+                this.escButton.onClick.Invoke();
+            }
         }
 
 
