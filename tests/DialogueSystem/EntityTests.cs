@@ -40,12 +40,12 @@ namespace Cent.Tests.DialogueSystem
             .With("alterationComposer", Wire.Asset<GenericAlterationComposer>(g => g.With("alterationTemplateSimple", Text("alt.simple"))
                 .With("alterationTemplateXp", Text("alt.xp")).With("nonAbilityNames", EngineHost.Asset<NonAbilityNameTable>(n => n.With("moraleName", Text("Morale"))))))
             .With("entityAlterationTemplate", Text("alt.entity")).With("moneyGain", Text("money.gain")).With("troopsLoss", Text("troops.loss"))
-            .With("centuryAndPeople", Text("people")).With("noticeColor", Color(default)).With("colorant", Plain()));
+            .With("centuryAndPeople", Text("people")).With("centuryAndPeopleInferior", Text("people.inferior")).With("noticeColor", Color(default)).With("colorant", Plain()));
 
         private static readonly (string, string)[] noticeTexts =
         {
             ("alt.simple", "[{NAME}] [{VAL}]"), ("alt.xp", "[{NAME}] [{VAL}] xp"), ("alt.entity", "[{NAME}]: [{PAR1}]"), ("Morale", "Morale"),
-            ("money.gain", "[{VAL}] denarii gained"), ("troops.loss", "[{VAL}] men lost"), ("people", "and each of his men"),
+            ("money.gain", "[{VAL}] denarii gained"), ("troops.loss", "[{VAL}] men lost"), ("people", "and each of his men"), ("people.inferior", "and his men below him"),
             ("Prima", "Prima"), ("Marcus", "Marcus"), ("Petronius", "Petronius"),
         };
 
@@ -134,6 +134,10 @@ namespace Cent.Tests.DialogueSystem
             Assert.Equal(w.Player.GetSimplifiedName() + ": Morale +4", repeated);
             training.GetBuffersAccessor().GetBuffers().FlushAll();
             Assert.Equal(before + 4, player.NonAbilityStats.Morale.BasicMorale);
+            Lua.Run("NdBaseIncrCharismaCentury(false)");
+            string allMen = repeated;
+            Lua.Run("NdBaseIncrCharismaCentury(true)");
+            Assert.Equal(("and each of his men", "and his men below him"), (allMen, repeated));
 
             // The two men lost are grieved once; with no one left to grieve there is no further loss.
             w.Entities.GetCenturyAccessor().GetSize().ApplyEnqueuedKo();

@@ -937,9 +937,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
             // The reported amount is always 1, which matches the single IncreaseBase step per
             // entity.
             ComposeAlterationOutput(1, GetCenturyName(), messageComposition);
-            // The inclusion message is always the "inferior" variant here, whatever the value of
-            // inferiorOnly.
-            ComposeCenturyPeopleInclusion(true);
+            ComposeCenturyPeopleInclusion(inferiorOnly);
         }
 
         #endregion
