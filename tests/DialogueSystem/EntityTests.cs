@@ -104,7 +104,7 @@ namespace Cent.Tests.DialogueSystem
             string repeated = null;
             repeater.TextRepeating += (s, text) => repeated = text;
             var database = Database("Pay day", Entry(0, Npc, "", links: 1),
-                Entry(1, Npc, "The men are paid.", script: "Morale(5); MoraleCentury(-3); Money(25); KoTroops(2)"));
+                Entry(1, Npc, "The men are paid.", script: "Morale(5); MoraleCentury(-3); Money(25); KoTroops(2); FatigueCenturyOnly(10)"));
             var scene = Load(database, s =>
             {
                 Add<LuaEntities>(("entityLayer", w.Entities), ("mainCharactersStorage", storage), ("outputComposer", Notices()), ("noticeBuffer", s.Notices),
@@ -119,11 +119,12 @@ namespace Cent.Tests.DialogueSystem
             var unit = w.Century.GetUnit();
             var optio = w.Century.GetCenturyPeople().Optio.Legionary.ContainedCharacter;
             int playerMorale = player.NonAbilityStats.Morale.BasicMorale, unitMorale = unit.Morale.BasicMorale, optioMorale = optio.NonAbilityStats.Morale.BasicMorale;
-            int cash = w.Player.GetInventory().Money.Cash;
+            int cash = w.Player.GetInventory().Money.Cash, unitFatigue = unit.Fatigue.CurrentFatigue, optioFatigue = optio.NonAbilityStats.Fatigue.CurrentFatigue;
 
             DialogueManager.StartConversation("Pay day");
             Assert.Equal((playerMorale + 5, unitMorale - 3, optioMorale - 3), (player.NonAbilityStats.Morale.BasicMorale, unit.Morale.BasicMorale, optio.NonAbilityStats.Morale.BasicMorale));
             Assert.Equal(cash + 25, w.Player.GetInventory().Money.Cash);
+            Assert.Equal((unitFatigue + 10, optioFatigue), (unit.Fatigue.CurrentFatigue, optio.NonAbilityStats.Fatigue.CurrentFatigue));
             Assert.Equal("The men are paid." + NL + NL + string.Join(NL, w.Player.GetSimplifiedName() + ": Morale +5", "Prima: Morale -3", "and each of his men",
                 "25 denarii gained", "2 men lost") + NL, scene.Lines.Single());
 

@@ -98,6 +98,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
             Lua.RegisterFunction("ModifyLTLead", this, SymbolExtensions.GetMethodInfo(() => ModifyLongTermFatigueLead(0)));
             Lua.RegisterFunction("Fatigue", this, SymbolExtensions.GetMethodInfo(() => AlterFatigue(0)));
             Lua.RegisterFunction("FatigueCentury", this, SymbolExtensions.GetMethodInfo(() => AlterFatigueCentury(0)));
+            Lua.RegisterFunction("FatigueCenturyOnly", this, SymbolExtensions.GetMethodInfo(() => AlterFatigueCenturyExclusive(0)));
             Lua.RegisterFunction("Morale", this, SymbolExtensions.GetMethodInfo(() => AlterMorale(0)));
             Lua.RegisterFunction("MoraleCentury", this, SymbolExtensions.GetMethodInfo(() => AlterMoraleCentury(0)));
             Lua.RegisterFunction("MoraleCenturyOnly", this, SymbolExtensions.GetMethodInfo(() => AlterMoraleCenturyExclusive(0)));
@@ -163,6 +164,7 @@ namespace Vellezo.Cent.DialogueSystemIntegration.LuaExtensions
             Lua.UnregisterFunction("ModifyLTLead");
             Lua.UnregisterFunction("Fatigue");
             Lua.UnregisterFunction("FatigueCentury");
+            Lua.UnregisterFunction("FatigueCenturyOnly");
             Lua.UnregisterFunction("Morale");
             Lua.UnregisterFunction("MoraleCentury");
             Lua.UnregisterFunction("MoraleCenturyOnly");
