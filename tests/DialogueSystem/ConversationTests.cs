@@ -29,7 +29,8 @@ namespace Cent.Tests.DialogueSystem
             Texts(("notice.hunger", "Hunger raises Fatigue"));
             var database = Database("Morning report",
                 Entry(0, Npc, "", links: 1),
-                Entry(1, Npc, "Salve, centurio.", links: new[] { 2, 3 }),
+                Entry(1, Npc, "Salve, centurio.", links: 5),
+                Entry(5, Npc, "", links: new[] { 2, 3 }),
                 Entry(2, Player, "Report.", script: "NoticeHungerIncrement()", links: 4),
                 Entry(3, Player, "To arms!", condition: "Variable[\"Alarm\"] == true"),
                 Entry(4, Npc, "Bene."));
@@ -38,7 +39,7 @@ namespace Cent.Tests.DialogueSystem
             var scene = Load(database, s =>
             {
                 history = Add<TextMeshProUGUI>();
-                Add<PreviousTextDisplay>(("lineBroadcaster", s.Broadcaster), ("txtPreviousLines", history), ("maxLines", 5),
+                Add<PreviousTextDisplay>(("lineBroadcaster", s.Broadcaster), ("txtPreviousLines", history), ("maxLines", 2),
                     ("playerLineColor", Color(new UnityEngine.Color(0, 0, 1))), ("textColorant", Colorant()));
                 currentLine = Add<CanvasGroup>();
                 var fader = Add<PlainFader>(("performer", Add<FadingPerformer>(("fader", currentLine))));
@@ -57,12 +58,13 @@ namespace Cent.Tests.DialogueSystem
             Assert.Equal(new[] { "Report." }, scene.Menu.Select(r => r.formattedText.text));
 
             scene.Choose("Report.");
-            Assert.Equal("Report." + NL + NL + "<c=FF0000>Hunger raises Fatigue</c>" + NL, scene.Lines[1]);
+            Assert.Equal("Report." + NL + NL + "<c=FF0000>Hunger raises Fatigue</c>" + NL, scene.Lines[2]);
             Assert.Equal("Salve, centurio." + NL + NL, history.text);
 
             scene.Manager.OnContinue();
-            Assert.Equal("Bene." + NL, scene.Lines[2]);
-            Assert.Equal("Salve, centurio." + NL + NL + "<c=0000FF>" + scene.Lines[1] + "</c>" + NL, history.text);
+            Assert.Equal("Bene." + NL, scene.Lines[3]);
+            // The blank line after the greeting is neither kept nor counted, so both maxLines lines stay.
+            Assert.Equal("Salve, centurio." + NL + NL + "<c=0000FF>" + scene.Lines[2] + "</c>" + NL, history.text);
 
             scene.Manager.OnContinue();
             Assert.False(scene.Manager.isConversationActive);

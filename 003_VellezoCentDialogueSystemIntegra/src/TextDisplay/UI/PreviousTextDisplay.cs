@@ -51,24 +51,22 @@ namespace Vellezo.Cent.DialogueSystemIntegration.TextDisplay.UI
 
         private void LineBroadcaster_ConversationLinePrepared(object sender, Subtitle subtitle)
         {
-            // An empty or whitespace line is never added, but it still counts toward
-            // numAccumulatedLines below.
+            // An empty or whitespace line is neither added nor counted toward numAccumulatedLines.
             if (!string.IsNullOrWhiteSpace(lastLinePrepared))
             {
                 sbPreviousText.AppendLine(lastLinePrepared);
+                // Trimming happens after the append and before the text is shown.
+                if (this.numAccumulatedLines < maxLines)
+                {
+                    this.numAccumulatedLines++;
+                }
+                else
+                {
+                    // Removes the first line up to and including its "\n". If there is no "\n",
+                    // IndexOf gives -1 and nothing is removed.
+                    this.sbPreviousText.Remove(0, this.sbPreviousText.ToString().IndexOf("\n") + 1);
+                }
                 txtPreviousLines.text = sbPreviousText.ToString();
-            }
-            // Trimming happens after the append, so the StringBuilder can hold maxLines + 1 lines
-            // until the next call; the text shown is set before the trim.
-            if (this.numAccumulatedLines < maxLines)
-            {
-                this.numAccumulatedLines++;
-            }
-            else
-            {
-                // Removes the first line up to and including its "\n". If there is no "\n",
-                // IndexOf gives -1 and nothing is removed.
-                this.sbPreviousText.Remove(0, this.sbPreviousText.ToString().IndexOf("\n") + 1);
             }
             lastLinePrepared = subtitle.formattedText.text;
             // Colour is applied only to non-empty player lines, so the whitespace check above
