@@ -2,10 +2,13 @@ using System.Linq;
 using Cent.Tests.Items;
 using TMPro;
 using UnityEngine;
+using Vellezo.Cent.Combat.Formation;
 using Vellezo.Cent.Combat.Formation.Engagement.Individual;
+using Vellezo.Cent.Combat.Formation.Engagement.Individual.Modifiers;
 using Vellezo.Cent.Combat.Formation.Engagement.Individual.UI;
 using Vellezo.Cent.Common.General;
 using Vellezo.Cent.Common.Rng;
+using Vellezo.Cent.Items.Shields;
 using Xunit;
 using static Cent.Tests.Battle.BattleScene;
 
@@ -51,6 +54,18 @@ namespace Cent.Tests.Battle
             var front = scene.Enemy.Battalion.BattalionStats.Cohesiveness;
             front.RestoreFront(-front.Front);
             Assert.Equal(5, picker.PickAmount(data));
+        }
+
+        [Fact]
+        public void AShieldBearerGainsHisWholeShieldAttackOnAThreatRollAgainstAShieldlessFormation()
+        {
+            var scene = Build();
+            scene.Launch();
+            Get<ShieldDataStandard>(scene.Player.Battalion.Unit.Inventory.GetShield(), "shieldData").With("attack", 3);
+            scene.Enemy.Battalion.Unit.Inventory.TypicalEquipment.Shield.DiscardCurrent();
+            var threat = new FormationKillCalculator(Wire.Asset<BattleCommonSetup>())
+                .CalculateThreat(new IndividualConflictsBasicData(scene.Player, scene.Enemy, null) { IsPlayerAttacking = true }, new FormationAttackSupport(0));
+            Assert.Equal(3, threat.GetModifiers().Where(m => m.ModifierType == ModifierTypeFormationKill.ShieldAttackAdvantage).Sum(m => m.Modifier));
         }
 
         [Fact]

@@ -126,10 +126,10 @@ namespace Vellezo.Cent.Combat.Formation.Engagement.Individual {
             // The shield attack advantage applies only to threat rolls, and only when the attacker
             // carries a shield.
             if (!isKill && attacker.Unit.Inventory.GetShield() != null) {
-                // The ?? applies to the whole subtraction, so if the defender has no shield the
-                // result is 0 and no advantage is added, not the attacker's full shield attack.
+                // A defender without a shield counts as shield attack 0, so the attacker gets his
+                // full shield attack.
                 int shieldImbalance = attacker.Unit.Inventory.GetShield().Attack -
-                                      defender.Unit.Inventory.GetShield()?.Attack ?? 0;
+                                      (defender.Unit.Inventory.GetShield()?.Attack ?? 0);
 
                 // A shield difference of zero or less is left out, so a better defending shield
                 // never becomes a penalty here.
