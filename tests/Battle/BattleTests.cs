@@ -3,7 +3,9 @@ using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Cent.CharacterSuperstructure.UI.Sacrifices;
+using Vellezo.Cent.Combat.Formation.Engagement;
 using Vellezo.Cent.Combat.Formation.Goal;
+using Vellezo.Cent.Combat.Formation.Throws;
 using Vellezo.Cent.Combat.Formation.Throws.UI;
 using Xunit;
 using static Cent.Tests.Battle.BattleScene;
@@ -33,8 +35,14 @@ namespace Cent.Tests.Battle
             var cohesion = scene.Enemy.Battalion.BattalionStats.Cohesiveness;
             int before = cohesion.Cohesion;
             Assert.True(PlayUntil(() => View<OpeningHailView>() != null));
+            var hail = Get<OpeningHailModel>(Get<OpeningHailController>(Get<EngagementController>(scene.Battle, "currentEngagementController"), "openingHailController"), "model");
+            int closes = 0;
+            hail.CloseRequested += (s, e) => closes++;
             Assert.True(PlayUntil(() => View<OpeningHailView>() == null));
             Assert.True(cohesion.Cohesion < before, "the hail's losses");
+            // A further Continue after the hail closed raises nothing.
+            hail.Flow.Continue();
+            Assert.Equal(1, closes);
 
             Assert.True(PlayUntil(() => finished));
             Assert.True(goal.EnemyRouted && goal.MinimumReached);

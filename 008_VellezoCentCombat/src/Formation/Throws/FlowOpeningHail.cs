@@ -28,10 +28,10 @@ namespace Vellezo.Cent.Combat.Formation.Throws {
 		}
 
 		public void Continue() {
-			// A null result means stay in the current state; otherwise the new state is entered
+			// A null result or the same state means stay in it; otherwise the new state is entered
 			// before the next call.
 			IHailState nextState = state.Continue(openingHail);
-			if (nextState != null) {
+			if (nextState != null && nextState != state) {
 				state = nextState;
 				state.Enter (openingHail);
 			}
