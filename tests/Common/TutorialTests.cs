@@ -2,6 +2,8 @@ using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Vellezo.Cent.Combat.Formation.Battalions.Stats;
+using Vellezo.Cent.Combat.Formation.Tutorial;
 using Vellezo.Cent.Common.Tutorial;
 using Vellezo.Cent.Common.UI;
 using Vellezo.Cent.Common.UI.Tutorial;
@@ -13,11 +15,13 @@ namespace Cent.Tests.Common
 {
     public class TutorialTests
     {
-        private static TutorialPage Page(string text)
-        {
-            var section = EngineHost.Asset<TutorialSection>(s => EngineHost.Set(s, "text", new LocalizableText(text)));
-            return EngineHost.Asset<TutorialPageStandard>(p => EngineHost.Set(p, "sections", new[] { section }));
-        }
+        private static TutorialSection Section(string text, TutorialVisual visual = null) =>
+            EngineHost.Asset<TutorialSection>(s => EngineHost.Set(EngineHost.Set(s, "text", new LocalizableText(text)), "visualPrefab", visual));
+
+        private static TutorialPage Page(string text) => EngineHost.Asset<TutorialPageStandard>(p => EngineHost.Set(p, "sections", new[] { Section(text) }));
+
+        private static TutorialFactory Factory(params TutorialPage[] pages) => EngineHost.Asset<TutorialFactory>(f => EngineHost.Set(EngineHost.Set(f, "viewPrefab", ViewPrefab()),
+            "tutorialContent", EngineHost.Asset<TutorialContent>(c => EngineHost.Set(c, "pages", pages))));
 
         private static TutorialView ViewPrefab()
         {
@@ -51,9 +55,7 @@ namespace Cent.Tests.Common
         {
             EngineHost.Reset();
             LocalizableTextRoot.Provide(new LocalizerNull());
-            var content = EngineHost.Asset<TutorialContent>(c => EngineHost.Set(c, "pages", new[] { Page("Form the line"), Page("Throw the pila") }));
-            var view = ViewPrefab();
-            var factory = EngineHost.Asset<TutorialFactory>(f => EngineHost.Set(EngineHost.Set(f, "viewPrefab", view), "tutorialContent", content));
+            var factory = Factory(Page("Form the line"), Page("Throw the pila"));
             TutorialContainer container = null;
             Button help = null;
             EngineHost.LoadObjects(() =>
@@ -81,6 +83,25 @@ namespace Cent.Tests.Common
                 Assert.True(EngineHost.RunUntil(() => !container.gameObject.activeSelf, 300));
                 Assert.DoesNotContain("Throw the pila", EngineHost.Screen());
             }
+        }
+
+        [Fact]
+        public void TheBattleStatsPageShowsEachSectionWithItsOwnVisual()
+        {
+            EngineHost.Reset();
+            LocalizableTextRoot.Provide(new LocalizerNull());
+            var names = new[] { "intro", "cohesion", "goal", "front", "frontDefense", "determination", "conclusion" };
+            var page = EngineHost.Asset<TutorialPageBattleStats>(p =>
+            {
+                EngineHost.Set(p, "cohesivenessSettings", EngineHost.Asset<CohesivenessConfiguration>());
+                foreach (string name in names)
+                {
+                    EngineHost.Set(p, name, Section(name, EngineHost.Prefab(() => new GameObject(name).AddComponent<TutorialVisual>().gameObject).GetComponent<TutorialVisual>()));
+                }
+            });
+            var factory = Factory(page);
+            EngineHost.LoadObjects(() => factory.MakeController(new GameObject("TutorialContainer").AddComponent<TutorialContainer>()));
+            Assert.Equal(names.Select(n => n + "(Clone)"), EngineHost.All<TutorialVisual>().Select(v => v.name));
         }
     }
 }

@@ -44,10 +44,8 @@ namespace Vellezo.Cent.Combat.Formation.Tutorial {
 			tutorialSections.Add (new TutorialSectionPresentation (frontText.Text, front.VisualPrefab));
 
 			tutorialSections.Add (new TutorialSectionPresentation (frontDefense.Text, frontDefense.VisualPrefab));
-			// The determination and conclusion sections are shown with the front visual prefab,
-			// not their own.
-			tutorialSections.Add (new TutorialSectionPresentation (determination.Text, front.VisualPrefab));
-			tutorialSections.Add (new TutorialSectionPresentation (conclusion.Text, front.VisualPrefab));
+			tutorialSections.Add (new TutorialSectionPresentation (determination.Text, determination.VisualPrefab));
+			tutorialSections.Add (new TutorialSectionPresentation (conclusion.Text, conclusion.VisualPrefab));
 
 			return new TutorialPagePresentation (tutorialSections);
 		}
