@@ -1,12 +1,16 @@
 using Cent.Tests.Items;
 using PixelCrushers.DialogueSystem;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Cent.CharacterSuperstructure.UI.Sacrifices;
 using Vellezo.Cent.Combat.Formation.Engagement;
+using Vellezo.Cent.Combat.Formation.Engagement.UI;
 using Vellezo.Cent.Combat.Formation.Goal;
 using Vellezo.Cent.Combat.Formation.Throws;
 using Vellezo.Cent.Combat.Formation.Throws.UI;
+using Vellezo.Cent.Combat.Formation.UI.Battalions;
+using Vellezo.Cent.Combat.UI.Effects;
 using Xunit;
 using static Cent.Tests.Battle.BattleScene;
 
@@ -49,6 +53,21 @@ namespace Cent.Tests.Battle
             Assert.Contains(scene.Entities.GetPlayerAccessor().GetDecorations().GetQuantities(), d => d.Decoration.Id == "corona");
             Assert.Equal(1, Wire.Asset<Shared.Narration>().Started);
             Assert.Null(View<Vellezo.Cent.Combat.Formation.UI.BattleViewContainer>());
+        }
+
+        [Fact]
+        public void AFlankedFormationShowsItsEffectInTheEngagementAndTheEmptyStateOnceTheEngagementUnloadsIt()
+        {
+            var scene = Build(b => b.With("isFlankedPlayer", true));
+            scene.Launch();
+            Assert.True(PlayUntil(() => View<EngagementView>() != null));
+            var view = View<EngagementView>();
+            var noEffects = Get<TMP_Text>(Get<NoEffectsDisplay>(Get<EffectsDisplay>(Get<BattalionUI>(view, "battalionUIPlayer"), "effectsDisplay"), "noEffectsDisplay"), "txtNoEffects").gameObject;
+            bool? emptyShown = null;
+            view.DestroyRequested += (s, e) => emptyShown = noEffects.activeSelf;
+            Assert.False(noEffects.activeSelf);
+            Assert.True(PlayUntil(() => emptyShown != null));
+            Assert.True(emptyShown);
         }
 
         [Fact]

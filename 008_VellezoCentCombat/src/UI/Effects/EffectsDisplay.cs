@@ -58,9 +58,8 @@ namespace Vellezo.Cent.Combat.UI.Effects
                 // cleared after the loop, so the iteration is not invalidated.
                 Destroy(icon.gameObject);
             }
-            // The empty-state display is not refreshed here, so it keeps showing the last count
-            // until the next load.
             currentIcons.Clear();
+            RefreshNoEffects();
         }
 
         private void CurrentEffects_EffectActivated(object sender, string effectId)
