@@ -6,6 +6,7 @@ using Vellezo.Cent.Combat.Formation;
 using Vellezo.Cent.Combat.Formation.Engagement.Individual;
 using Vellezo.Cent.Combat.Formation.Engagement.Individual.Modifiers;
 using Vellezo.Cent.Combat.Formation.Engagement.Individual.UI;
+using Vellezo.Cent.Combat.Formation.Engagement.Special;
 using Vellezo.Cent.Common.General;
 using Vellezo.Cent.Common.Rng;
 using Vellezo.Cent.Items.Shields;
@@ -80,6 +81,21 @@ namespace Cent.Tests.Battle
 
             settings.SigniferSafetyRequirement = signifer.EffectiveAttributes.Bravery;
             Assert.Equal((true, 0), (new SigniferConflictSelector(settings).EvaluateSignifer(scene.Player.FormationSignifer) is var p ? (p.CanFight, p.ValorLoss) : default));
+        }
+
+        [Fact]
+        public void TwoConflictsWithAnActivePivotGiveAtMostTwoDuels()
+        {
+            var scene = Build();
+            // The standard bearer joins the pool of the other man beside the pivot, so each roll gives a duel.
+            Wire.Asset<CombatConflictsConfiguration>(c => c.With("maxCombats", 3).With("combatToConflictsRatio", 1).With("signiferToLegionariesRatio", 1));
+            scene.Launch();
+            var setup = Wire.Asset<BattleCommonSetup>();
+            var men = scene.Player.GetFirstLiners(true);
+            var pivot = new SpecialOrderPivot(setup.PivotSettings);
+            pivot.SetPivot(men.First());
+            var duels = new FormationKillerHelpersFactory(setup, scene.Entities).MakeCombatConflictsSelector().SelectCombatants(2, men, scene.Player.FormationSignifer, scene.Enemy, pivot);
+            Assert.Equal(2, duels.Count);
         }
 
         [Fact]

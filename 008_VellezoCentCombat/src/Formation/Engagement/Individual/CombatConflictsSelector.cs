@@ -56,7 +56,7 @@ namespace Vellezo.Cent.Combat.Formation.Engagement.Individual {
                 // Each duel beyond the pivot's is rolled separately. Amount never returns more
                 // than the pool size.
                 int totalBravery = engageableCharacters.Sum(pf => pf.EffectiveAttributes.Bravery);
-                actualConflicts += Amount(individualConflicts, engageableCharacters.Count, totalBravery);
+                actualConflicts += Amount(individualConflicts - actualConflicts, engageableCharacters.Count, totalBravery);
                 actualConflicts = Mathf.Min(actualConflicts, settings.MaxCombats);
 
                 List<ProportionValue<Character>> oddsByBravery = new List<ProportionValue<Character>>();
