@@ -141,6 +141,10 @@ namespace Vellezo.Cent.Combat
         /// </summary>
         private void TurnHandler_RoundFinished(object sender, EventArgs e)
         {
+            if (this.isCloseRequested)
+            {
+                return;
+            }
             // On the last allowed round the battle ends as a timeout instead of counting up, which
             // is the only path that applies expectation penalties.
             if (this.roundCounter.IsLimitReached)

@@ -237,10 +237,10 @@ namespace Cent.Tests.Combat
             return scene;
         }
 
-        /// <summary>Launches the standalone combat as Lua LaunchCombat does, with its post-combat process.</summary>
-        public PostCombatProcess Start()
+        /// <summary>Launches the standalone combat as Lua LaunchCombat does, with its post-combat process; a duel from a formation gives the valor expected.</summary>
+        public PostCombatProcess Start(int expectations = 0)
         {
-            Combat = Factory.MakeCombat(new CombatExistingCharacterSet(Player), new CombatRecipeStandalone(Standalone));
+            Combat = Factory.MakeCombat(new CombatExistingCharacterSet(Player), new CombatRecipeStandalone(Standalone), expectations);
             Combat.CombatFinished += (s, e) => End = e;
             EngineHost.All<CombatUI>().Single().BecameInteractable += (s, e) => turns++;
             var process = Factory.MakePostCombatProcess(Combat);

@@ -11,10 +11,13 @@ namespace Cent.Tests.Combat
         public void AfterAVictoryTheReportShowsPerformanceAndValorThenValorDeedsKosAndVarsAreKeptAndTheEndNarrationStarts()
         {
             var scene = CombatScene.Make();
+            scene.Standalone.With("maxRounds", 5);
             scene.Rolls.Always = (90, 10);
-            var process = scene.Start();
+            var process = scene.Start(expectations: 5);
             CombatScene.Click("Close in");
             scene.StrikeUntilOver();
+            // The enemy falls in the last allowed round: the valor expected and not met costs nothing, as the combat did not time out.
+            Assert.Equal((5, 0), (scene.End.Rounds, scene.End.ExpectationsConsequence.ValorChange));
 
             var player = scene.Entities.GetPlayerAccessor();
             int valor = player.GetTraits().Valor.GetCurrentXp();
@@ -60,11 +63,12 @@ namespace Cent.Tests.Combat
             var scene = CombatScene.Make();
             scene.Standalone.With("maxRounds", 2);
             scene.Rolls.Always = (10, 90);
-            scene.Start();
+            scene.Start(expectations: 5);
             CombatScene.Click("Close in");
             scene.StrikeUntilOver();
 
-            Assert.Equal((2, 0), (scene.End.Rounds, scene.End.KoTracker.KoFighters.Count));
+            // The unmet expectations cost their valor on a timeout.
+            Assert.Equal((2, 0, -5), (scene.End.Rounds, scene.End.KoTracker.KoFighters.Count, scene.End.ExpectationsConsequence.ValorChange));
             Assert.Equal((false, 2), (scene.Vars.CombatLastAllDefeated, scene.Vars.CombatLastRounds));
             CombatScene.Click("btnClose");
             Assert.True(EngineHost.RunUntil(() => scene.Narration.Started == 1));
