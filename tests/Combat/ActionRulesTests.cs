@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Vellezo.Cent.Combat.UI;
@@ -64,6 +65,25 @@ namespace Cent.Tests.Combat
             CombatScene.Click("Trick");
             EngineHost.RunUntil(() => gaul.CurrentStance < 100);
             Assert.Equal((100 - 10 - 50 / 10, before + 10), (gaul.CurrentStance, stance.CurrentStance));
+            Assert.Empty(scene.Errors);
+        }
+
+        [Fact]
+        public void AFailedTrickIsShownDefendedByItsTarget()
+        {
+            var scene = CombatScene.Make();
+            scene.Rolls.Always = (10, 90);
+            scene.Player.NonAbilityStats.Stance.CurrentStance = 50;
+            scene.Start();
+            CombatScene.Click("Close in");
+            var defenders = new List<bool>();
+            foreach (var f in EngineHost.All<FighterUI>().Select(u => u.CurrentFighter).Where(f => f != null))
+            {
+                f.DepictionSignaller.FeintVictimDefended += (s, e) => defenders.Add(f.Side.IsPlayerSide);
+            }
+            CombatScene.Click("Trick");
+            EngineHost.RunUntil(() => defenders.Count > 0);
+            Assert.Equal(new[] { false }, defenders);
             Assert.Empty(scene.Errors);
         }
 
