@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Vellezo.Cent.Combat.Fighters;
 using Vellezo.Cent.Combat.UI;
+using Vellezo.Cent.Combat.UI.Targeting;
 using Xunit;
 using static Cent.Tests.Combat.StandaloneCombatTests;
 
@@ -102,9 +104,21 @@ namespace Cent.Tests.Combat
             CombatScene.Choose("target", 1);
             CombatScene.Click("Strike");
             CombatScene.Click("Torso");
-            var healths = EngineHost.All<FighterUI>().Select(u => u.CurrentFighter).Where(f => f != null && !f.Side.IsPlayerSide).Select(f => f.Character.NonAbilityStats.Health).ToList();
+            var enemies = EngineHost.All<FighterUI>().Select(u => u.CurrentFighter).Where(f => f != null && !f.Side.IsPlayerSide).ToList();
+            var healths = enemies.Select(f => f.Character.NonAbilityStats.Health).ToList();
             EngineHost.RunUntil(() => healths.Any(h => h.IsWounded));
             Assert.Equal((false, true), (healths[0].IsWounded, healths[1].IsWounded));
+
+            var group = EngineHost.All<TargetSelectionGroup>().Single();
+            IFighter forwarded = enemies[1];
+            group.TargetSelected += (s, e) => forwarded = e.Target;
+            while (EngineHost.RunUntil(() => !healths[1].IsAlive || EngineHost.Screen().Contains("[Strike]")) && healths[1].IsAlive)
+            {
+                CombatScene.Click("Strike");
+                CombatScene.Click("Torso");
+            }
+            EngineHost.RunUntil(() => group.CurrentTarget == enemies[0]);
+            Assert.Equal((enemies[0], enemies[0]), (group.CurrentTarget, forwarded));
             Assert.Empty(scene.Errors);
         }
     }

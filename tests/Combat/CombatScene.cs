@@ -424,7 +424,15 @@ namespace Cent.Tests.Combat
                         g.With("attitudesAvailable", scene.Attitudes.Select(a => Saved.Part<AttitudeToggle>(g.gameObject, a.AttitudeId, t => t
                             .With("attitude", a).With("toggle", t.gameObject.AddComponent<Toggle>().With("m_Group", group)))));
                     }))))
-                .With("targetSelectionGroup", Saved.Part<TargetSelectionGroup>(m.gameObject, "targetSelectionGroup", g => g.With("targetSelectors", selectors)))));
+                .With("targetSelectionGroup", Saved.Part<TargetSelectionGroup>(m.gameObject, "targetSelectionGroup", g =>
+                {
+                    var group = g.gameObject.AddComponent<ToggleGroup>();
+                    foreach (var t in selectors)
+                    {
+                        t.GetComponent<Toggle>().With("m_Group", group);
+                    }
+                    g.With("targetSelectors", selectors);
+                }))));
             Saved.Fill(ui, root, "CombatUI");
             root.GetComponentsInChildren<LogPublisher>(true)[0].With("logSize", 50);
             root.GetComponentsInChildren<DepictionTextCoordinator>(true)[0].With("initialPause", 0.5f).With("openingDuration", 0.5f).With("singleRollDuration", 1f)

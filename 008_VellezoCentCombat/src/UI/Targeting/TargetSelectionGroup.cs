@@ -57,14 +57,14 @@ namespace Vellezo.Cent.Combat.UI.Targeting {
 
     private void Ts_Selected(object sender, TargetSelectedEventArgs e)
     {
-      // A null target comes from an unload. Selecting the first loaded fighter then sets the
-      // toggle on, which raises Selected again before the null event below is forwarded.
+      // A null target comes from an unload. It is forwarded first; selecting the first loaded
+      // fighter then sets the toggle on, which raises Selected again with the new target.
       CurrentTarget = e.Target;
+      TargetSelected?.Invoke(sender, e);
       if (CurrentTarget == null)
       {
         PromptSelection();
       }
-      TargetSelected?.Invoke(sender, e);
     }
 
     private void PromptSelection()
