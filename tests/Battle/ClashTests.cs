@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Cent.Tests.Items;
 using UnityEngine;
@@ -52,8 +53,17 @@ namespace Cent.Tests.Battle
             EngineHost.Drag(Get<Slider>(selector, "sldCommitment"), 3);
             Assert.Equal(scene.Assault, scene.Player.Battalion.CommitmentStatus.Commitment);
 
-            var fury = Get<Toggle>(Get<SpecialOrderControlOnOff>(Get<SpecialOrderGroup>(View<Vellezo.Cent.Combat.Formation.Engagement.UI.EngagementView>(), "specialOrders"), "controlFury"), "tglControl");
+            var orders = Get<SpecialOrderGroup>(View<Vellezo.Cent.Combat.Formation.Engagement.UI.EngagementView>(), "specialOrders");
+            var fury = Get<Toggle>(Get<SpecialOrderControlOnOff>(orders, "controlFury"), "tglControl");
             Assert.True(PlayUntil(() => fury.isActiveAndEnabled && fury.IsInteractable()));
+            // The pivot switched off while its menu of candidates is open closes the menu.
+            var pivot = Get<Toggle>(Get<SpecialOrderControlPivot>(orders, "controlPivot"), "tglControl");
+            var menu = Get<PivotSelectionGroup>(Get<SpecialOrderControlPivot>(orders, "controlPivot"), "selectionGroup");
+            EngineHost.Toggle(pivot, true);
+            Assert.True(menu.gameObject.activeSelf);
+            EngineHost.Toggle(pivot, false);
+            Assert.False(menu.gameObject.activeSelf);
+            Assert.Empty(Get<List<PivotSelector>>(menu, "selectors"));
             EngineHost.Toggle(fury, true);
             Assert.True(scene.Player.Battalion.SpecialOrderStatus.Fury);
             Assert.True(PlayUntil(() => !scene.Player.Battalion.SpecialOrderStatus.Fury));

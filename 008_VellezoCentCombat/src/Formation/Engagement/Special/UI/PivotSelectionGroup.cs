@@ -95,7 +95,8 @@ namespace Vellezo.Cent.Combat.Formation.Engagement.Special.UI
             Close();
         }
 
-        private void Close()
+        /// <summary> Closes the option menu, dropping its candidates </summary>
+        public void Close()
         {
             foreach (PivotSelector sel in selectors)
             {

@@ -76,6 +76,8 @@ namespace Vellezo.Cent.Combat.Formation.Engagement.Special.UI
             }
             else
             {
+                // Switching off closes the menu, so no pick can follow for a deactivated order.
+                selectionGroup.Close();
                 Deactivated?.Invoke(this, null);
             }
         }
