@@ -1,7 +1,9 @@
 using Cent.Tests.Items;
 using UnityEngine;
 using Vellezo.Cent.Characters;
+using Vellezo.Cent.Characters.Attributes;
 using Vellezo.Cent.Characters.Ids;
+using Vellezo.Cent.Characters.Inventory.EqPenalties;
 using Vellezo.Cent.Items;
 using Vellezo.Cent.Items.Weapons;
 using Xunit;
@@ -29,6 +31,8 @@ namespace Cent.Tests.Characters
             Assert.Equal(("Titus", "gladius", "lorica"), (character.Name, character.Inventory.Weapon.HeldWeapon.ItemId, character.Inventory.TorsoArmor.WornItem.ItemId));
             var effective = character.EffectiveAttributes;
             Assert.Equal((46, 49, 50, 50), (effective.Quickness, effective.Endurance, effective.Strength, character.Attributes.Quickness));
+            var unburdened = new AttributeSetEqInfluenced((IEqPenaltyApplier)new EqPenaltyApplierNull(), character.Attributes);
+            Assert.Equal((50, 50), (unburdened.Quickness, unburdened.Endurance));
             var stats = character.NonAbilityStats;
             Assert.Equal((100, 60, 100, 0), (stats.Health.MaxHealth, stats.Morale.CurrentMorale, stats.Stance.CurrentStance, stats.Fatigue.CurrentFatigue));
 

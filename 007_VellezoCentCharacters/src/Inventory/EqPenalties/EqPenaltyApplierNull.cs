@@ -1,10 +1,10 @@
 namespace Vellezo.Cent.Characters.Inventory.EqPenalties {
 
     /// <summary>
-    /// Reports zero for every penalty. It does not implement IEqPenaltyApplier, so it cannot be
-    /// passed where that interface is expected.
+    /// Reports zero for every penalty, for use wherever an IEqPenaltyApplier that applies no
+    /// penalty is needed.
     /// </summary>
-    public class EqPenaltyApplierNull {
+    public class EqPenaltyApplierNull : IEqPenaltyApplier {
 
         public int AwarenessPenalty => 0;
         public int QuicknessPenalty => 0;
