@@ -5,6 +5,7 @@ using Cent.Tests.Shared;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Cent.CharacterSuperstructure.Entities.Archived;
+using Vellezo.Cent.CharacterSuperstructure.Entities.Formation;
 using Vellezo.Cent.CharacterSuperstructure.UI.Entities.Archived;
 using Vellezo.Cent.Common.Broadcasters;
 using Vellezo.Cent.Common.General;
@@ -46,6 +47,18 @@ namespace Cent.Tests.CharacterSuperstructure
             EngineHost.Click(Scene.Find<Button>(view, "btnClose"));
             Assert.Equal(1, abandoned);
             Assert.Equal(new[] { "MainMenu" }, asked);
+        }
+
+        [Fact]
+        public void ACenturyWipedOutInItsLastFightIsGrievedAsIfOneManWereLeft()
+        {
+            EngineHost.Reset();
+            var size = GameWorld.Make(size: 3).Century.GetSize();
+            size.EnqueueNonCharacterKo(5);
+            size.ApplyEnqueuedKo();
+            var settings = Wire.Asset<GrievingConfiguration>(g => g.With("baseMoraleLoss", 10).With("casualtiesToDouble", 5).With("remainingMenToDouble", 2));
+            var loss = new GrievingCalculator(settings).Calculate(size);
+            Assert.Equal((0, 60, 40), (size.RemainingMen, loss.Century, loss.Player));
         }
     }
 }

@@ -47,11 +47,11 @@ namespace Vellezo.Cent.CharacterSuperstructure.Entities.Formation
 
 		/// <summary>
 		/// Integer division: every remaining man above the doubling figure makes the multiplier 0;
-		/// zero remaining men throws.
+		/// zero remaining men counts as one, the largest multiplier.
 		/// </summary>
 		private int GetMultiplierByRemainingMen(int remainingMen)
 		{
-			return settings.RemainingMenToDouble / remainingMen;
+			return settings.RemainingMenToDouble / Mathf.Max(remainingMen, 1);
 		}
 	}
 }
