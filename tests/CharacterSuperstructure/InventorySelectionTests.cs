@@ -5,7 +5,9 @@ using Cent.Tests.Shared;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Cent.CharacterSuperstructure.Inventory.Selection;
+using Vellezo.Cent.CharacterSuperstructure.UI.Entities;
 using Vellezo.Cent.CharacterSuperstructure.UI.Inventory.Selection;
+using Vellezo.Cent.Characters;
 using Vellezo.Cent.Items;
 using Xunit;
 
@@ -34,6 +36,17 @@ namespace Cent.Tests.CharacterSuperstructure
 
             EngineHost.Toggle(Scene.Find<Toggle>(view, "tglTroop"), true);
             Assert.Contains("|Marcus Petronius|", Scene.Shown());
+        }
+
+        [Fact]
+        public void ATabThatStartsWithItsFirstToggleOnSelectsTheFirstLegionaryWhenPopulated()
+        {
+            EngineHost.Reset();
+            var tab = Scene.Make<LegionarySelectionTab>(t => t.With("setFirstToggleOn", true));
+            long selected = 0;
+            tab.LegionarySelected += (s, id) => selected = id;
+            tab.Populate(new[] { new CharacterLabelData(4, "Marcus Petronius"), new CharacterLabelData(5, "Lucius Vorenus") });
+            Assert.Equal(4, selected);
         }
     }
 }

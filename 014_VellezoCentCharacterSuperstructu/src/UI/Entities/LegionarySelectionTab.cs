@@ -40,16 +40,16 @@ namespace Vellezo.Cent.CharacterSuperstructure.UI.Entities
 			bool shouldBeOn = setFirstToggleOn;
 			foreach (var legionary in legionaries)
 			{
-				// Listener is added before isOn is set, so turning the first toggle on already
-				// raises LegionarySelected during Populate.
+				// Listener is added and the toggle listed before isOn is set, so turning the first
+				// toggle on already raises LegionarySelected during Populate.
 				var toggle = Instantiate(tglLegionaryPrefab, container);
 				toggle.SetCharacter(legionary.Id, legionary.Name);
 				toggle.Toggle.group = tgpLegionaries;
 				toggle.Toggle.onValueChanged.AddListener(
 					isActive => ToggleChanged(isActive));
+				toggles.Add(toggle);
 				toggle.Toggle.isOn = shouldBeOn;
 				shouldBeOn = false;
-				toggles.Add(toggle);
 			}
 		}
 
