@@ -10,7 +10,8 @@ namespace Vellezo.Cent.Common.UI
         private Image imgProgression;
 
         /// <summary>
-        /// This control never raises DepictionCompleted, unlike the slider and text controls.
+        /// Raises DepictionCompleted once the fill reaches its target, like the slider and text
+        /// controls.
         /// </summary>
         public override IEnumerator DepictCurrentValue(float value)
         {
@@ -42,6 +43,7 @@ namespace Vellezo.Cent.Common.UI
                 yield return null;
             }
             imgProgression.fillAmount = finalFill;
+            OnDepictionCompleted();
         }
 
         private float CalculateFill(float value)
