@@ -163,6 +163,8 @@ namespace Cent.Tests.DialogueSystem
             var panel = Scene.Make<InDialogueStatsMain>(m =>
             {
                 Scene.Group(Scene.Get<EntitySelectionTab>(m), "tglPlayer", "tglCentury");
+                // The legionaries share the player's and the century's group, the first one made on.
+                Scene.Get<LegionarySelectionTab>(m).With("tgpLegionaries", Scene.Find<ToggleGroup>(m, "group")).With("setFirstToggleOn", true);
                 foreach (var group in m.GetComponentsInChildren<ToggleGroup>(true))
                 {
                     group.allowSwitchOff = true;
@@ -192,6 +194,11 @@ namespace Cent.Tests.DialogueSystem
             person.TrainablePerson.Attributes.LevelableConstitution.IncreaseBase();
             var slider = Scene.Find<Slider>(panel, "sldHealth");
             Assert.Equal(("67", "82", 67f, 82f), (Shown("txtCurrentValue", 1), Shown("txtMaxValue", 1), slider.value, slider.maxValue));
+
+            // A transfer while he is shown rebuilds the legionaries and goes back to the player.
+            w.Entities.GetCenturyAccessor().Broadcaster.OnCenturyTransfer();
+            Assert.True(Scene.Find<Toggle>(panel, "tglPlayer").isOn);
+            Assert.Equal(player.NonAbilityStats.Health.CurrentHealth.ToString(), Shown("txtCurrentValue", 1));
         }
     }
 }

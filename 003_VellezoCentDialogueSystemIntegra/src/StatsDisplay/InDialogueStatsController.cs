@@ -84,13 +84,13 @@ namespace Vellezo.Cent.DialogueSystemIntegration.StatsDisplay
         }
 
         /// <summary>
-        /// The selection is reset before the buttons are rebuilt, so no selection points at a
-        /// legionary that was removed.
+        /// The buttons are rebuilt before the selection is reset, as in the constructor, so the
+        /// start selection is set on the new buttons and not on the removed ones.
         /// </summary>
         private void Model_CenturyTransferred(object sender, EventArgs e)
         {
-            view.SetToStartSelection();
             view.CreateSelectableLegionaries(model.GetLegionaryLabels());
+            view.SetToStartSelection();
         }
 
         private void Model_RefreshRequesting(object sender, EventArgs e)
