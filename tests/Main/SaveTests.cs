@@ -2,6 +2,7 @@ using System.Linq;
 using Cent.Tests.Battle;
 using TMPro;
 using UnityEngine;
+using Vellezo.Cent.Common.Input;
 using Vellezo.Cent.GlobalVars;
 using Xunit;
 
@@ -70,7 +71,12 @@ namespace Cent.Tests.Main
             Assert.Equal(0, vars.DesertionStep);
             MainScene.Click("Load");
             MainScene.Click("Winter");
-            MainScene.Click("Load");
+            // Input comes back only once the loading screen is gone.
+            EngineHost.Click(MainScene.Find<UnityEngine.UI.Button>("Load"));
+            EngineHost.Frame();
+            Assert.True(EngineHost.RunUntil(() => !Wire.Asset<InputInhibitor>().IsInputDisabled));
+            Assert.DoesNotContain("Loading...", EngineHost.Screen());
+            MainScene.Settle();
 
             Assert.Empty(s.Errors);
             Assert.Equal("Camp", MainScene.Scene);

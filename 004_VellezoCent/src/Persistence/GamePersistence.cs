@@ -226,11 +226,9 @@ namespace Vellezo.Cent.Persistence
             CommandLoadAfterScene command = new CommandLoadAfterScene(() => { StartCoroutine(AfterSceneOpeningLoad(gameDataLoaded)); });
             sceneRequestChannel.OpenScene(gameDataLoaded.SceneName, command);
 
-            // The review and the finished signal run right after the scene is requested, possibly
-            // before AfterSceneOpeningLoad has run.
+            // The review runs right after the scene is requested, possibly before
+            // AfterSceneOpeningLoad has run.
             obsolescenceReviewer.Review(gameDataLoaded);
-
-            loadingSignaller.SignalLoadingFinished();
             
         }
 
@@ -241,7 +239,7 @@ namespace Vellezo.Cent.Persistence
 
         /// <summary>
         /// Runs from the scene callback and takes progress to 100% before closing the loading
-        /// screen.
+        /// screen; loading is signalled finished only then, once every part is loaded.
         /// </summary>
         private IEnumerator AfterSceneOpeningLoad(SavedGame gameDataLoaded)
         {
@@ -251,6 +249,7 @@ namespace Vellezo.Cent.Persistence
             yield return StartCoroutine(loadPresenter.MarkProgress(1f));
 
             yield return StartCoroutine(loadPresenter.LoadingFinish());
+            loadingSignaller.SignalLoadingFinished();
         }
 
         private void OnValidate()
