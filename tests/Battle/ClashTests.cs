@@ -57,8 +57,9 @@ namespace Cent.Tests.Battle
             var fury = Get<Toggle>(Get<SpecialOrderControlOnOff>(orders, "controlFury"), "tglControl");
             Assert.True(PlayUntil(() => fury.isActiveAndEnabled && fury.IsInteractable()));
             // The pivot switched off while its menu of candidates is open closes the menu.
-            var pivot = Get<Toggle>(Get<SpecialOrderControlPivot>(orders, "controlPivot"), "tglControl");
-            var menu = Get<PivotSelectionGroup>(Get<SpecialOrderControlPivot>(orders, "controlPivot"), "selectionGroup");
+            var pivotControl = Get<SpecialOrderControlPivot>(orders, "controlPivot");
+            var pivot = Get<Toggle>(pivotControl, "tglControl");
+            var menu = Get<PivotSelectionGroup>(pivotControl, "selectionGroup");
             EngineHost.Toggle(pivot, true);
             Assert.True(menu.gameObject.activeSelf);
             EngineHost.Toggle(pivot, false);
